@@ -1,0 +1,592 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using CS2WebServer.DataStruct;
+using UnityEngine;
+
+public class WebLogic : MonoBehaviour {
+
+	public GameObject panel_notice;
+	public UILabel lab_notice;
+	public static string noticeContent = string.Empty;
+
+	public string[] baseWebServerForIP;
+
+    public static string baseConfigSIP = "http://203.0.113.1:8083/";//外网服务器配置文件存放处.
+
+	//==================================
+	
+	public static int tryDownloadIPCount;
+
+
+	public static float lastCheckDownloadIPTime;
+	public static bool isDowloadBaseIPOK;
+
+	public static bool isDowloadSConfigOK;
+ 
+	
+	//======================
+	public static bool isNeedShowNewNotice;
+	public static float lastCheckNoticeTime;
+	public static float lastCheckGSConfigTime;
+	public static bool isReadGSConfigSuccess;
+	public static bool isReadNoticeSuccess;
+	//======================
+
+	public DialogControl dialogControl;
+	public LoginUIControl loginUIControl;
+	public MaskUIControl maskUIControl;
+	public GameObject panel_login;
+	public GameObject panel_modifyName;
+    private bool isDismissMask = false;
+    public static bool isLoginSuccess;
+
+
+    public static bool isForbidenLogin;
+    
+	// Use this for initialization
+	void Start () {
+        
+		DontDestroyOnLoad(this);
+
+		maskUIControl.showMask("服务器基础数据加载中", true);
+		startDownloadBaseIP(true);
+
+		panel_login.SetActive(false);
+
+		GamePlayerInfo.myBaiscInfo.playerLoginName = PlayerPrefs.GetString("ttbcd_PlayerLoginName", string.Empty); 
+		GamePlayerInfo.myBaiscInfo.playerLoginPwd = PlayerPrefs.GetString("ttbcd_PlayerLoginPwd", string.Empty);
+		loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+		              
+	}
+
+	// Update is called once per frame
+	void Update () {
+        
+		startDownloadBaseIP(false);
+
+		if (isReadNoticeSuccess == true)
+		{
+			startReadNotice(false);
+		}
+
+		if (isDowloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == true && isDismissMask == false)
+		{                                     
+			maskUIControl.dismissMask();
+			panel_login.SetActive(true);
+			isDismissMask = true;
+		}
+
+
+		if (isDowloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == false)
+		{
+		} 
+
+
+
+	}
+	//-------------------------------------------------------------------------------------------------------------------
+	
+	public void startDownloadBaseIP(bool quickCheck)
+	{
+		if (isDowloadBaseIPOK == false)
+		{
+            if (Time.time - lastCheckDownloadIPTime >= 6f || quickCheck)
+            {
+                if (tryDownloadIPCount < baseWebServerForIP.Length)
+                {
+                    WWW www = new WWW(baseWebServerForIP[tryDownloadIPCount] + "/ttbcdSIP.txt");
+                    StartCoroutine(WaitForWWWDownloadBaseIP(www));
+                    lastCheckDownloadIPTime = Time.time;
+                    tryDownloadIPCount++;
+                }
+            }
+		}
+	}
+	
+	public void resetDownloadBaseIP()
+	{
+		isDowloadBaseIPOK = false;
+		tryDownloadIPCount = 0;
+		lastCheckDownloadIPTime = Time.time - 10f;
+		DialogControl.dialogST = 0;
+		isDismissMask = false;
+		isReadGSConfigSuccess = false;
+		startDownloadBaseIP(true);	
+	}
+	
+	
+	private IEnumerator WaitForWWWDownloadBaseIP(WWW www)
+	{
+		yield return www;
+		if (www.error != null)
+		{
+			startDownloadBaseIP(false);
+			isDowloadBaseIPOK = false;
+			if (tryDownloadIPCount >= baseWebServerForIP.Length)
+			{
+				DialogControl.dialogST = 1;
+				dialogControl.showReadBaseIPErrDialog();
+				maskUIControl.dismissMask();		
+			}	
+		}
+		else
+		{
+			isDowloadBaseIPOK = true;
+			tryDownloadIPCount = 0;
+           
+			baseConfigSIP = WWW.UnEscapeURL(www.text.Trim());
+			
+			startReadGameServerConfig(true);
+	  	}			
+	}
+	//-------------------------------------------------------------------------------------------------------------------
+	#region 
+	public void startReadGameServerConfig(bool quickCheck)
+	{
+		startReadNotice(quickCheck);
+		startReadGameServerBasicConfig(quickCheck);
+	}
+	
+	public void resetReadGameServerConfig()
+	{
+		if (isDowloadBaseIPOK == false)
+		{
+			resetDownloadBaseIP();
+		}
+		else
+		{
+			DialogControl.dialogST = 0;
+			maskUIControl.dismissMask();
+			
+			isReadNoticeSuccess = false;
+			isReadGSConfigSuccess = false;
+			
+			startReadGameServerConfig(true);
+			maskUIControl.showMask("服务器基础数据加载中", true);
+		}
+	}
+	
+	public void startReadNotice(bool isQuickCheck)
+	{
+		if (Time.time - lastCheckNoticeTime >= 1200f || isQuickCheck)
+		{
+			WWW www = new WWW(baseConfigSIP + "/notice_mm.txt");
+			StartCoroutine(WaitForWWWReadNotice(www));
+			lastCheckNoticeTime = Time.time;
+		}
+	}
+	
+	public void startReadGameServerBasicConfig(bool isQuickCheck)
+	{
+		if (Time.time - lastCheckGSConfigTime >= 10f || isQuickCheck)
+		{
+			WWW www = new WWW(baseConfigSIP + "/GetServerConfig.txt");
+			StartCoroutine(WaitForWWWReadGameServerConfig(www));
+			lastCheckGSConfigTime = Time.time;
+		}		
+	}
+
+	IEnumerator WaitForWWWReadNotice(WWW www)
+	{
+		yield return www;
+		
+        if (www.error != null)
+        {
+        	DialogControl.dialogST = 3;	
+			dialogControl.showReadServerConfigErrDialog();		
+			isReadNoticeSuccess = false;
+			maskUIControl.dismissMask();
+		}
+		else
+		{
+			isReadNoticeSuccess = true;	
+		}
+	}
+	
+	
+	
+	IEnumerator WaitForWWWReadGameServerConfig(WWW www)
+	{
+        yield return www;
+		if (www.error != null)
+        {
+			DialogControl.dialogST = 2;		
+			dialogControl.showReadServerConfigErrDialog();		
+			isReadGSConfigSuccess = false;
+			maskUIControl.dismissMask();
+        }
+        else
+        {
+			string[] tmpStr = Tools.splitStrByLine(www.text);
+			ServerConfigData._Instance = new ServerConfigData();
+			ServerConfigData._Instance.mainServerIPAndPort = tmpStr[0].Trim();
+			ServerConfigData._Instance.childServersNum = Convert.ToInt32(tmpStr[1].Trim());
+			ServerConfigData._Instance.childServersIPAndPort = tmpStr[2].Trim();
+			ServerConfigData._Instance.childServersName = tmpStr[3].Trim();
+
+			ServerConfigData._Instance.webServerURL = tmpStr[4].Trim();
+			ServerConfigData._Instance.cdnServersURL = tmpStr[5].Trim();
+
+			ServerConfigData._Instance.channelsName = tmpStr[6].Trim();
+			ServerConfigData._Instance.channelsURL = tmpStr[7].Trim();
+
+			ServerConfigData._Instance.version = Convert.ToSingle(tmpStr[8].Trim());
+
+			if (tmpStr[9].Trim().Equals("1"))
+			{
+				ServerConfigData._Instance.isNeedForceUpdateClient = true;
+			}
+			else
+			{
+				ServerConfigData._Instance.isNeedForceUpdateClient = false;
+				
+			}
+			ServerConfigData._Instance.checkPlayerNotPlayTimeNormal = Convert.ToSingle(tmpStr[10].Trim());
+			ServerConfigData._Instance.checkPlayerNotPlayTimeGold = Convert.ToSingle(tmpStr[11].Trim());
+			ServerConfigData._Instance.roomsNum = tmpStr[12].Trim();
+			isReadGSConfigSuccess = true;
+
+			GameConst.LIST_CHILD_SERVER_IP.Clear();
+			GameConst.LIST_CHILD_SERVER_PORT.Clear();
+			string[] tmpServerIPAndPorts = ServerConfigData._Instance.childServersIPAndPort.Split('|');
+			for (int i = 0; i < tmpServerIPAndPorts.Length; i ++)
+			{
+				if (tmpServerIPAndPorts[i].Contains(":"))
+				{
+					string[] tmpAry = tmpServerIPAndPorts[i].Trim().Split(':');
+					GameConst.LIST_CHILD_SERVER_IP.Add(tmpAry[0]); 
+					GameConst.LIST_CHILD_SERVER_PORT.Add(Convert.ToInt32(tmpAry[1]));
+				}
+			} 
+			
+			//================检查是否有新的客户端版本
+            if (ServerConfigData._Instance.version != 3.3f
+            	&& ServerConfigData._Instance.isNeedForceUpdateClient) {
+                DialogControl.dialogST = 110;
+                dialogControl.showNewVersionNeedForceUpdate();
+            } 
+        }		
+	}
+    #endregion
+	//-------------------------------------------------------------------------------------------------------------------
+	public void startLogin(string playerLoginName, string playerLoginPwd)
+	{
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/Login.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd));
+		StartCoroutine(WaitForWWWLogin(www));
+	}
+	
+	IEnumerator WaitForWWWLogin(WWW www)
+	{
+		yield return www;
+        if (www.error != null)
+        {
+			maskUIControl.dismissMask(); 
+			DialogControl.dialogST = 10;
+			dialogControl.showLoginErrDialog();
+		}
+		else
+		{
+			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
+			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
+			{
+				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd);  
+				PlayerPrefs.Save();
+				
+				if (Tools.getLineValue(tmpStrs[7].Trim()).Trim().Equals("1"))
+				{
+					GamePlayerInfo.myBaiscInfo.isQuickReg = true;
+				}
+				else
+				{
+					GamePlayerInfo.myBaiscInfo.isQuickReg = false;
+				}
+				
+				
+				GamePlayerInfo.myChildGameInfo.goldenMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[8].Trim()));
+				GamePlayerInfo.myChildGameInfo.silverMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[9].Trim()));
+				GamePlayerInfo.myChildGameInfo.moneyEx1 = Convert.ToInt32(Tools.getLineValue(tmpStrs[10].Trim()));
+				GamePlayerInfo.myChildGameInfo.moneyEx2 = Convert.ToInt32(Tools.getLineValue(tmpStrs[11].Trim()));
+				GamePlayerInfo.myChildGameInfo.moneyEx3 = Convert.ToInt32(Tools.getLineValue(tmpStrs[12].Trim()));
+				GamePlayerInfo.myChildGameInfo.score = Convert.ToInt32(Tools.getLineValue(tmpStrs[13].Trim()));
+				GamePlayerInfo.myChildGameInfo.killPoint = Convert.ToInt32(Tools.getLineValue(tmpStrs[14].Trim()));
+
+                PlayerPrefs.SetString("playerLoginName",GamePlayerInfo.myBaiscInfo.playerLoginName);
+				PlayerPrefs.Save();
+
+				isLoginSuccess = true;
+				
+				loginUIControl.loginSuccess();
+				maskUIControl.dismissMask();
+			}
+			else
+			{
+				isLoginSuccess = false;
+				DialogControl.dialogST = 10;
+				dialogControl.showLoginErrDialog();
+				maskUIControl.dismissMask();
+			}
+
+		}
+	}
+	
+	public void startGetMySelfInfo(string playerLoginName, string playerLoginPwd)
+	{
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/Login.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd));
+		StartCoroutine(WaitForWWWGetMySelfInfo(www));
+	}	
+	
+	
+	IEnumerator WaitForWWWGetMySelfInfo(WWW www)
+	{
+		yield return www;
+        if (www.error != null)
+        {
+			// no deal
+		}
+		else
+		{
+			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
+			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
+			{
+				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
+				
+				GamePlayerInfo.myBaiscInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();		
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				PlayerPrefs.Save();
+				
+				Debug.Log("GamePlayerInfo.myBaiscInfo.playerName " + GamePlayerInfo.myBaiscInfo.playerName);
+				
+				if (Tools.getLineValue(tmpStrs[7].Trim()).Trim().Equals("1"))
+				{
+					GamePlayerInfo.myBaiscInfo.isQuickReg = true;
+				}
+				else
+				{
+					GamePlayerInfo.myBaiscInfo.isQuickReg = false;
+				}
+				
+				GamePlayerInfo.myChildGameInfo.goldenMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[8].Trim()));
+				GamePlayerInfo.myChildGameInfo.silverMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[9].Trim()));
+				GamePlayerInfo.myChildGameInfo.moneyEx1 = Convert.ToInt32(Tools.getLineValue(tmpStrs[10].Trim()));
+				GamePlayerInfo.myChildGameInfo.moneyEx2 = Convert.ToInt32(Tools.getLineValue(tmpStrs[11].Trim()));
+				GamePlayerInfo.myChildGameInfo.moneyEx3 = Convert.ToInt32(Tools.getLineValue(tmpStrs[12].Trim()));
+				GamePlayerInfo.myChildGameInfo.score = Convert.ToInt32(Tools.getLineValue(tmpStrs[13].Trim()));
+				GamePlayerInfo.myChildGameInfo.killPoint = Convert.ToInt32(Tools.getLineValue(tmpStrs[14].Trim()));
+			}
+			else
+			{
+
+			}
+		
+		}
+	}
+	#region 
+	
+	//-------------------------------------------------------------------------------------------------------------------
+	public void startReg(string playerLoginName, string playerLoginPwd, string playerName)
+	{
+	    WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/reg.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&playerLoginPwd=" + 
+					WWW.EscapeURL(playerLoginPwd) + "&playerName=" + WWW.EscapeURL(playerName));
+		StartCoroutine(WaitForWWWReg(www));	
+	}	
+
+	IEnumerator WaitForWWWReg(WWW www)
+	{
+		yield return www;
+        if (www.error != null)
+        {
+			DialogControl.dialogST = 11;
+			dialogControl.showQuickRegErrDialog();
+		}
+		else
+		{
+			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
+			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
+			{
+				loginUIControl.setPlayerLoginNameAndLoginPwd(Tools.getLineValue(tmpStrs[1].Trim()), Tools.getLineValue(tmpStrs[2].Trim()));
+				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[1].Trim());
+				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[2].Trim());
+				GamePlayerInfo.myBaiscInfo.playerName = loginUIControl.input_regNickName.value.Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				PlayerPrefs.Save();
+				DialogControl.dialogST = 60;
+				dialogControl.showQuickRegOKDialog(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd, GamePlayerInfo.myBaiscInfo.playerName);
+			}
+			else
+			{
+				DialogControl.dialogST = 11;
+				dialogControl.showQuickRegErrDialog();
+			}		
+		}		
+	}
+
+	public void startQuickReg()
+	{
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/quickReg.aspx");
+		StartCoroutine(WaitForWWWQuickReg(www));
+	}
+	
+	IEnumerator WaitForWWWQuickReg(WWW www)
+	{
+		yield return www;
+        if (www.error != null)
+        {
+        	DialogControl.dialogST = 12;
+			dialogControl.showQuickRegErrDialog();
+        }
+        else
+        {
+			Debug.Log("read ok");
+        
+		    string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
+			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
+			{
+				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBaiscInfo.playerName = WWW.UnEscapeURL(Tools.getLineValue(tmpStrs[4].Trim()).Trim());
+				GamePlayerInfo.myChildGameInfo.goldenMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[5].Trim()).Trim());
+				GamePlayerInfo.myChildGameInfo.silverMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[6].Trim()).Trim());
+				
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				PlayerPrefs.Save();
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				 
+				DialogControl.dialogST = 61;
+				dialogControl.showQuickRegOKDialog_02___no_Name(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd, GamePlayerInfo.myBaiscInfo.playerName);
+				
+			}
+			else
+			{
+				DialogControl.dialogST = 12;
+				dialogControl.showQuickRegErrDialog();
+			}
+
+        }
+
+	}
+	
+	public void startModifyName(string playerLoginName, string playerLoginPwd, string playerNewName)
+	{
+	    WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/modifyName.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + 
+			"&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd) + "&playerNewName=" + WWW.EscapeURL(playerNewName));
+		StartCoroutine(WaitForWWWModifyName(www));	
+	}	
+
+	IEnumerator WaitForWWWModifyName(WWW www)
+	{
+		yield return www;
+        if (www.error != null)
+        {
+        	DialogControl.dialogST = 13;
+		}
+		else  
+		{
+			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
+			
+			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1")) 
+			{
+				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
+				PlayerPrefs.Save();
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+               
+				dialogControl.handle_after_suc___Name_nickname();
+
+			}
+			else
+			{
+				maskUIControl.showMask("您的昵称与其他玩家重复,请重新输入.", false, 3f);
+			}
+		}
+	}  
+	 
+	
+	public void startModifyPwd(string playerLoginName, string playerLoginPwd, string playerNewPwd)
+	{
+		Debug.Log("modify pwd");
+	    WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/modifyPwd.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + 
+			"&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd) + "&playerNewPwd=" + WWW.EscapeURL(playerNewPwd)); 
+		StartCoroutine(WaitForWWWModifyPwd(www));	
+	}	
+
+	IEnumerator WaitForWWWModifyPwd(WWW www)
+	{
+		yield return www;
+        if (www.error != null)
+        {
+        	Debug.Log("err = " + www.error);
+			DialogControl.dialogST = 14;
+		}
+		else
+		{
+			Debug.Log("read ok");
+			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
+			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
+			{
+				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				dialogControl.showModifyPwdOKDialog();
+				DialogControl.dialogST = 63;
+			}
+			else
+			{
+				DialogControl.dialogST = 14;
+				dialogControl.showModifyPwdErrDialog();
+			}
+
+		}
+
+	}
+	
+	//
+	public void startGetBillboard(string playerLoginName)
+	{
+		
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/getBillboard.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName));
+
+		StartCoroutine(WaitForWWWGetBillboard(www));
+		
+	}
+	
+	IEnumerator WaitForWWWGetBillboard(WWW www)
+	{
+		yield return www;
+        if (www.error != null)
+        {   
+			
+		}
+		else
+		{
+
+			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
+			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1")) 
+			{
+
+				string billboardStr = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				int rank = Convert.ToInt32(Tools.getLineValue(tmpStrs[2].Trim()).Trim()) + 1;
+			}
+		}		
+	}	
+	
+	#endregion
+}

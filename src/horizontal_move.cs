@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class horizontal_move : MonoBehaviour {
+	
+	public float speed = 10;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Moves left at speed units per second, whatever the frame rate. With speed 10, half a
+		// second moves it 5 units.
+		base.transform.localPosition = new Vector3( 
+			base.transform.localPosition.x + Time.deltaTime * (-1) * speed,
+			base.transform.localPosition.y,
+			base.transform.localPosition.z
+			);
+	}
+}

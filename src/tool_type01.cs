@@ -1,0 +1,104 @@
+using UnityEngine;
+
+public class tool_type01 : MonoBehaviour
+{
+	public tool_type01() {}
+
+	void Start ()
+	{
+	}	
+	void Update ()
+	{	
+	}
+	/// <summary>
+	/// Formats seconds as "MM.SS.FF". FF is the first two decimal digits scaled by 0.6, so it runs
+	/// from 0 to 59 rather than counting hundredths. For example, 75.5 gives 50 * 0.6 = 30, which
+	/// prints as "01.15.30". Minutes of 100 or more print with three digits.
+	/// </summary>
+	public static string GameTime_from_float_to_string(float gameDuration) {
+		string str_temp_whole;
+		string str_temp_part;
+		int whole_temp = 0;
+		int part_temp = 0 ;
+		int show_Whole = (int)gameDuration;
+		int show_Part = (int)(gameDuration * 100) - show_Whole * 100;
+		show_Part = (int)(show_Part * 0.6f);
+		whole_temp = show_Whole / 60;
+		part_temp = show_Whole - whole_temp * 60;
+		if (whole_temp < 10) {
+			str_temp_whole = "0" + whole_temp;
+		}else{
+			str_temp_whole =  string.Empty + whole_temp;
+		}
+		if (part_temp < 10) {
+			str_temp_part = "0" + part_temp;
+		}else{
+			str_temp_part =  string.Empty + part_temp;
+		}
+		// The scaled fraction is padded to two digits, so 0.05 s gives 3 and prints as "03".
+		if (show_Part < 10) {
+			return str_temp_whole + "." + str_temp_part + ".0" + show_Part;
+		} else {
+			return str_temp_whole + "." + str_temp_part + "." + show_Part;
+		}
+	}
+	/// <summary>
+	/// Same computation as above, but the parts are joined by double-quote characters, for example
+	/// 01"15"30.
+	/// </summary>
+	public static string GameTime_from_float_to_string_03(float gameDuration) {
+		string str_temp_whole;
+		string str_temp_part;
+		int whole_temp = 0;
+		int part_temp = 0 ;
+		int show_Whole = (int)gameDuration;
+		int show_Part = (int)(gameDuration * 100) - show_Whole * 100;
+		show_Part = (int)(show_Part * 0.6f);
+		whole_temp = show_Whole / 60;
+		part_temp = show_Whole - whole_temp * 60;
+		if (whole_temp < 10) {
+			str_temp_whole = "0" + whole_temp;
+		}else{
+			str_temp_whole =  string.Empty + whole_temp;
+		}
+		if (part_temp < 10) {
+			str_temp_part = "0" + part_temp;
+		}else{
+			str_temp_part =  string.Empty + part_temp;
+		}
+		if (show_Part < 10) {
+			return str_temp_whole + "\"" + str_temp_part + "\"0" + show_Part;
+		} else {
+			return str_temp_whole + "\"" + str_temp_part + "\"" + show_Part;
+		}
+	}
+	/// <summary>
+	/// Same computation again, joined by colons, for example 01:15:30.
+	/// </summary>
+	public static string GameTime_from_float_to_string_02(float gameDuration) {
+		string str_temp_whole;
+		string str_temp_part;
+		int whole_temp = 0;
+		int part_temp = 0 ;
+		int show_Whole = (int)gameDuration;
+		int show_Part = (int)(gameDuration * 100) - show_Whole * 100;
+		show_Part = (int)(show_Part * 0.6f);
+		whole_temp = show_Whole / 60;
+		part_temp = show_Whole - whole_temp * 60;
+		if (whole_temp < 10) {
+			str_temp_whole = "0" + whole_temp;
+		}else{
+			str_temp_whole =  string.Empty + whole_temp;
+		}
+		if (part_temp < 10) {
+			str_temp_part = "0" + part_temp;
+		}else{
+			str_temp_part =  string.Empty + part_temp;
+		}
+		if (show_Part < 10) {
+			return str_temp_whole + ":" + str_temp_part + ":0" + show_Part;
+		} else {
+			return str_temp_whole + ":" + str_temp_part + ":" + show_Part;
+		}
+	}
+}
