@@ -1,0 +1,4 @@
+public class ItemDataInGame
+{
+	public string itemName;
+}
