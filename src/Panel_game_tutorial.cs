@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using DG.Tweening;//DOTween------------
 using System.Collections.Generic;//C#提供的一种集合工具，任意多个。「与固定不变的array数组不同。」
 
 

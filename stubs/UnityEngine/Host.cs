@@ -26,7 +26,7 @@ namespace UnityEngine
 
 		/// <summary>Forgets every object, coroutine and timer, and sets the clock back (a new start of the player).</summary>
 		public static void Reset () {
-			objects.Clear (); coroutines.Clear (); invokes.Clear (); doomed.Clear ();
+			objects.Clear (); coroutines.Clear (); invokes.Clear (); doomed.Clear (); touching.Clear ();
 			pendingLevel = null; guiPressed = null; fixedDebt = 0;
 			Time.Reset (); Input.Reset ();
 			Application.loadedLevelName = "";

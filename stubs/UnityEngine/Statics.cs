@@ -28,7 +28,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape, Home, Menu, Space, Return }
+	public enum KeyCode { None, Escape, Home, Menu, Space, Return, C }
 
 	public static partial class Input
 	{
