@@ -6,7 +6,15 @@ public static partial class Scenes
 {
 	public static void Register () {
 		Host.Builders["Splash"] = Splash;
+		RegisterLogin ();
+		RegisterMenu ();
+		RegisterRace ();
 	}
+
+	// Each is written beside this file, with the builders of its scenes.
+	static partial void RegisterLogin ();
+	static partial void RegisterMenu ();
+	static partial void RegisterRace ();
 
 	/// <summary>A new object, under a parent if one is given.</summary>
 	public static GameObject Obj (string name, GameObject parent = null, bool active = true) {
