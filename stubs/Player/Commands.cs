@@ -2,6 +2,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public static class Commands
@@ -9,8 +10,18 @@ public static class Commands
 	/// <summary>A new start of the player: a clean run time, the builders registered, the first scene built.</summary>
 	public static void Start (string scene) {
 		Host.Reset ();
+		ResetStatics ();
 		Scenes.Register ();
 		Host.LoadScene (scene);
+	}
+
+	/// <summary>The game's statics back to their first values, as in a new process (tests start the player many times in one).</summary>
+	static void ResetStatics () {
+		foreach (Type t in typeof (SplashUIControl).Assembly.GetTypes ().Where (t => !t.ContainsGenericParameters)) {
+			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (f => !f.IsLiteral && !f.IsInitOnly))
+				f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
+			t.TypeInitializer?.Invoke (null, null);
+		}
 	}
 
 	/// <summary>Sends OnApplicationQuit and writes the PlayerPrefs, as Unity does when the game ends.</summary>
