@@ -38,5 +38,6 @@ public static partial class Scenes
 		splash.touchScreen_continue = touch;
 		splash.loading = loading;
 		root.AddComponent<get_base_time_for_Splash> ().touchScreen_continue = touch;
+		root.AddComponent<Panel_Splash_pics> ().Panel_Splash_pics_transform = root.transform;
 	}
 }
