@@ -296,11 +296,11 @@ public class DialogControl : MonoBehaviour
     }
 
 
-    //显示购买道具的结果
+    //显示有新版本、须强制更新的对话框
     public void showNewVersionNeedForceUpdate()
     {
         lab_content.text =
-            "购买" + "成功";
+            "客户端发现新版本，请更新。";
 
         panel_Dialog.SetActive(true);
     }
@@ -356,6 +356,7 @@ public class DialogControl : MonoBehaviour
                 break;
 
                 //--------------------------------------------
+            case DIALOG_ST_ERR_REG:     //注册失败: 注册界面已隐藏, 回到登录界面
             case DIALOG_ST_OK_REG:      //注册成功
                 loginUIControl.loginBox.SetActive(true);     
                 loginUIControl.panel_loginLeft.SetActive(true);   
@@ -428,6 +429,7 @@ public class DialogControl : MonoBehaviour
                 break;
 
                 //--------------------------------------------
+            case DIALOG_ST_ERR_REG:     //注册失败: 注册界面已隐藏, 回到登录界面
             case DIALOG_ST_OK_REG:      //注册成功
                 loginUIControl.loginBox.SetActive(true);     
                 loginUIControl.panel_loginLeft.SetActive(true);   

@@ -201,6 +201,7 @@ public class WebLogic : MonoBehaviour {
 		else
 		{
 			isReadNoticeSuccess = true;	
+			lab_notice.text = noticeContent = www.text;
 		}
 	}
 	
