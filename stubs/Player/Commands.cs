@@ -3,6 +3,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 public static class Commands
@@ -20,7 +21,13 @@ public static class Commands
 		foreach (Type t in typeof (SplashUIControl).Assembly.GetTypes ().Where (t => !t.ContainsGenericParameters)) {
 			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (f => !f.IsLiteral && !f.IsInitOnly))
 				f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
-			t.TypeInitializer?.Invoke (null, null);
+			if (t.TypeInitializer == null) continue;
+			// Reflection runs a type initializer once only; a call from IL runs it again.
+			DynamicMethod init = new DynamicMethod ("init", null, Type.EmptyTypes, t.Module, true);
+			ILGenerator il = init.GetILGenerator ();
+			il.Emit (OpCodes.Call, t.TypeInitializer);
+			il.Emit (OpCodes.Ret);
+			init.Invoke (null, null);
 		}
 	}
 
