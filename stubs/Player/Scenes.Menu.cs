@@ -1,0 +1,135 @@
+// Stand-in for the Unity scene new_UI_01 (the main menu): the UI root tagged ALL_game_SOUND, kept across scenes,
+// with the game state, every menu panel and the race panels that live on it, and the store tagged jifei.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static partial void RegisterMenu () {
+		Host.Builders["new_UI_01"] = () => MenuRoot ();
+	}
+
+	/// <summary>The menu's UI root; a race scene started directly calls this too. Built once: kept by DontDestroyOnLoad.</summary>
+	public static GameObject MenuRoot () {
+		GameObject root = GameObject.FindWithTag ("ALL_game_SOUND");
+		if (root != null) return root;
+		root = Obj ("UI Root");
+		root.tag = "ALL_game_SOUND";
+		root.AddComponent<totalALL_net> ();
+		root.AddComponent<total_second> ();
+		root.AddComponent<Billboard> ();
+		root.AddComponent<CheckInput> ();
+		Obj ("IAPTools", root).AddComponent<IAPTools> ().tag = "jifei";
+		GameObject camera = Obj ("MainCamera", root);
+		foreach (Type t in new[] { typeof (Camera), typeof (SmoothFollow), typeof (Skybox), typeof (AudioListener) }) camera.AddComponent (t);
+
+		// Panels: those that a script shows with SetActive(true) start hidden. Only the cover shows itself.
+		Panel (root, "Panel_Cover", true, typeof (Panel_Cover));
+		GameObject car = Panel (root, "Panel_chooseCar", false, typeof (chooseCar03));
+		UIInput name = root.GetComponent<CheckInput> ().inputField = Obj ("input_playerName", car).AddComponent<UIInput> ();
+		car.GetComponent<chooseCar03> ().input_playerName = name;
+		car.GetComponent<chooseCar03> ().all_car_name.AddRange (Enumerable.Range (1, 10).Select (i => "car " + i));
+		Panel (root, "About_show_CarModels", true, typeof (about_CarModels));
+		Panel (root, "Panel_Car_introduce", false, typeof (car_introduce)).GetComponent<car_introduce> ().car_introduce_info = new GameObject[10];
+		GameObject modify = Panel (root, "Panel_Modify_Car", false, typeof (modify_Car_02));
+		Panel (root, "Panel_modify_Car_old", false, typeof (modify_Car));
+		GameObject mode = Panel (root, "Panel_choose_Mode_manipulate", false, typeof (Panel_choose_Mode_manipulate));
+		chooseMap02 map = Panel (root, "Panel_chooseMap", false, typeof (chooseMap02)).GetComponent<chooseMap02> ();
+		map.unlock_map = new GameObject[10];
+		map.Money__unlock_map = new GameObject[10];
+		map.map_locked = new GameObject[10];
+		Panel (root, "Panel_Introduce_pics", false, typeof (Panel_Introduce_pics));
+		GameObject before = Panel (root, "Panel_before_StartGame", false, typeof (Panel_before_StartGame));
+		Panel (root, "Panel_daoju_before_StartGame", false, typeof (Panel_daoju_before_StartGame));
+		Panel (root, "Panel_Loading", false, typeof (Panel_Loading));
+		Panel (root, "Panel_shop_01", false, typeof (Panel_shop));
+		Panel (root, "Panel_shop_02", false, typeof (Panel_shop));
+		Panel (root, "Panel_auto_jifei", false, typeof (Panel_auto_jifei));
+		Panel (root, "Panel_design_jifei", false, typeof (Panel_design_jifei));
+		Panel (root, "Panel_new_comer", false, typeof (Panel_new_comer));
+		Panel (root, "Panel_daoju_girl", false, typeof (Panel_daoju_girl));
+		Panel (root, "Panel_up_daoju", false, typeof (Panel_up_daoju));
+		Panel (root, "Panel_girl_ctrl", false, typeof (Panel_girl_ctrl));
+		Panel_give_money give = Panel (root, "Panel_give_money", false, typeof (Panel_give_money)).GetComponent<Panel_give_money> ();
+		give.Each_Day__auto_scale = new auto_scale_pingPong[8];
+		give.Each_Day__BoxCol = new BoxCollider[8];
+		Panel (root, "Panel_setup", false, typeof (Panel_setup), typeof (handle_volume));
+		Panel (root, "Panel_help", false, typeof (Panel_help));
+		Panel (root, "Panel_about", false, typeof (Panel_about));
+		Panel (root, "Panel_praise", false, typeof (Panel_praise));
+		Panel (root, "Panel_quit", false, typeof (Panel_quit));
+		Panel (root, "Panel_achieve_list", false, typeof (achieve_list));
+		Panel (root, "Panel_achieve_small_introduce", false, typeof (achieve_small_introduce));
+		Panel (root, "Panel_ranking_list", false, typeof (ranking_list));
+		Panel (root, "Panel_New_tutorial", false, typeof (Panel_New_tutorial));
+		Panel (root, "notice", false, typeof (UILabel), typeof (update_Notice_text), typeof (notice));
+		Panel (root, "Panel_gameBtn", false, typeof (Car_btn_contrl_net), typeof (Panel___gameBtn));
+		Panel (root, "Panel_gameStart", false, typeof (startMatch));
+		Panel (root, "Panel_result", false, typeof (Panel_result));
+		Panel (root, "Panel_pause_game", false, typeof (pause_game_contrl));
+		Panel (root, "Panel_quitGameRace_Ask", false, typeof (quitGameRace_Ask));
+		Panel (root, "Panel_reStartGameRace_Ask", false, typeof (reStartGameRace_Ask));
+		Panel (root, "Panel_tutorial", false, typeof (Panel_tutorial));
+		Panel (root, "Panel_game_tutorial", false, typeof (Panel_game_tutorial));
+
+		// The labels: what each shows is its type number (update_map_price, update_UiLabel_Text, update_label).
+		Label<update_map_price> (car, "label_money").show_use_type = 6;
+		Label<update_map_price> (car, "label_car_name").show_use_type = 4;
+		Label<update_map_price> (car, "label_car_price").show_use_type = 3;
+		Label<update_map_price> (modify, "label_money").show_use_type = 6;
+		update_label mode_label = Label<update_label> (mode, "label_mode");
+		mode_label.use_type = 1;
+		mode_label.UILabel_script = mode_label.GetComponent<UILabel> ();
+		Label<update_map_price> (map.gameObject, "label_money").show_use_type = 6;
+		Label<update_UiLabel_Text> (map.gameObject, "label_challenge_fee").show_use_type = 301;
+		Label<update_map_price> (before, "label_money").show_use_type = 6;
+		for (int i = 0; i < 4; i++) Label<update_map_price> (before, "label_count_" + i).show_use_type = 11 + i;
+
+		// Fields that name a panel (Panel_chooseCar_obj, Panel_shop_01, ...) point at it; prefabs are not in the scene.
+		Dictionary<string, GameObject> panels = root.transform.Cast<Transform> ().ToDictionary (t => Key (t.name), t => t.gameObject);
+		panels["totalallnet"] = root;
+		panels["shop"] = panels["shop01"];
+		MonoBehaviour[] scripts = root.GetComponentsInChildren<MonoBehaviour> (true).Where (s => !(s is UIWidget)).ToArray ();
+		foreach (MonoBehaviour s in scripts)
+			foreach (FieldInfo f in s.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance).Where (f => f.FieldType == typeof (GameObject) && f.GetValue (s) == null))
+				if (panels.TryGetValue (Key (f.Name), out GameObject p)) f.SetValue (s, p);
+				else if (s is total_second) f.SetValue (s, Host.Prefab (f.Name));
+		Inspector.Wire (scripts);
+		// Objects that the scripts ask for a component of: these fields get it, and it gets its own fields.
+		var needs = new Dictionary<string, Type> {
+			["map_open_sign_just"] = typeof (auto_move_arrow), ["map_open_sign_just_Page_02"] = typeof (auto_move_arrow),
+			["map_open_sign_just_Page_03"] = typeof (auto_move_arrow), ["touch_BoxCollider"] = typeof (BoxCollider),
+			["total_property_obj"] = typeof (auto_move_up), ["sign_of_car_Level"] = typeof (auto_move),
+			["Scroll_View_Modify_info"] = typeof (UIPanel), ["Scroll_View_Map_info"] = typeof (UIPanel), ["Garvity_ScrollBar"] = typeof (UIScrollBar),
+		};
+		List<Component> added = new List<Component> ();
+		foreach (MonoBehaviour s in scripts)
+			foreach (FieldInfo f in s.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance).Where (f => needs.ContainsKey (f.Name)))
+				foreach (GameObject g in f.GetValue (s) is GameObject[] a ? a : new[] { (GameObject)f.GetValue (s) })
+					if (g.GetComponent (needs[f.Name]) == null) added.Add (g.AddComponent (needs[f.Name]));
+		Inspector.Wire (added.ToArray ());
+		return root;
+	}
+
+	/// <summary>A field's or panel's name without Panel, _obj, underscores and case: Panel_ChooseCar__obj is choosecar.</summary>
+	static string Key (string name) {
+		string k = name.Replace ("_", "").ToLowerInvariant ();
+		if (k.StartsWith ("panel")) k = k.Substring (5);
+		return k.EndsWith ("obj") ? k.Substring (0, k.Length - 3) : k;
+	}
+
+	static GameObject Panel (GameObject root, string name, bool shown, params Type[] scripts) {
+		GameObject p = Obj (name, root, shown);
+		foreach (Type t in scripts) p.AddComponent (t);
+		return p;
+	}
+
+	static T Label<T> (GameObject panel, string name) where T : Component {
+		GameObject g = Obj (name, panel);
+		g.AddComponent<UILabel> ();
+		return g.AddComponent<T> ();
+	}
+}
