@@ -110,6 +110,15 @@ public static partial class Scenes
 			foreach (FieldInfo f in s.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance).Where (f => needs.ContainsKey (f.Name)))
 				foreach (GameObject g in f.GetValue (s) is GameObject[] a ? a : new[] { (GameObject)f.GetValue (s) })
 					if (g.GetComponent (needs[f.Name]) == null) added.Add (g.AddComponent (needs[f.Name]));
+		// The car level signs slide out to their place and hand over to the next or last car's sign.
+		chooseCar03 cars = car.GetComponent<chooseCar03> ();
+		for (int i = 0; i < 10; i++) {
+			auto_move sign = cars.sign_of_car_Level[i].GetComponent<auto_move> ();
+			sign.sign__Next_car_Level = cars.sign_of_car_Level[(i + 1) % 10];
+			sign.sign__Last_car_Level = cars.sign_of_car_Level[(i + 9) % 10];
+			sign.right_posi = cars.right_posi;
+			sign.left_posi = cars.left_posi;
+		}
 		Inspector.Wire (added.ToArray ());
 		return root;
 	}
