@@ -701,7 +701,7 @@ public class chooseCar03 : MonoBehaviour {
 
 	public void disable_car_Models()
 	{
-		for( int i = 1 ; i < car_Model.Length ; ++ i )
+		for( int i = 0 ; i < car_Model.Length ; ++ i )
 			car_Model[i].SetActiveRecursively( false );
 	}
 	
