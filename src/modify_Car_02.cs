@@ -396,8 +396,7 @@ public class modify_Car_02 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Buys one level for the shown car. The check is strict, so coins exactly equal to the price
-	/// go to the top-up panel, not to the upgrade. The achievement flags are written before the
+	/// Buys one level for the shown car; coins equal to the price are enough. The achievement flags are written before the
 	/// coins are taken and the level is raised. The two refresh calls come last, so they read the
 	/// new level.
 	/// </summary>
@@ -405,7 +404,7 @@ public class modify_Car_02 : MonoBehaviour {
 		int icurrent_up_price = car_lv_price();
 		
 		// Price comes from car_lv_price for the current level, before the level is raised below.
-		if(totalALL_net.your_money > icurrent_up_price){
+		if(totalALL_net.your_money >= icurrent_up_price){
 			
 			//完美改装 需要的 金币 找到
 			totalALL_net.modify_er_car_has_modify[chooseCar03.current_showCar] = 1;
@@ -491,7 +490,7 @@ public class modify_Car_02 : MonoBehaviour {
 	
 	/// <summary>
 	/// Shortfall shown on the top-up panel is price - coins. With a price of 588 and 500 coins that
-	/// is 88, and with exactly 588 coins it is 0.
+	/// is 88.
 	/// </summary>
 	void btn_auto_jifei(){
 		
