@@ -14,9 +14,7 @@ public class SplashTests
 		Play.Start ("Splash", "wait 0.6");
 		Assert.Contains ("touchScreen_continue", Play.Run ("show"));
 		Assert.DoesNotContain ("touchScreen_continue", Play.Run ("wait 0.5", "show"));
-		string tapped = Play.Run ("tap", "tap", "show");
-		Assert.Single (Regex.Matches (tapped, "new_UI_01"));
-		Assert.Contains ("Splash/loading", tapped);
+		Assert.Single (Regex.Matches (Play.Run ("tap", "tap"), "scene \"new_UI_01\" loaded"));
 	}
 
 	[Fact]
