@@ -80,13 +80,10 @@ public class LoginTests : IDisposable
 		Assert.Contains ("Panel_dialog/lab_content \"\"", Play.Run ("click UIControl clickAboutGame", "show"));
 		Assert.Contains ("\"是否退出游戏?\"", Play.Run ("click UIControl clickDialogBack", "click UIControl clickExitGame", "show"));
 		Assert.Contains ("Application.Quit", Play.Run ("click UIControl clickDialogConfirm"));
-		bool stand_in = Host.Builders.TryAdd ("new_UI_01", () => { });	// until the menu has its builder
-		try {
-			Play.Run (Login ("alice", "pw1"));
-			Assert.Equal ("new_UI_01", Application.loadedLevelName);
-			foreach (string kept in new[] { "UI Root", "UIControl", "WebLogic", "total_all__Login", "total_big_Back" })
-				Assert.NotNull (Commands.Find (kept));
-		} finally { if (stand_in) Host.Builders.Remove ("new_UI_01"); }
+		Play.Run (Login ("alice", "pw1"));
+		Assert.Equal ("new_UI_01", Application.loadedLevelName);
+		foreach (string kept in new[] { "UI Root", "UIControl", "WebLogic", "total_all__Login", "total_big_Back" })
+			Assert.NotNull (Commands.Find (kept));
 	}
 
 	[Fact]
