@@ -43,7 +43,7 @@ namespace UnityEngine
 	public sealed partial class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component> ();
-		internal bool kept, asset, awake;
+		internal bool kept, asset;
 		bool _active = true;
 		public string tag = "Untagged";
 		public int layer;
