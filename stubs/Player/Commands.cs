@@ -61,6 +61,7 @@ public static class Commands
 		case "resume": Host.Broadcast ("OnApplicationPause", false); break;
 		case "click":
 			GameObject button = w.Length > 3 ? Find (w[3]) ?? new GameObject (w[3]) : target;
+			if (w.Length > 3 && !button.activeInHierarchy) { Console.WriteLine ("[player] " + w[3] + " is hidden: no click"); break; }
 			target.SendMessage (w[2], button, SendMessageOptions.DontRequireReceiver);
 			Host.Frame ();
 			break;
