@@ -405,13 +405,11 @@ public class chooseMap02 : MonoBehaviour {
 		
 		string _click_btn_obj_Name=obj.name;//表示当前点击的地图的按钮
 		// The button name must end in two digits, e.g. "map_03" gives 3; a shorter name or a
-		// non-digit ending makes int.Parse throw. The index is page-local (1..10) and is compared
-		// against open_map_lv before the page offset is added.
+		// non-digit ending makes int.Parse throw. The index is page-local (1..10).
 		int _click_btn_index=int.Parse( _click_btn_obj_Name.Substring(_click_btn_obj_Name.Length-2) );
 		
-		// Maps beyond the unlocked count ignore the tap; the comparison uses the page-local index,
-		// so on page 2 button 5 passes when open_map_lv is 5 or more.
-		if(_click_btn_index > totalALL_net.open_map_lv){
+		// Maps beyond the unlocked count ignore the tap.
+		if(_click_btn_index + 10*(current_Page-1) > totalALL_net.open_map_lv){
 			return;
 		}
 		
