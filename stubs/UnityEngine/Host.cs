@@ -123,9 +123,10 @@ namespace UnityEngine
 		static IEnumerable<MonoBehaviour> Running () =>
 			Live ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (mb => mb.enabled && Live (mb)).ToList ();
 
+		// A script shown during this frame gets its updates from the next one, after its Start.
 		static void Send (string name) {
 			foreach (MonoBehaviour mb in Running ())
-				if (mb.enabled && Live (mb)) Call (mb, name);
+				if (mb.enabled && Live (mb) && mb.started) Call (mb, name);
 		}
 
 		/// <summary>Runs one frame of 1/30 s.</summary>
