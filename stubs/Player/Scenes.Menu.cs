@@ -36,15 +36,15 @@ public static partial class Scenes
 		Panel (root, "Panel_Car_introduce", false, typeof (car_introduce)).GetComponent<car_introduce> ().car_introduce_info = new GameObject[10];
 		GameObject modify = Panel (root, "Panel_Modify_Car", false, typeof (modify_Car_02));
 		Panel (root, "Panel_modify_Car_old", false, typeof (modify_Car));
-		GameObject mode = Panel (root, "Panel_choose_Mode_manipulate", false, typeof (Panel_choose_Mode_manipulate));
+		Panel (root, "Panel_choose_Mode_manipulate", false, typeof (Panel_choose_Mode_manipulate));
 		chooseMap02 map = Panel (root, "Panel_chooseMap", false, typeof (chooseMap02)).GetComponent<chooseMap02> ();
-		map.unlock_map = new GameObject[10];
+		map.unlock_map = Enumerable.Range (1, 10).Select (i => Obj ("unlock_map_" + i, map.gameObject)).ToArray ();
 		map.Money__unlock_map = new GameObject[10];
 		map.map_locked = new GameObject[10];
 		Panel (root, "Panel_Introduce_pics", false, typeof (Panel_Introduce_pics));
 		GameObject before = Panel (root, "Panel_before_StartGame", false, typeof (Panel_before_StartGame));
 		Panel (root, "Panel_daoju_before_StartGame", false, typeof (Panel_daoju_before_StartGame));
-		Panel (root, "Panel_Loading", false, typeof (Panel_Loading));
+		GameObject loading = Panel (root, "Panel_Loading", false, typeof (Panel_Loading));
 		Panel (root, "Panel_shop_01", false, typeof (Panel_shop));
 		Panel (root, "Panel_shop_02", false, typeof (Panel_shop));
 		Panel (root, "Panel_auto_jifei", false, typeof (Panel_auto_jifei));
@@ -80,7 +80,7 @@ public static partial class Scenes
 		Label<update_map_price> (car, "label_car_name").show_use_type = 4;
 		Label<update_map_price> (car, "label_car_price").show_use_type = 3;
 		Label<update_map_price> (modify, "label_money").show_use_type = 6;
-		update_label mode_label = Label<update_label> (mode, "label_mode");
+		update_label mode_label = Label<update_label> (loading, "label_mode");
 		mode_label.use_type = 1;
 		mode_label.UILabel_script = mode_label.GetComponent<UILabel> ();
 		Label<update_map_price> (map.gameObject, "label_money").show_use_type = 6;
@@ -98,6 +98,10 @@ public static partial class Scenes
 				if (panels.TryGetValue (Key (f.Name), out GameObject p)) f.SetValue (s, p);
 				else if (s is total_second) f.SetValue (s, Host.Prefab (f.Name));
 		Inspector.Wire (scripts);
+		// The map signs of each page sit in that page.
+		foreach (FieldInfo f in typeof (chooseMap02).GetFields ().Where (f => f.FieldType == typeof (GameObject[]) && (f.Name.StartsWith ("map_arrows") || f.Name.StartsWith ("map_open_sign") || f.Name.StartsWith ("map_current_just") || f.Name.StartsWith ("map_locked_sign"))))
+			foreach (GameObject g in (GameObject[])f.GetValue (map))
+				g.transform.parent = (f.Name.Contains ("03") ? map.page_03_obj : f.Name.Contains ("02") ? map.page_02_obj : map.page_01_obj).transform;
 		// Objects that the scripts ask for a component of: these fields get it, and it gets its own fields.
 		var needs = new Dictionary<string, Type> {
 			["map_open_sign_just"] = typeof (auto_move_arrow), ["map_open_sign_just_Page_02"] = typeof (auto_move_arrow),
