@@ -41,6 +41,7 @@ public static partial class Scenes
 		map.unlock_map = Enumerable.Range (1, 10).Select (i => Obj ("unlock_map_" + i, map.gameObject)).ToArray ();
 		map.Money__unlock_map = new GameObject[10];
 		map.map_locked = new GameObject[10];
+		map.each_map_Trans = new Transform[10];
 		Panel (root, "Panel_Introduce_pics", false, typeof (Panel_Introduce_pics));
 		GameObject before = Panel (root, "Panel_before_StartGame", false, typeof (Panel_before_StartGame));
 		Panel (root, "Panel_daoju_before_StartGame", false, typeof (Panel_daoju_before_StartGame));
