@@ -15,8 +15,8 @@ public class SplashTests
 		Assert.Contains ("touchScreen_continue", Play.Run ("show"));
 		Assert.DoesNotContain ("touchScreen_continue", Play.Run ("wait 0.5", "show"));
 		string tapped = Play.Run ("tap", "tap", "show");
-		Assert.Single (Regex.Matches (tapped, "new_UI_01"));
-		Assert.Contains ("Splash/loading", tapped);
+		Assert.Single (Regex.Matches (tapped, "scene \"new_UI_01\""));
+		Assert.Contains ("UI Root/Panel_Cover", tapped);
 	}
 
 	[Fact]
