@@ -3,6 +3,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 
 public static class Commands
@@ -20,8 +21,17 @@ public static class Commands
 		foreach (Type t in typeof (SplashUIControl).Assembly.GetTypes ().Where (t => !t.ContainsGenericParameters)) {
 			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (f => !f.IsLiteral && !f.IsInitOnly))
 				f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
-			t.TypeInitializer?.Invoke (null, null);
+			if (t.TypeInitializer != null) Rerun (t.TypeInitializer);
 		}
+	}
+
+	/// <summary>Runs a type initializer again (reflection's Invoke no longer runs one that has run).</summary>
+	static void Rerun (ConstructorInfo init) {
+		DynamicMethod m = new DynamicMethod ("init", null, Type.EmptyTypes, init.Module, true);
+		ILGenerator il = m.GetILGenerator ();
+		il.Emit (OpCodes.Call, init);
+		il.Emit (OpCodes.Ret);
+		((Action)m.CreateDelegate (typeof (Action))) ();
 	}
 
 	/// <summary>Sends OnApplicationQuit and writes the PlayerPrefs, as Unity does when the game ends.</summary>
