@@ -91,7 +91,7 @@ namespace UnityEngine
 		public void Stop () { playing = null; }
 		public bool IsPlaying (string name) => playing == name;
 		public bool isPlaying => playing != null;
-		void Update () {
+		internal void Tick () {
 			if (playing == null) return;
 			AnimationState s = this[playing];
 			s.time += Time.deltaTime * s.speed;

@@ -143,6 +143,7 @@ namespace UnityEngine
 				}
 			}
 			Send ("Update");
+			foreach (Animation a in Live ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Animation> ()).Where (a => a.enabled).ToList ()) a.Tick ();
 			foreach (var i in invokes.Where (i => i.at <= Time.time + 1e-5f).ToList ()) {
 				invokes.Remove (i);
 				if (i.mb.destroyed) continue;
