@@ -26,11 +26,19 @@ public static class Inspector
 			Component found = Host.Objects.SelectMany (g => g.GetComponents<Component> ()).FirstOrDefault (x => x.GetType () == t);
 			if (found != null) return found;
 		}
-		if (t == typeof (GameObject)) return Scenes.Obj (name, parent);
-		if (t == typeof (Transform)) return Scenes.Obj (name, parent).transform;
-		if (typeof (Component).IsAssignableFrom (t)) return Scenes.Obj (name, parent).AddComponent (t);
+		if (t == typeof (GameObject)) return Child (name, parent);
+		if (t == typeof (Transform)) return Child (name, parent).transform;
+		if (typeof (Component).IsAssignableFrom (t)) return Child (name, parent).AddComponent (t);
 		UnityEngine.Object o = (UnityEngine.Object)Activator.CreateInstance (t);
 		o.name = name;
 		return o;
+	}
+
+	// A child of a prefab is part of the prefab: out of the scene until the prefab is instantiated.
+	static GameObject Child (string name, GameObject parent) {
+		if (Host.Objects.Contains (parent)) return Scenes.Obj (name, parent);
+		GameObject g = Host.Prefab (name);
+		g.transform.parent = parent.transform;
+		return g;
 	}
 }
