@@ -125,14 +125,16 @@ namespace UnityEngine
 
 		static void Send (string name) {
 			foreach (MonoBehaviour mb in Running ())
-				if (mb.enabled && Live (mb)) Call (mb, name);
+				if (mb.started && mb.enabled && Live (mb)) Call (mb, name);
 		}
 
 		/// <summary>Runs one frame of 1/30 s.</summary>
 		public static void Frame () {
 			Time.Advance ();
-			foreach (MonoBehaviour mb in Running ())
-				if (!mb.started && mb.enabled && Live (mb)) { mb.started = true; Call (mb, "Start"); }
+			// Scripts made by a Start start in the same frame, before any Update.
+			for (List<MonoBehaviour> fresh; (fresh = Running ().Where (mb => !mb.started).ToList ()).Count > 0; )
+				foreach (MonoBehaviour mb in fresh)
+					if (!mb.started && mb.enabled && Live (mb)) { mb.started = true; Call (mb, "Start"); }
 			if (Time.timeScale > 0) {
 				fixedDebt += Time.deltaTime;
 				while (fixedDebt >= Time.fixedDeltaTime - 1e-6f) {
