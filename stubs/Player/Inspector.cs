@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static class Inspector
 {
-	/// <summary>Each unset public field of these scripts gets: the one script of its type already in the scene,
+	/// <summary>Each unset public field of these scripts gets: the script of its type on the same object or else in the scene,
 	/// else a child object named as the field (with the component the field wants), or a blank asset.
 	/// Arrays that have a size get each empty entry filled the same way, named field_index.</summary>
 	public static void Wire (params Component[] scripts) {
@@ -23,7 +23,7 @@ public static class Inspector
 
 	static UnityEngine.Object Make (Type t, string name, GameObject parent, bool shared) {
 		if (shared && typeof (MonoBehaviour).IsAssignableFrom (t) && !typeof (UIWidget).IsAssignableFrom (t)) {
-			Component found = Host.Objects.SelectMany (g => g.GetComponents<Component> ()).FirstOrDefault (x => x.GetType () == t);
+			Component found = parent.GetComponent (t) ?? Host.Objects.SelectMany (g => g.GetComponents<Component> ()).FirstOrDefault (x => x.GetType () == t);
 			if (found != null) return found;
 		}
 		if (t == typeof (GameObject)) return Child (name, parent);
