@@ -25,6 +25,7 @@ public class Acceleration_net : MonoBehaviour {
 
 		// some parameter of car
 		scene01_control = GameObject.FindWithTag ("sceneControl").GetComponent<scene01_control_net> ();
+		assign__car_WheelSlip ();
 
 		// the main camera
 		mainCamera = totalALL_net.instance.MainCamera;
