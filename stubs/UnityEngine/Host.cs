@@ -132,8 +132,10 @@ namespace UnityEngine
 		/// <summary>Runs one frame of 1/30 s.</summary>
 		public static void Frame () {
 			Time.Advance ();
-			foreach (MonoBehaviour mb in Running ())
-				if (!mb.started && mb.enabled && Live (mb)) { mb.started = true; Call (mb, "Start"); }
+			// Scripts made by a Start start in the same frame, before any Update.
+			for (List<MonoBehaviour> fresh; (fresh = Running ().Where (mb => !mb.started).ToList ()).Count > 0; )
+				foreach (MonoBehaviour mb in fresh)
+					if (!mb.started && mb.enabled && Live (mb)) { mb.started = true; Call (mb, "Start"); }
 			if (Time.timeScale > 0) {
 				fixedDebt += Time.deltaTime;
 				while (fixedDebt >= Time.fixedDeltaTime - 1e-6f) {
@@ -144,6 +146,7 @@ namespace UnityEngine
 				}
 			}
 			Send ("Update");
+			foreach (Animation a in Live ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Animation> ()).Where (a => a.enabled).ToList ()) a.Tick ();
 			foreach (var i in invokes.Where (i => i.at <= Time.time + 1e-5f).ToList ()) {
 				invokes.Remove (i);
 				if (i.mb.destroyed) continue;
