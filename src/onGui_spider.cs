@@ -23,7 +23,7 @@ public class onGui_spider : MonoBehaviour {
 			case 3: Target_for_lauch = GameObject.FindWithTag("AI_car3").transform; break;
 			case 4: Target_for_lauch = GameObject.FindWithTag("AI_car4").transform; break;
 			case 5: Target_for_lauch = GameObject.FindWithTag("AI_car5").transform; break;
-			case 6: Target_for_lauch = GameObject.FindWithTag("PlayerCar").transform; break;
+			case 6: Target_for_lauch = GameObject.FindWithTag("carPlayer").transform; break;
 			
 		}
 		

@@ -89,6 +89,7 @@ public static partial class Scenes
 			car.GetComponent<handle_AI_car_name> ().name_type = i + 1;
 			control.AI_car[i] = car;
 		}
+		RaceItems (control, sounds);
 		foreach (var f in typeof (scene01_control_net).GetFields ().Where (f => f.Name.Contains ("prefab") && f.GetValue (control) == null)) f.SetValue (control, Host.Prefab (f.Name));
 		Inspector.Wire (control, alive, sounds, intro);
 		Object.DestroyImmediate (control.Player_car);
