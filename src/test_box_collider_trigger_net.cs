@@ -15,6 +15,7 @@ public class test_box_collider_trigger_net : MonoBehaviour
 	public GameObject test_local_Car;
 	private reposition_Control_net rePosi_contrl;
 	private int count_can_do=0;
+	private float last_step_time=-1;
 	
 	public Transform transform_for_reposition;
 
@@ -228,10 +229,9 @@ public class test_box_collider_trigger_net : MonoBehaviour
 	
 	void OnTriggerStay(Collider other)
 	{
-		// This runs per overlapping collider on each physics step, and only calls 1, 11, 21 and so
-		// on continue. The counter is shared by every car inside, so which car gets handled
-		// depends on call order.
-		count_can_do++;
+		// This runs per overlapping collider on each physics step. The counter moves once a step,
+		// so every car inside is handled on steps 1, 11, 21 and so on.
+		if(Time.time!=last_step_time){ last_step_time=Time.time; count_can_do++; }
 		if(count_can_do%10!=1)
 			return;
 		// Wrapping keeps the counter far from int overflow.
