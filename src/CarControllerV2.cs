@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The player's car, on plain physics: its speed follows the throttle (NewDriving_net) up to maxSpeed,
-/// steering turns it, the brake and the hand brake slow it. The hand brake at speed is a drift: it turns
-/// harder, lays skid marks and fills the nitro gauge faster, and let go after a second it gives the short
+/// steering turns it, the brake and the hand brake slow it. The hand brake at speed is a drift: the gas
+/// still pulls, to four fifths of the speed; it turns harder, lays skid marks and fills the nitro gauge faster, and let go after a second it gives the short
 /// drift push of Acceleration_net. A nitro push may take the car over maxSpeed; it then slows back.
 /// </summary>
 public class CarControllerV2 : MonoBehaviour {
@@ -39,7 +39,8 @@ public class CarControllerV2 : MonoBehaviour {
 		float target = 0, rate = 3;
 		if (motor > 0) { target = max_speed; rate = EngineTorque / 80; }
 		if (motor < 0) { target = -max_speed / 4; rate = speed > 0 ? 25 : EngineTorque / 160; }
-		if (is_hand_brake) { target = 0; rate = is_drifting ? 2 : 15; }
+		if (is_drifting) target *= 0.8f;
+		else if (is_hand_brake) { target = 0; rate = 15; }
 		if (speed > max_speed) rate = Mathf.Max(rate, 8);
 		speed = Mathf.Min(Mathf.MoveTowards(speed, target, rate * dt), max_speed * 1.6f);
 
