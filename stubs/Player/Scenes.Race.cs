@@ -27,6 +27,21 @@ public static partial class Scenes
 		return g;
 	}
 
+	/// <summary>Makes the object a trigger box round the road (10 wide) from half the arc before it to half after.</summary>
+	static GameObject Cover (GameObject g, float arc) {
+		float at = -g.transform.eulerAngles.y, x0 = 1e9f, x1 = -1e9f, z0 = 1e9f, z1 = -1e9f;
+		for (float a = at - arc / 2; a <= at + arc / 2 + 0.01f; a += 1)
+			for (float r = R - 5; r <= R + 5; r += 10) {
+				float x = r * Mathf.Cos (a * Mathf.Deg2Rad), z = r * Mathf.Sin (a * Mathf.Deg2Rad);
+				x0 = Mathf.Min (x0, x); x1 = Mathf.Max (x1, x); z0 = Mathf.Min (z0, z); z1 = Mathf.Max (z1, z);
+			}
+		BoxCollider box = g.AddComponent<BoxCollider> ();
+		box.isTrigger = true;
+		box.center = g.transform.InverseTransformPoint (new Vector3 (x0 + x1, 0, z0 + z1) / 2);
+		box.size = new Vector3 (x1 - x0, 10, z1 - z0);
+		return g;
+	}
+
 	static void Race () {
 		GameObject root = GameObject.FindWithTag ("ALL_game_SOUND");
 		if (root == null) {
@@ -35,6 +50,7 @@ public static partial class Scenes
 			chooseMap02.is_Camera_ANI_end_L = Application.loadedLevelName.EndsWith ("L");
 			root.GetComponent<totalALL_net> ().decide_things_for_CD ();
 		}
+		RacePanels (root.GetComponent<totalALL_net> ());
 		// The Inspector stand-in gave the race buttons a controller of their own; the race sets the scene's.
 		foreach (scene01_control_net stray in root.GetComponentsInChildren<scene01_control_net> (true)) Object.DestroyImmediate (stray.gameObject);
 		GameObject scene = Obj ("scene_control");
@@ -50,37 +66,40 @@ public static partial class Scenes
 		intro.skybox_on_mainCamera = root.GetComponent<totalALL_net> ().MainCamera.GetComponent<Skybox> ();
 		control.Camera_Animation_obj = camera;
 
-		// Checkpoints every at most 34 of progress up to the map's lap value, the lap box (0) on the start line.
+		// The checkpoints cover the road, one arc each, their values at most 34 apart up to the map's lap value; the lap
+		// box (0) holds the grid and, a quarter of its arc on, the finish line.
 		int v = totalALL_net.lap_add_need_already_Value, n = (v + 33) / 34;
+		float arc = 360f / (n + 1);
 		GameObject track = Obj ("track");
 		for (int k = 0; k <= n; k++) {
-			test_box_collider_trigger_net box = OnTrack ("checkpoint_box" + k * v / n, 360f * k / (n + 1), track, 16).AddComponent<test_box_collider_trigger_net> ();
+			test_box_collider_trigger_net box = Cover (OnTrack ("checkpoint_box" + k * v / n, k * arc, track), arc).AddComponent<test_box_collider_trigger_net> ();
 			box.check_lap_add = k == 0;
 			box.transform_for_reposition = box.transform;
 		}
-		control.finish_trigger__obj = OnTrack ("finish_trigger", 20, track, 16);
+		control.finish_trigger__obj = OnTrack ("finish_trigger", arc / 4, track, 10);
 		control.finish_trigger__obj.AddComponent<finish_trigger> ();
 		GameObject waypoints = Obj ("waypoints");
 		for (int k = 0; k < 24; k++) OnTrack ("waypoint_" + k, k * 15, waypoints);
 		control.total_sliver = Obj ("total_sliver", track);
 		for (int k = 0; k < 5; k++) {
-			GameObject coin = OnTrack ("coin_" + k, 100 + 4 * k, control.total_sliver, 2);
+			GameObject coin = OnTrack ("coin_" + k, arc + 4 * k - 8, control.total_sliver, 2);
 			coin.tag = "money_trigger";
 			coin.AddComponent<gold_trigger> ();
 		}
 		control.total_daoju_obj = Obj ("total_daoju", track);
 		for (int k = 0; k < 3; k++) {
-			GameObject box = OnTrack ("daoju_box_" + k, 160, control.total_daoju_obj, 3, 4 * k - 4);
+			GameObject box = OnTrack ("daoju_box_" + k, 2 * arc, control.total_daoju_obj, 3, 4 * k - 4);
 			box.AddComponent<daoju_box> ().obj_to_hide = box;
 		}
 
-		// The grid behind the start line, two abreast: the player's born point in front, the AI cars behind.
-		control.Player_car_bornPoints = Enumerable.Repeat (OnTrack ("born_point", -10, scene, 0, -3).transform, 11).ToArray ();
+		// The grid, two abreast behind the start line: the player in front, the AI cars behind.
+		control.Player_car_bornPoints = Enumerable.Repeat (OnTrack ("born_point", -5, scene, 0, -3).transform, 11).ToArray ();
 		for (int i = 1; i <= 10; i++)
 			typeof (scene01_control_net).GetField ("player_car_" + i.ToString ("00") + "_prefabs_new").SetValue (control, PlayerCar (i));
+		for (int i = 0; i < 5; i++)
+			control.transform_AI_bornPoint[i] = OnTrack ("AI_born_point_" + i, -5 - 5 * ((i + 1) / 2), scene, 0, (i + 1) % 2 == 0 ? -3 : 3).transform;
 		GameObject ai = AICar ();
 		for (int i = 0; i < 5; i++) {
-			control.transform_AI_bornPoint[i] = OnTrack ("AI_born_point_" + i, -10 - 6 * ((i + 1) / 2), scene, 0, (i + 1) % 2 == 0 ? -3 : 3).transform;
 			GameObject car = (GameObject)Object.Instantiate (ai, control.transform_AI_bornPoint[i].position, control.transform_AI_bornPoint[i].rotation);
 			car.name = car.tag = "AI_car" + (i + 1);
 			car.GetComponent<ctrl_AI_speed_property> ().ai_car_id = i + 1;
@@ -131,21 +150,10 @@ public static partial class Scenes
 		root.AddComponent<Billboard> ();
 		all.MainCamera = Obj ("MainCamera", root);
 		foreach (System.Type t in new[] { typeof (Camera), typeof (SmoothFollow), typeof (Skybox), typeof (AudioListener) }) all.MainCamera.AddComponent (t);
-		all.Camera_small_map = Obj ("Camera_small_map", root);
-		all.Camera_small_map.AddComponent<Camera> ();
-		all.Camera_small_map.AddComponent<camer_mini_map> ();
 		all.Panel_gameBtn = Obj ("Panel_gameBtn", root, false);
 		Car_btn_contrl_net buttons = all.Panel_gameBtn.AddComponent<Car_btn_contrl_net> ();
-		buttons.game_time_label = Obj ("game_time_label", all.Panel_gameBtn);
-		buttons.game_time_label.AddComponent<UILabel> ();
 		all.Panel_gameStart = Obj ("Panel_gameStart", root, false);
-		startMatch start = all.Panel_gameStart.AddComponent<startMatch> ();
-		foreach (string s in new[] { "startnb3", "startnb2", "startnb1", "start" }) {
-			GameObject g = Obj (s, all.Panel_gameStart);
-			g.AddComponent<UISprite> ().spriteName = s;
-			g.AddComponent<scale_contrl> ();
-			typeof (startMatch).GetField (s).SetValue (start, g);
-		}
+		all.Panel_gameStart.AddComponent<startMatch> ();
 		all.Panel_result_obj = Obj ("Panel_result", root, false);
 		all.Panel_result_obj.AddComponent<Panel_result> ();
 		GameObject pause = Obj ("Panel_pause_game", root, false);
@@ -157,5 +165,31 @@ public static partial class Scenes
 		all.Panel_tutorial.AddComponent<Panel_tutorial> ();
 		Inspector.Wire (root.GetComponentsInChildren<MonoBehaviour> (true).Where (s => !(s is UIWidget)).ToArray ());
 		return root;
+	}
+
+	/// <summary>What the race's panels on the UI root show with: labels, the countdown's pop, the gauge's blink.</summary>
+	static void RacePanels (totalALL_net all) {
+		Car_btn_contrl_net buttons = all.Panel_gameBtn.GetComponent<Car_btn_contrl_net> ();
+		Needs<UILabel> (buttons.game_time_label);
+		Needs<auto_toggle> (buttons.total_full_danqi_obj);
+		Needs<contrl_lastLap_tip> (buttons.lastLap_tip);
+		foreach (GameObject g in new[] { buttons.lastLap_tip, buttons.wrong_direction_tip, buttons.total_full_danqi_obj }) Needs<UISprite> (g).spriteName = g.name;
+		startMatch start = all.Panel_gameStart.GetComponent<startMatch> ();
+		foreach (GameObject g in new[] { start.startnb3, start.startnb2, start.startnb1, start.start }) {
+			Needs<UISprite> (g).spriteName = g.name;
+			Needs<scale_contrl> (g);
+		}
+		Panel_result result = all.Panel_result_obj.GetComponent<Panel_result> ();
+		foreach (GameObject g in result.nameLabel.Concat (result.gameTimeLabel).Concat (result.incomeLabel)) Needs<UILabel> (g);
+		result.update_Label_of_Result.ui_label = Needs<UILabel> (result.update_Label_of_Result.gameObject);
+		Needs<Camera> (all.Camera_small_map);
+		Needs<camer_mini_map> (all.Camera_small_map);
+	}
+
+	/// <summary>The object's script of this type, added and wired if it has none.</summary>
+	static T Needs<T> (GameObject g) where T : Component {
+		T c = g.GetComponent<T> ();
+		if (c == null) Inspector.Wire (c = g.AddComponent<T> ());
+		return c;
 	}
 }
