@@ -21,17 +21,14 @@ public static class Commands
 		foreach (Type t in typeof (SplashUIControl).Assembly.GetTypes ().Where (t => !t.ContainsGenericParameters)) {
 			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (f => !f.IsLiteral && !f.IsInitOnly))
 				f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
-			if (t.TypeInitializer != null) Rerun (t.TypeInitializer);
+			if (t.TypeInitializer == null) continue;
+			// Reflection will not run a type initializer twice; a call from emitted code does.
+			DynamicMethod dm = new DynamicMethod ("cctor", null, Type.EmptyTypes, t.Module, true);
+			ILGenerator il = dm.GetILGenerator ();
+			il.Emit (OpCodes.Call, t.TypeInitializer);
+			il.Emit (OpCodes.Ret);
+			dm.Invoke (null, null);
 		}
-	}
-
-	/// <summary>Runs a type initializer again (reflection's Invoke no longer runs one that has run).</summary>
-	static void Rerun (ConstructorInfo init) {
-		DynamicMethod m = new DynamicMethod ("init", null, Type.EmptyTypes, init.Module, true);
-		ILGenerator il = m.GetILGenerator ();
-		il.Emit (OpCodes.Call, init);
-		il.Emit (OpCodes.Ret);
-		((Action)m.CreateDelegate (typeof (Action))) ();
 	}
 
 	/// <summary>Sends OnApplicationQuit and writes the PlayerPrefs, as Unity does when the game ends.</summary>
@@ -64,6 +61,7 @@ public static class Commands
 		case "resume": Host.Broadcast ("OnApplicationPause", false); break;
 		case "click":
 			GameObject button = w.Length > 3 ? Find (w[3]) ?? new GameObject (w[3]) : target;
+			if (w.Length > 3 && !button.activeInHierarchy) { Console.WriteLine ("[player] " + w[3] + " is hidden: no click"); break; }
 			target.SendMessage (w[2], button, SendMessageOptions.DontRequireReceiver);
 			Host.Frame ();
 			break;
