@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Puts a stuck AI car back on the track: when its driver is on but it has not passed a waypoint
-/// for stuck_time seconds, the car goes to the last waypoint it passed, facing the next, at rest.
+/// Puts a stuck AI car back on the track: when its driver is on and the car is not held (frozen by
+/// an item or at the finish) but it has not passed a waypoint for stuck_time seconds, the car goes
+/// to the last waypoint it passed, facing the next, at rest.
 /// </summary>
 public class AIRespawnController : MonoBehaviour {
 	public float stuck_time = 10f;
@@ -16,7 +17,7 @@ public class AIRespawnController : MonoBehaviour {
 		driver = GetComponent<SmartAICar2_3> ();
 	}
 	void Update () {
-		if (!driver.enabled || route.currentWaypoint != last_waypoint) {
+		if (!driver.enabled || rigidbody.constraints != RigidbodyConstraints.None || route.currentWaypoint != last_waypoint) {
 			last_waypoint = route.currentWaypoint;
 			time_on_waypoint = 0f;
 			return ;
