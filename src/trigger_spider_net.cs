@@ -162,7 +162,7 @@ public class trigger_spider_net : MonoBehaviour {
 	public void enable__Camera(){
 		StopCoroutine ("disabel_Camera");
 		camera_obj.SetActive (true);
-		StartCoroutine (disabel_Camera (3f));
+		StartCoroutine ("disabel_Camera", 3f);
 	}
 	IEnumerator disabel_Camera(float _time){
 		yield return new WaitForSeconds (_time);
