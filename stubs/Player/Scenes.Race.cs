@@ -43,13 +43,13 @@ public static partial class Scenes
 	}
 
 	static void Race () {
-		GameObject root = GameObject.FindWithTag ("ALL_game_SOUND");
-		if (root == null) {
-			// Started by name: the main menu's UI root, and what its start button does before it loads the map.
-			root = RaceRoot ();
+		if (GameObject.FindWithTag ("ALL_game_SOUND") == null) {
+			// Started by name: the main menu's UI root, left on the map select, and what its start button does.
+			MenuRoot ().transform.Find ("Panel_Cover").gameObject.SetActive (false);
 			chooseMap02.is_Camera_ANI_end_L = Application.loadedLevelName.EndsWith ("L");
-			root.GetComponent<totalALL_net> ().decide_things_for_CD ();
+			MenuRoot ().GetComponent<totalALL_net> ().decide_things_for_CD ();
 		}
+		GameObject root = MenuRoot ();
 		RacePanels (root.GetComponent<totalALL_net> ());
 		// The Inspector stand-in gave the race buttons a controller of their own; the race sets the scene's.
 		foreach (scene01_control_net stray in root.GetComponentsInChildren<scene01_control_net> (true)) Object.DestroyImmediate (stray.gameObject);
@@ -139,32 +139,6 @@ public static partial class Scenes
 		Inspector.Wire (scripts.Select (t => car.AddComponent (t)).ToArray ());
 		car.GetComponent<handle_AI_car_name> ()?.carName_3d_text.AddComponent<TextMesh> ();
 		return car;
-	}
-
-	/// <summary>Until the main menu's builder lands: the UI root with what a race takes from it.</summary>
-	static GameObject RaceRoot () {
-		GameObject root = Obj ("UI Root");
-		root.tag = "ALL_game_SOUND";
-		totalALL_net all = root.AddComponent<totalALL_net> ();
-		root.AddComponent<total_second> ();
-		root.AddComponent<Billboard> ();
-		all.MainCamera = Obj ("MainCamera", root);
-		foreach (System.Type t in new[] { typeof (Camera), typeof (SmoothFollow), typeof (Skybox), typeof (AudioListener) }) all.MainCamera.AddComponent (t);
-		all.Panel_gameBtn = Obj ("Panel_gameBtn", root, false);
-		Car_btn_contrl_net buttons = all.Panel_gameBtn.AddComponent<Car_btn_contrl_net> ();
-		all.Panel_gameStart = Obj ("Panel_gameStart", root, false);
-		all.Panel_gameStart.AddComponent<startMatch> ();
-		all.Panel_result_obj = Obj ("Panel_result", root, false);
-		all.Panel_result_obj.AddComponent<Panel_result> ();
-		GameObject pause = Obj ("Panel_pause_game", root, false);
-		pause.AddComponent<pause_game_contrl> ();
-		buttons.Panel_pause_game_obj = pause;
-		Obj ("Panel_quitGameRace_Ask", root, false).AddComponent<quitGameRace_Ask> ();
-		Obj ("Panel_reStartGameRace_Ask", root, false).AddComponent<reStartGameRace_Ask> ();
-		all.Panel_tutorial = Obj ("Panel_tutorial", root, false);
-		all.Panel_tutorial.AddComponent<Panel_tutorial> ();
-		Inspector.Wire (root.GetComponentsInChildren<MonoBehaviour> (true).Where (s => !(s is UIWidget)).ToArray ());
-		return root;
 	}
 
 	/// <summary>What the race's panels on the UI root show with: labels, the countdown's pop, the gauge's blink.</summary>
