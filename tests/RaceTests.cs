@@ -1,0 +1,38 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class RaceTests
+{
+	/// <summary>Map 1 started by name for a player past the tutorials (and these PlayerPrefs lines), then the lines.</summary>
+	static string Race (string prefs, params string[] lines) {
+		File.WriteAllText (Play.Prefs, "int\thas_finish_tutorial\t1\nint\thas_finish_New_tutorial\t1\nint\thas_finish_Shop_tutorial\t1\n" + prefs);
+		PlayerPrefs.FilePath = Play.Prefs;
+		Commands.Start ("scene_Map_data__map 1_L");
+		return Play.Run (lines);
+	}
+
+	const string Go = "wait 8.5";	// the intro camera (3.3 s), then 3, 2, 1 and GO, 1.2 s apart
+	static scene01_control_net Race_ => scene01_control_net.instance;
+	static GameObject Car => Race_.Player_car;
+	static int Speed (string shown) => int.Parse (Regex.Matches (shown, "show_speed_UILabel \"(\\d+) Km/h\"").Last ().Groups[1].Value);
+
+	/// <summary>The checkpoints of map 1 (lap value 95): 0 on the start line, 31, 63, 95 a quarter round apart; the finish after 0.</summary>
+	static readonly string[] Lap = { "move Player_car 0 0 60", "wait 0.4", "move Player_car -60 0 0", "wait 0.4", "move Player_car 0 0 -60", "wait 0.4",
+		"move Player_car 60 0 0", "wait 0.4", "move Player_car 55.4 0 23", "wait 0.4" };
+
+	[Fact]
+	public void Race_starts_on_the_born_point_with_the_intro_then_3_2_1_GO_and_the_clock_runs () {
+		string intro = Race ("", "wait 3", "show");
+		Assert.Contains ("scene_control/Camera_Animation", intro);
+		Assert.Equal (GameObject.Find ("born_point").transform.position, Car.transform.position);
+		string[] count = Play.Run ("wait 1.7", "show", "wait 1.2", "show", "wait 1.2", "show", "wait 1.2", "show").Split ("[screen]").Skip (1).ToArray ();
+		string[] signs = { "[startnb3]", "[startnb2]", "[startnb1]", "[start]" };
+		for (int i = 0; i < 4; i++) Assert.Equal (new[] { signs[i] }, signs.Where (count[i].Contains));
+		Assert.Contains ("game_time_label \"00\"00\"00\"", count[2]);
+		Assert.Contains ("game_time_label \"00\"00\"5", Play.Run ("wait 1", "show"));
+		Assert.Equal (RigidbodyConstraints.None, Car.GetComponent<Rigidbody> ().constraints);
+	}
+}
