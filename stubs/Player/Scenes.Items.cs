@@ -51,8 +51,10 @@ public static partial class Scenes
 
 		// What the race buttons say when an item hits.
 		Car_btn_contrl_net buttons = GameObject.FindWithTag ("ALL_game_SOUND").GetComponent<totalALL_net> ().Panel_gameBtn.GetComponent<Car_btn_contrl_net> ();
-		foreach (GameObject label in new[] { buttons.label_info_of_Missile_hit, buttons.label_info_of_Spider_hit, buttons.label_info_of_ink_hit })
-			if (label.GetComponent<UILabel> () == null) label.AddComponent<UILabel> ();
+		foreach (GameObject label in new[] { buttons.label_info_of_Missile_hit, buttons.label_info_of_Spider_hit, buttons.label_info_of_ink_hit }) Needs<UILabel> (label);
+
+		// Started by name, the car select never woke; the in-race purchase asks it about its gift camera.
+		if (chooseCar03.instance == null) chooseCar03.instance = GameObject.FindWithTag ("ALL_game_SOUND").GetComponentsInChildren<chooseCar03> (true)[0];
 
 		// The OnGUI test launchers; the spider launcher's spider is the trigger_spider kind.
 		GameObject test = Obj ("test_launchers");
