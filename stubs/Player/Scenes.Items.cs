@@ -41,20 +41,29 @@ public static partial class Scenes
 		grab.claw_obj = claw;
 		grab.animator = parts.child_trigger_box.AddComponent<Animator> ();
 
-		// The parts of a car that a banana and a claw look for by name.
+		// The parts of a car that a banana and a claw look for by name; the nitro's wind on the player's car.
 		foreach (GameObject car in control.AI_car) { Part (Obj ("Collider_trigger_banana", car)); Part (Obj ("body_for_claw", car)); }
 		for (int i = 1; i <= 10; i++) {
 			GameObject car = ((GameObject)typeof (scene01_control_net).GetField ("player_car_" + i.ToString ("00") + "_prefabs_new").GetValue (control)).GetComponent<total_new_car> ().Player_car_obj;
 			foreach (string name in new[] { "Collider_trigger_banana", "body_for_claw" }) Part (Host.Prefab (name)).transform.parent = car.transform;
 			car.AddComponent<onGui_invincible> ().invincible_prefab = control.invincible_prefab;
+			car.GetComponent<Acceleration_net> ().Wind_effect__L_obj.AddComponent<wind_auto_scale> ();
+			car.GetComponent<Acceleration_net> ().Wind_effect__R_obj.AddComponent<wind_auto_scale> ();
 		}
 
 		// What the race buttons say when an item hits.
-		Car_btn_contrl_net buttons = GameObject.FindWithTag ("ALL_game_SOUND").GetComponent<totalALL_net> ().Panel_gameBtn.GetComponent<Car_btn_contrl_net> ();
+		totalALL_net all = MenuRoot ().GetComponent<totalALL_net> ();
+		Car_btn_contrl_net buttons = all.Panel_gameBtn.GetComponent<Car_btn_contrl_net> ();
 		foreach (GameObject label in new[] { buttons.label_info_of_Missile_hit, buttons.label_info_of_Spider_hit, buttons.label_info_of_ink_hit }) Needs<UILabel> (label);
 
 		// Started by name, the car select never woke; the in-race purchase asks it about its gift camera.
-		if (chooseCar03.instance == null) chooseCar03.instance = GameObject.FindWithTag ("ALL_game_SOUND").GetComponentsInChildren<chooseCar03> (true)[0];
+		if (chooseCar03.instance == null) chooseCar03.instance = all.GetComponentsInChildren<chooseCar03> (true)[0];
+		// The in-race tutorial's pages: 1 to 13, then 14 with the reward.
+		Panel_game_tutorial tutorial = all.Panel_game_tutorial_obj.GetComponent<Panel_game_tutorial> ();
+		if (tutorial.Labels__for_introduce == null) {
+			tutorial.Labels__for_introduce = new GameObject[15];
+			Inspector.Wire (tutorial);
+		}
 
 		// The OnGUI test launchers; the spider launcher's spider is the trigger_spider kind.
 		GameObject test = Obj ("test_launchers");
