@@ -316,7 +316,7 @@ public class scene01_control_net : MonoBehaviour
         if (is_ink_show)
         {
             is_ink_show = false;    //添加播放动画动作
-            StartCoroutine(lauch_ink());
+            StartCoroutine("lauch_ink");
         }
 
         auto_rotate_from_banana();
@@ -2549,7 +2549,7 @@ public class scene01_control_net : MonoBehaviour
     public void Btn_fire_daoju_09_obstacle___danji()
     {
         GameObject temp_1 = Player_car;
-        StartCoroutine(lauch_obstacle_sss(temp_1));
+        StartCoroutine("lauch_obstacle_sss", temp_1);
     }
 
     public void Btn_fire_daoju_09_obstacle___for_AI_to_player()
@@ -2561,7 +2561,7 @@ public class scene01_control_net : MonoBehaviour
         }
 
         GameObject temp_2 = AI_car[temp];
-        StartCoroutine(lauch_obstacle_sss(temp_2));
+        StartCoroutine("lauch_obstacle_sss", temp_2);
 
         daoju_09_obstacle___suc_Num++;
     }
