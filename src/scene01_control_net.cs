@@ -1993,7 +1993,7 @@ public class scene01_control_net : MonoBehaviour
         temp_invincible.transform.parent = AI_car[temp].transform;
         temp_invincible.transform.localPosition = new Vector3(0.021f, 0.772f, -0.1843f);
         temp_invincible.transform.localScale = new Vector3(2.34f, 2.34f, 2.34f);
-        temp_invincible.GetComponent<auto_disappear_in_game>().use_type = 1;
+        temp_invincible.GetComponent<auto_disappear_in_game>().use_type = 0;    // its own 10 s, not the spider level's
 
         daoju_02_invincible___suc_Num++;
     }
