@@ -264,7 +264,7 @@ namespace UnityEngine
 					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 						object v = f.GetValue (c);
 						if (v is Object && map.TryGetValue (v, out object m)) f.SetValue (c, m);
-						else if (v is Array a && typeof (Object).IsAssignableFrom (a.GetType ().GetElementType ())) {
+						else if (v is Array a) {
 							Array b = (Array)a.Clone ();
 							for (int i = 0; i < b.Length; i++) if (b.GetValue (i) != null && map.TryGetValue (b.GetValue (i), out object mi)) b.SetValue (mi, i);
 							f.SetValue (c, b);
