@@ -35,4 +35,30 @@ public class RaceTests
 		Assert.Contains ("game_time_label \"00\"00\"5", Play.Run ("wait 1", "show"));
 		Assert.Equal (RigidbodyConstraints.None, Car.GetComponent<Rigidbody> ().constraints);
 	}
+
+	[Fact]
+	public void Gas_brake_auto_mode_steering_drift_nitro_and_views_drive_the_car () {
+		int gas = Speed (Race ("", Go, "click Panel_gameBtn btn_forward_onPress", "wait 2", "show"));
+		Assert.InRange (gas, 90, 200);
+		Assert.InRange (Speed (Play.Run ("click Panel_gameBtn btn_backward_onPress", "wait 1", "show")), 0, gas / 3);
+		int auto = Speed (Play.Run ("click Panel_gameBtn btn_backward_onRelease", "click Panel_gameBtn btn_toggle_Game_manipulate", "wait 1", "show"));
+		Assert.Equal (2, totalALL_net.Game_manipulate_type);
+		Assert.InRange (auto, 40, 200);	// auto mode holds the gas
+		float heading = Car.transform.eulerAngles.y;
+		Play.Run ("click Panel_gameBtn btn_toggle_Game_manipulate", "click Panel_gameBtn btn_forward_onPress", "click Panel_gameBtn btn_turn_left_onPress", "wait 0.5");
+		Assert.InRange ((Car.transform.eulerAngles.y - heading + 540) % 360 - 180, -40, -5);
+		string full = Play.Run ("click Panel_gameBtn btn_drift_onPress", "wait 12", "show", "click Panel_gameBtn btn_drift_onRelease", "click Panel_gameBtn btn_turn_left_onRelease");
+		Assert.True (totalALL_net.instance.Skidmarks_new_script.mark_count > 300);	// a drift of 12 s at 30 frames a second
+		Assert.Contains ("total_full_danqi_obj [total_full_danqi_obj]", full);
+		string nitro = Play.Run ("wait 2", "show", "click Panel_gameBtn btn_accel_from_given_drift", "wait 1", "show");
+		Assert.InRange (Speed (nitro), Speed (nitro.Split ("[screen]")[1]) + 50, 999);
+		Assert.DoesNotContain ("total_full_danqi_obj", nitro.Split ("[screen]")[2]);
+		Play.Run ("wait 3");
+		Assert.InRange (Car.GetComponent<Acceleration_net> ().danqi_progress, 0, 50);
+		SmoothFollow view = totalALL_net.instance.MainCamera.GetComponent<SmoothFollow> ();
+		Assert.Equal (Car.GetComponent<camera_distance_gradient> ().Target_for_camera, view.target);
+		Assert.InRange (Vector3.Distance (view.transform.position, Car.transform.position), 5, 20);
+		Play.Run ("click Panel_gameBtn btn_toggleCamera_onClick");
+		Assert.Equal ((2, 6.6f), (Car_btn_contrl_net.camera_type, view.distance));
+	}
 }
