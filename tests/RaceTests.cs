@@ -61,4 +61,21 @@ public class RaceTests
 		Play.Run ("click Panel_gameBtn btn_toggleCamera_onClick");
 		Assert.Equal ((2, 6.6f), (Car_btn_contrl_net.camera_type, view.distance));
 	}
+
+	[Fact]
+	public void Checkpoints_raise_progress_and_rank_a_round_counts_a_lap_and_the_wrong_way_puts_the_car_back () {
+		string behind = Race ("", Go, "wait 5", "show");
+		Assert.Contains ("ui_label_lap \"圈数: 1/2\"", behind);
+		Assert.Contains ("rank_Num_5", behind);	// the AI cars are on to checkpoint 31
+		Assert.Contains ("rank_Num_0", Play.Run (Lap[0], Lap[1], "show"));
+		string lap = Play.Run (Lap.Skip (2).Append ("show").ToArray ());
+		Assert.Equal ((2, 0), (Race_.player_Current_lap, Race_.player_already_Value));
+		Assert.Contains ("ui_label_lap \"圈数: 2/2\"", lap);
+		Assert.Contains ("lastLap_tip [lastLap_tip]", lap);
+		string wrong = Play.Run ("click Panel_gameBtn btn_backward_onPress", "click Panel_gameBtn btn_turn_left_onPress", "wait 3.2",
+			"click Panel_gameBtn btn_backward_onRelease", "click Panel_gameBtn btn_turn_left_onRelease", "wait 3", "show");
+		Assert.Contains ("wrong_direction_tip [wrong_direction_tip]", wrong);
+		Play.Run ("wait 8");
+		Assert.Equal ((new Vector3 (60, 3, 0), 0f), (Car.transform.position, Car.transform.eulerAngles.y));
+	}
 }
