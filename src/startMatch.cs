@@ -45,6 +45,7 @@ public class startMatch : MonoBehaviour {
 		startnb1.active=false;
 		start.active=false;
 		last_timepoint=Time.realtimeSinceStartup;
+		time_interval=1.2f;
 		// Index 4 means nothing is shown yet; the first tick drops it to 3.
 		currentShow_index=4;
 	}
