@@ -10,6 +10,7 @@ public static partial class Scenes
 
 	static partial void RegisterRace () {
 		for (int i = 1; i <= 10; i++) Host.Builders["scene_Map_data__map " + i + "_" + "LRRLLLRRLR"[i - 1]] = Race;
+		Host.Builders["nullForSecne"] = () => { };	// the empty scene that leaving a race loads: only the kept UI root stays
 	}
 
 	/// <summary>An object on the track at this angle (degrees from the start line, R + side from the centre), facing
@@ -46,6 +47,8 @@ public static partial class Scenes
 		if (GameObject.FindWithTag ("ALL_game_SOUND") == null) {
 			// Started by name: the main menu's UI root, left on the map select, and what its start button does.
 			MenuRoot ().transform.Find ("Panel_Cover").gameObject.SetActive (false);
+			chooseMap02.instance = MenuRoot ().GetComponentsInChildren<chooseMap02> (true)[0];
+			Panel_before_StartGame.instance = MenuRoot ().GetComponentsInChildren<Panel_before_StartGame> (true)[0];
 			chooseMap02.is_Camera_ANI_end_L = Application.loadedLevelName.EndsWith ("L");
 			MenuRoot ().GetComponent<totalALL_net> ().decide_things_for_CD ();
 		}
