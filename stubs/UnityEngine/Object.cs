@@ -69,9 +69,10 @@ namespace UnityEngine
 			Host.ActivationChanged (this, was);
 		}
 		public void SetActiveRecursively (bool value) {
-			bool was = activeInHierarchy;
+			// What changes is whole branches: each gets OnEnable/OnDisable from its top.
+			List<Transform> changed = transform.SelfAndDescendants ().Where (t => t.gameObject.activeInHierarchy != value).ToList ();
 			foreach (Transform t in transform.SelfAndDescendants ()) t.gameObject._active = value;
-			Host.ActivationChanged (this, was);
+			foreach (Transform t in changed.Where (t => !changed.Contains (t.parent))) Host.ActivationChanged (t.gameObject, !value);
 		}
 		public bool CompareTag (string t) => tag == t;
 
