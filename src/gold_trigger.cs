@@ -46,6 +46,11 @@ public class gold_trigger: MonoBehaviour
 		
 	}
 
+	void OnEnable ()
+	{
+		do_once = false;
+	}
+
 	void OnTriggerEnter( Collider other )
 	{
 		if( scene01_ctrl.Player_car == null ) return;
@@ -66,7 +71,7 @@ public class gold_trigger: MonoBehaviour
 
 			GameObject.FindWithTag( "ALL_game_SOUND" ).GetComponent<totalALL_net>().play_audio_gold_money___Trigger();
 			// Blocks a second count from another collider entering in the same step before the
-			// object deactivates; reset___do_once allows reuse.
+			// object deactivates; reset___do_once, or the coin shown again on the next lap, allows reuse.
 			do_once = true;
 		}
 
