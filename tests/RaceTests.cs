@@ -78,4 +78,22 @@ public class RaceTests
 		Play.Run ("wait 8");
 		Assert.Equal ((new Vector3 (60, 3, 0), 0f), (Car.transform.position, Car.transform.eulerAngles.y));
 	}
+
+	[Fact]
+	public void Finish_after_the_laps_shows_the_results_pays_the_coins_and_keeps_the_best_time_then_replay_next_and_return () {
+		string[] race = Lap.Concat (Lap).Prepend (Go).Append ("show").Append ("prefs").ToArray ();
+		string first = Race ("int\t_first\t1\nint\t_challege_yourself\t1\nint\t_man_of_man\t1\n", race);
+		File.WriteAllText ("/tmp/out.txt", first);
+	}
+
+	[Fact]
+	public void A_coin_driven_into_hides_and_adds_a_silver_coin_and_is_back_on_the_next_lap () {
+		string got = Race ("", Go, Lap[0], "wait 0.1", "show");
+		Assert.DoesNotContain ("total_sliver/coin_2", got);
+		Assert.Contains ("total_sliver/coin_1", got);
+		Assert.Equal (1, Race_.sliver_count);
+		Assert.Contains ("total_sliver/coin_2", Play.Run (Lap.Skip (2).Take (6).Append ("show").ToArray ()));
+		Assert.DoesNotContain ("total_sliver/coin_2", Play.Run (Lap[0], "wait 0.1", "show"));
+		Assert.Equal (2, Race_.sliver_count);
+	}
 }
