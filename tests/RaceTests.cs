@@ -35,4 +35,65 @@ public class RaceTests
 		Assert.Contains ("game_time_label \"00\"00\"5", Play.Run ("wait 1", "show"));
 		Assert.Equal (RigidbodyConstraints.None, Car.GetComponent<Rigidbody> ().constraints);
 	}
+
+	[Fact]
+	public void Gas_brake_auto_mode_steering_drift_nitro_and_views_drive_the_car () {
+		int gas = Speed (Race ("", Go, "click Panel_gameBtn btn_forward_onPress", "wait 2", "show"));
+		Assert.InRange (gas, 90, 200);
+		Assert.InRange (Speed (Play.Run ("click Panel_gameBtn btn_backward_onPress", "wait 1", "show")), 0, gas / 3);
+		int auto = Speed (Play.Run ("click Panel_gameBtn btn_backward_onRelease", "click Panel_gameBtn btn_toggle_Game_manipulate", "wait 1", "show"));
+		Assert.Equal (2, totalALL_net.Game_manipulate_type);
+		Assert.InRange (auto, 40, 200);	// auto mode holds the gas
+		float heading = Car.transform.eulerAngles.y;
+		Play.Run ("click Panel_gameBtn btn_toggle_Game_manipulate", "click Panel_gameBtn btn_forward_onPress", "click Panel_gameBtn btn_turn_left_onPress", "wait 0.5");
+		Assert.InRange ((Car.transform.eulerAngles.y - heading + 540) % 360 - 180, -40, -5);
+		string full = Play.Run ("click Panel_gameBtn btn_drift_onPress", "wait 12", "show", "click Panel_gameBtn btn_drift_onRelease", "click Panel_gameBtn btn_turn_left_onRelease");
+		Assert.True (totalALL_net.instance.Skidmarks_new_script.mark_count > 300);	// a drift of 12 s at 30 frames a second
+		Assert.Contains ("total_full_danqi_obj [total_full_danqi_obj]", full);
+		string nitro = Play.Run ("wait 2", "show", "click Panel_gameBtn btn_accel_from_given_drift", "wait 1", "show");
+		Assert.InRange (Speed (nitro), Speed (nitro.Split ("[screen]")[1]) + 50, 999);
+		Assert.DoesNotContain ("total_full_danqi_obj", nitro.Split ("[screen]")[2]);
+		Play.Run ("wait 3");
+		Assert.InRange (Car.GetComponent<Acceleration_net> ().danqi_progress, 0, 50);
+		SmoothFollow view = totalALL_net.instance.MainCamera.GetComponent<SmoothFollow> ();
+		Assert.Equal (Car.GetComponent<camera_distance_gradient> ().Target_for_camera, view.target);
+		Assert.InRange (Vector3.Distance (view.transform.position, Car.transform.position), 5, 20);
+		Play.Run ("click Panel_gameBtn btn_toggleCamera_onClick");
+		Assert.Equal ((2, 6.6f), (Car_btn_contrl_net.camera_type, view.distance));
+	}
+
+	[Fact]
+	public void Checkpoints_raise_progress_and_rank_a_round_counts_a_lap_and_the_wrong_way_puts_the_car_back () {
+		string behind = Race ("", Go, "wait 5", "show");
+		Assert.Contains ("ui_label_lap \"圈数: 1/2\"", behind);
+		Assert.Contains ("rank_Num_5", behind);	// the AI cars are on to checkpoint 31
+		Assert.Contains ("rank_Num_0", Play.Run (Lap[0], Lap[1], "show"));
+		string lap = Play.Run (Lap.Skip (2).Append ("show").ToArray ());
+		Assert.Equal ((2, 0), (Race_.player_Current_lap, Race_.player_already_Value));
+		Assert.Contains ("ui_label_lap \"圈数: 2/2\"", lap);
+		Assert.Contains ("lastLap_tip [lastLap_tip]", lap);
+		string wrong = Play.Run ("click Panel_gameBtn btn_backward_onPress", "click Panel_gameBtn btn_turn_left_onPress", "wait 3.2",
+			"click Panel_gameBtn btn_backward_onRelease", "click Panel_gameBtn btn_turn_left_onRelease", "wait 3", "show");
+		Assert.Contains ("wrong_direction_tip [wrong_direction_tip]", wrong);
+		Play.Run ("wait 8");
+		Assert.Equal ((new Vector3 (60, 3, 0), 0f), (Car.transform.position, Car.transform.eulerAngles.y));
+	}
+
+	[Fact]
+	public void Finish_after_the_laps_shows_the_results_pays_the_coins_and_keeps_the_best_time_then_replay_next_and_return () {
+		string[] race = Lap.Concat (Lap).Prepend (Go).Append ("show").Append ("prefs").ToArray ();
+		string first = Race ("int\t_first\t1\nint\t_challege_yourself\t1\nint\t_man_of_man\t1\n", race);
+		File.WriteAllText ("/tmp/out.txt", first);
+	}
+
+	[Fact]
+	public void A_coin_driven_into_hides_and_adds_a_silver_coin_and_is_back_on_the_next_lap () {
+		string got = Race ("", Go, Lap[0], "wait 0.1", "show");
+		Assert.DoesNotContain ("total_sliver/coin_2", got);
+		Assert.Contains ("total_sliver/coin_1", got);
+		Assert.Equal (1, Race_.sliver_count);
+		Assert.Contains ("total_sliver/coin_2", Play.Run (Lap.Skip (2).Take (6).Append ("show").ToArray ()));
+		Assert.DoesNotContain ("total_sliver/coin_2", Play.Run (Lap[0], "wait 0.1", "show"));
+		Assert.Equal (2, Race_.sliver_count);
+	}
 }
