@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Random = UnityEngine.Random;
+using Xunit;
+
+public class ItemTests
+{
+	const string Done = "int\thas_finish_tutorial\t1\n", Go = "wait 8.5";
+
+	/// <summary>Map 1 started by name for a player past the new-player tutorial (and these PlayerPrefs lines), then the lines.</summary>
+	static string Race (string prefs, params string[] lines) {
+		File.WriteAllText (Play.Prefs, "int\thas_finish_New_tutorial\t1\n" + prefs);
+		PlayerPrefs.FilePath = Play.Prefs;
+		Random.seed = 1;
+		Commands.Start ("scene_Map_data__map 1_L");
+		return Play.Run (lines);
+	}
+
+	static scene01_control_net Race_ => scene01_control_net.instance;
+	static GameObject AI (int i) => Race_.AI_car[i];
+	static float Max (int i) => AI (i).GetComponent<SmartAICar2_3> ().maxSpeed;
+	static bool Held (GameObject car) => car.GetComponent<Rigidbody> ().constraints == RigidbodyConstraints.FreezeAll;
+	static string Move (Vector3 p) => FormattableString.Invariant ($"move Player_car {p.x} {p.y} {p.z}");
+
+	[Fact]
+	public void Five_named_AI_cars_start_at_GO_at_their_slot_speed_lap_to_the_finish_and_a_lost_one_is_put_back () {
+		Race (Done, "wait 5");
+		Assert.All (Race_.AI_car, car => Assert.True (Held (car)));
+		Play.Run ("wait 4");
+		Assert.Equal (new[] { 83f, 80f, 77f, 74f, 71f }, Enumerable.Range (0, 5).Select (Max));
+		Assert.All (Race_.AI_car, car => Assert.Equal (car.GetComponent<handle_AI_car_name> ().car_Name, car.GetComponentInChildren<TextMesh> ().text));
+		Assert.All (Race_.AI_car, car => Assert.NotEmpty (car.GetComponentInChildren<TextMesh> ().text));
+		Assert.All (Race_.AI_car, car => Assert.True (car.GetComponent<Rigidbody> ().velocity.magnitude > 1));
+		Play.Run ("move AI_car1 500 0 500", "wait 6");
+		Assert.InRange (Vector3.Scale (AI (0).transform.position, new Vector3 (1, 0, 1)).magnitude, 55, 65);	// on the road again
+		string end = Play.Run ("wait 45", "show");
+		Assert.Equal (new[] { true, true, true, true, true }, Race_.AI_car_hasFinish.Take (5));
+		Assert.Contains ("rank_Num_5", end);
+	}
+
+	[Fact]
+	public void Item_box_gives_an_item_and_hides_and_with_none_left_a_paid_item_button_opens_the_purchase_paused_and_unpaid () {
+		string box = Race (Done + "int\t_missile_inGame_Num\t1\n", Go, "move Player_car -60 0 0", "show");
+		Assert.Contains ("[audio] audio__hit_daoju_Box", box);
+		Assert.DoesNotContain ("daoju_box_1", box);
+		Assert.Contains (Race_.cur_daoju_index__Left, new[] { 2, 4 });	// map 1 gives a shield or a nitro
+		string missile = Play.Run ("click Panel_gameBtn btn_daoju_01_missile", "wait 4", "prefs");
+		Assert.Contains ("[audio] audio_for_missile", missile);
+		Assert.Contains ("_missile_inGame_Num = 0", missile);
+		Assert.Contains (35f, Enumerable.Range (0, 5).Select (Max));	// the car it hit
+		string buy = Play.Run ("click Panel_gameBtn btn_daoju_01_missile", "click Panel_auto_jifei btn_sure_Total", "wait 1", "show");
+		Assert.Contains ("Panel_auto_jifei/Content_type_03", buy);
+		Assert.Contains ("unpaid", buy);
+		Assert.True (Held (Race_.Player_car) && Held (AI (4)) && Car_btn_contrl_net.is_pause_game);
+		Play.Run ("click Panel_auto_jifei btn_cancel_Total", "wait 0.5");
+		Assert.False (Held (Race_.Player_car) || Held (AI (4)) || Car_btn_contrl_net.is_pause_game);
+		Assert.Equal (0, totalALL_net.missile_inGame_Num);
+	}
+
+	[Fact]
+	public void A_first_race_tutorial_goes_step_by_step_and_its_end_pays_888_once_and_saves_the_flag () {
+		Assert.Contains ("Panel_game_tutorial/btn_next_step__obj", Race ("", Go, "wait 6.1", "show"));
+		string[] clicks = { "next_step", "already_know", "toggleCamera_onClick", "next_step", "already_know", "already_know", "already_know", "turn_left_onPress", "next_step",
+			"toggle_Manipulate", "next_step", "drift_onPress", "next_step", "accel_from_given_drift", "next_step", "reposition_onClick", "next_step", "daoju_Left", "next_step",
+			"already_know", "daoju_01_missile", "daoju_02_invincible", "daoju_03_spider", "daoju_04_danqi" };
+		var steps = clicks.Select (c => {
+			Play.Run ("click " + (c.EndsWith ("_step") || c.EndsWith ("_know") ? "Panel_game_tutorial" : "Panel_gameBtn") + " btn_" + c, "wait 2.1");
+			return Panel_game_tutorial.current_step;
+		});
+		Assert.Equal (new[] { 2, 3, 3, 4, 5, 6, 7, 7, 8, 8, 9, 9, 10, 10, 11, 11, 12, 12, 13, 14, 15, 16, 17, 18 }, steps);
+		string end = Play.Run ("wait 1", "click Panel_game_tutorial btn_finish_tutorial", "prefs");
+		Assert.Contains ("_your_money = 1888", end);
+		Assert.Contains ("has_finish_tutorial = 1", end);
+		Commands.Start ("scene_Map_data__map 1_L");
+		string again = Play.Run (Go, "wait 6.1", "show", "prefs");
+		Assert.DoesNotContain ("Panel_game_tutorial/", again);
+		Assert.Contains ("_your_money = 1888", again);
+	}
+
+	[Fact]
+	public void OnGUI_test_launchers_launch_ink_a_shield_and_a_spider () {
+		string shown = Race (Done, Go, "gui lauch ink", "gui lauch invincible", "gui lauch spider", "wait 1.2", "show");
+		Assert.Contains ("  ink(Clone)", shown);
+		Assert.Contains ("Player_car/invincible(Clone)", shown);
+		Assert.Contains ("  spider_test(Clone)", shown);
+	}
+
+	[Fact]
+	public void Race_effects_grow_fade_shrink_and_go_on_game_time () {
+		Race (Done, Go, "click Panel_gameBtn btn_forward_onPress");
+		scene01_control_net.is_ink_show = true;	// an AI's ink reaching the player
+		Race_.cur_daoju_index__Left = 7;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 2.9");
+		GameObject barrel = GameObject.FindGameObjectsWithTag ("daoju").First (g => g.name.StartsWith ("obstacle")), ink = GameObject.Find ("ink_daoju");
+		Assert.True (barrel.GetComponent<Animation> ().IsPlaying ("disappear"));
+		Play.Run ("wait 0.3");
+		Assert.True (barrel == null);
+		Race_.cur_daoju_index__Left = 4;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 0.8");
+		Assert.NotEqual (0.15f, Race_.Player_car.GetComponent<Acceleration_net> ().Wind_effect__L_obj.transform.localScale.x);	// the nitro's wind pulses
+		Play.Run ("wait 3.7");
+		Assert.InRange (ink.GetComponent<UITexture> ().alpha, 0.1f, 0.74f);
+		Assert.True (ink.transform.localScale.x > 1);
+		Play.Run ("wait 8");
+		Assert.True (ink == null);
+	}
+}
