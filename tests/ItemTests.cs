@@ -106,4 +106,71 @@ public class ItemTests
 		Play.Run ("wait 8");
 		Assert.True (ink == null);
 	}
+
+	[Fact]
+	public void Spider_net_holds_each_AI_car_it_catches_3_s_and_goes_after_10_s () {
+		Race (Done, Go, "wait 3.5", "move Player_car 10.4 0 59.1");	// just ahead of the AI cars
+		Race_.cur_daoju_index__Left = 3;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 1.4");
+		Assert.True (Held (AI (0)) && !AI (0).GetComponent<SmartAICar2_3> ().enabled);
+		Play.Run ("wait 1.5");
+		Assert.All (Race_.AI_car, car => Assert.True (Held (car)));
+		Play.Run ("wait 1.6");
+		Assert.False (Held (AI (0)));
+		Assert.True (AI (0).GetComponent<SmartAICar2_3> ().enabled);
+		Play.Run ("wait 5");
+		Assert.NotNull (GameObject.Find ("spider(Clone)"));
+		Play.Run ("wait 1");
+		Assert.Null (GameObject.Find ("spider(Clone)"));
+	}
+
+	[Fact]
+	public void A_missile_slows_its_AI_car_to_35_for_12_s_and_an_ink_5_s_later_for_10_s_from_the_ink () {
+		Race (Done, Go, "wait 3.5");
+		Race_.cur_daoju_index__Left = 1;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 3");
+		Assert.Equal (35, Max (0));
+		Race_.cur_daoju_index__Left = 6;
+		Assert.Contains ("投掷了油漆桶", Play.Run ("wait 5", "click Panel_gameBtn btn_daoju_Left", "show"));
+		Play.Run ("wait 9.8");
+		Assert.InRange (Max (0), 0, 35);
+		Play.Run ("wait 0.4");
+		Assert.Equal (83, Max (0));
+	}
+
+	static string Onto (string item) => Move (Vector3.Scale (GameObject.Find (item).transform.position, new Vector3 (1, 0, 1)));
+
+	[Fact]
+	public void A_shielded_player_is_untouched_by_the_AI_s_spider_claw_and_banana_for_8_s_then_the_spider_holds_him () {
+		Race (Done, Go, "wait 3.5");
+		Race_.cur_daoju_index__Left = 2;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left");
+		Race_.car_btn_contrl.btn_fire_daoju_02___for_AI_to_player (5);
+		Race_.car_btn_contrl.btn_fire_daoju_02___for_AI_to_player (6);
+		Play.Run ("wait 0.2");
+		Play.Run (Onto ("spider(Clone)"), "wait 0.2");
+		Race_.car_btn_contrl.btn_fire_daoju_02___for_AI_to_player (8);
+		Play.Run ("wait 0.04");
+		Play.Run (Onto ("daoju_banana1"), "wait 4.3", "move Player_car 0 0 0");
+		Assert.False (Held (Race_.Player_car) || Race_.is_being_rotate___from_banana);
+		Assert.Null (GameObject.Find ("daoju_banana1"));
+		Assert.Null (GameObject.Find ("claw(Clone)"));
+		Assert.True (Race_.yourself_is_invincible);
+		Play.Run ("wait 3.5");
+		Assert.False (Race_.yourself_is_invincible);
+		Play.Run (Onto ("spider(Clone)"), "wait 0.2");
+		Assert.True (Held (Race_.Player_car));
+	}
+
+	[Fact]
+	public void AI_cars_speed_up_at_their_checks_when_behind_the_player_and_slow_down_when_ahead () {
+		float[] start = { 83, 80, 77, 74, 71 };
+		Race (Done, Go, "move Player_car 0 0 60", "wait 0.4", "move Player_car -60 0 0", "wait 0.4", "move Player_car 0 0 -60", "wait 0.4",
+			"move Player_car 60 0 0", "wait 0.4", "move Player_car 0 0 60", "wait 40");	// a lap ahead of them all
+		Assert.All (Enumerable.Range (0, 5), i => Assert.InRange (Max (i), start[i], 999));
+		Assert.Contains (Enumerable.Range (0, 5), i => Max (i) > start[i]);
+		Race (Done, Go, "wait 40");	// standing on the grid
+		Assert.All (Enumerable.Range (0, 5), i => Assert.InRange (Max (i), 40, start[i]));
+		Assert.Contains (Enumerable.Range (0, 5), i => Max (i) < start[i]);
+	}
 }
