@@ -22,14 +22,14 @@ public class ItemTests
 	static GameObject AI (int i) => Race_.AI_car[i];
 	static float Max (int i) => AI (i).GetComponent<SmartAICar2_3> ().maxSpeed;
 	static bool Held (GameObject car) => car.GetComponent<Rigidbody> ().constraints == RigidbodyConstraints.FreezeAll;
-	static string Move (Vector3 p) => FormattableString.Invariant ($"move Player_car {p.x} {p.y} {p.z}");
+	static readonly float[] Slots = { 83, 80, 77, 74, 71 };	// the AI cars' speeds on map 1, by slot
 
 	[Fact]
 	public void Five_named_AI_cars_start_at_GO_at_their_slot_speed_lap_to_the_finish_and_a_lost_one_is_put_back () {
 		Race (Done, "wait 5");
 		Assert.All (Race_.AI_car, car => Assert.True (Held (car)));
 		Play.Run ("wait 4");
-		Assert.Equal (new[] { 83f, 80f, 77f, 74f, 71f }, Enumerable.Range (0, 5).Select (Max));
+		Assert.Equal (Slots, Enumerable.Range (0, 5).Select (Max));
 		Assert.All (Race_.AI_car, car => Assert.Equal (car.GetComponent<handle_AI_car_name> ().car_Name, car.GetComponentInChildren<TextMesh> ().text));
 		Assert.All (Race_.AI_car, car => Assert.NotEmpty (car.GetComponentInChildren<TextMesh> ().text));
 		Assert.All (Race_.AI_car, car => Assert.True (car.GetComponent<Rigidbody> ().velocity.magnitude > 1));
@@ -60,7 +60,16 @@ public class ItemTests
 	}
 
 	[Fact]
-	public void A_first_race_tutorial_goes_step_by_step_and_its_end_pays_888_once_and_saves_the_flag () {
+	public void First_race_tutorials_go_step_by_step_and_their_end_pays_once_and_saves_the_flag () {
+		string old = Race ("", Go, "click Panel_gameBtn btn_pauseGame_new", "click Panel_pause_game btn_continue", "show");
+		Assert.Contains ("Panel_tutorial/label_page_0", old);
+		string last = Play.Run (Enumerable.Repeat ("click Panel_tutorial btn_next_step", 12).Append ("show").ToArray ());
+		Assert.Contains ("Panel_tutorial/label_page_12", last);
+		Assert.DoesNotContain ("Panel_tutorial/label_page_11", last);
+		string quit = Play.Run ("click Panel_tutorial btn_on_finish_tutorial", "wait 0.1", "prefs");
+		Assert.Contains ("\"nullForSecne\" loaded", quit);
+		Assert.Contains ("_your_money = 1100", quit);
+		Assert.Contains ("has_finish_tutorial = 1", quit);
 		Assert.Contains ("Panel_game_tutorial/btn_next_step__obj", Race ("", Go, "wait 6.1", "show"));
 		string[] clicks = { "next_step", "already_know", "toggleCamera_onClick", "next_step", "already_know", "already_know", "already_know", "turn_left_onPress", "next_step",
 			"toggle_Manipulate", "next_step", "drift_onPress", "next_step", "accel_from_given_drift", "next_step", "reposition_onClick", "next_step", "daoju_Left", "next_step",
@@ -138,7 +147,11 @@ public class ItemTests
 		Assert.Equal (83, Max (0));
 	}
 
-	static string Onto (string item) => Move (Vector3.Scale (GameObject.Find (item).transform.position, new Vector3 (1, 0, 1)));
+	/// <summary>The player's car moved onto the item, as driving there would.</summary>
+	static string Onto (string item) {
+		Vector3 p = GameObject.Find (item).transform.position;
+		return FormattableString.Invariant ($"move Player_car {p.x} 0 {p.z}");
+	}
 
 	[Fact]
 	public void A_shielded_player_is_untouched_by_the_AI_s_spider_claw_and_banana_for_8_s_then_the_spider_holds_him () {
@@ -164,13 +177,12 @@ public class ItemTests
 
 	[Fact]
 	public void AI_cars_speed_up_at_their_checks_when_behind_the_player_and_slow_down_when_ahead () {
-		float[] start = { 83, 80, 77, 74, 71 };
 		Race (Done, Go, "move Player_car 0 0 60", "wait 0.4", "move Player_car -60 0 0", "wait 0.4", "move Player_car 0 0 -60", "wait 0.4",
 			"move Player_car 60 0 0", "wait 0.4", "move Player_car 0 0 60", "wait 40");	// a lap ahead of them all
-		Assert.All (Enumerable.Range (0, 5), i => Assert.InRange (Max (i), start[i], 999));
-		Assert.Contains (Enumerable.Range (0, 5), i => Max (i) > start[i]);
+		Assert.All (Enumerable.Range (0, 5), i => Assert.InRange (Max (i), Slots[i], 999));
+		Assert.Contains (Enumerable.Range (0, 5), i => Max (i) > Slots[i]);
 		Race (Done, Go, "wait 40");	// standing on the grid
-		Assert.All (Enumerable.Range (0, 5), i => Assert.InRange (Max (i), 40, start[i]));
-		Assert.Contains (Enumerable.Range (0, 5), i => Max (i) < start[i]);
+		Assert.All (Enumerable.Range (0, 5), i => Assert.InRange (Max (i), 40, Slots[i]));
+		Assert.Contains (Enumerable.Range (0, 5), i => Max (i) < Slots[i]);
 	}
 }
