@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -19,9 +20,11 @@ public class RaceTests
 	static GameObject Car => Race_.Player_car;
 	static int Speed (string shown) => int.Parse (Regex.Matches (shown, "show_speed_UILabel \"(\\d+) Km/h\"").Last ().Groups[1].Value);
 
-	/// <summary>The checkpoints of map 1 (lap value 95): 0 on the start line, 31, 63, 95 a quarter round apart; the finish after 0.</summary>
-	static readonly string[] Lap = { "move Player_car 0 0 60", "wait 0.4", "move Player_car -60 0 0", "wait 0.4", "move Player_car 0 0 -60", "wait 0.4",
-		"move Player_car 60 0 0", "wait 0.4", "move Player_car 55.4 0 23", "wait 0.4" };
+	/// <summary>A round of the built track: into each checkpoint after the start line (on map 1: 31, 63 and 95, a quarter round
+	/// apart), the start line's (0), then the finish line.</summary>
+	static string[] Lap => UnityEngine.Object.FindObjectsOfType (typeof (test_box_collider_trigger_net)).Select (b => ((Component)b).transform)
+		.OrderBy (b => int.Parse (b.name.Substring (14)) is int v && v > 0 ? v : int.MaxValue).Append (GameObject.Find ("finish_trigger").transform)
+		.SelectMany (b => new[] { FormattableString.Invariant ($"move Player_car {b.position.x} 0 {b.position.z}"), "wait 0.4" }).ToArray ();
 
 	[Fact]
 	public void Race_starts_on_the_born_point_with_the_intro_then_3_2_1_GO_and_the_clock_runs () {
@@ -80,15 +83,35 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Finish_after_the_laps_shows_the_results_pays_the_coins_and_keeps_the_best_time_then_replay_next_and_return () {
-		string[] race = Lap.Concat (Lap).Prepend (Go).Append ("show").Append ("prefs").ToArray ();
-		string first = Race ("int\t_first\t1\nint\t_challege_yourself\t1\nint\t_man_of_man\t1\n", race);
-		File.WriteAllText ("/tmp/out.txt", first);
+	public void Finish_after_the_laps_shows_the_results_pays_the_coins_keeps_the_best_time_and_replay_next_and_return_go_on () {
+		Race ("int\t_first\t1\nint\t_challege_yourself\t1\nint\t_man_of_man\t1\n", Go);	// achievements done: they pay too
+		string first = Play.Run (Lap.Concat (Lap).Append ("show").Append ("prefs").ToArray ());
+		Assert.Contains ("Label_your_rank_only \"1\"", first);
+		Assert.Contains ("Star_bright_03", first);
+		Assert.Contains ("gameTimeLabel_0 \"00:04:07\"", first);	// tool_type01: minutes, seconds, hundredths
+		Assert.Contains ("gameTimeLabel_5 \"失败...\"", first);
+		Assert.Contains ("incomeLabel_0 \"+200\"", first);
+		Assert.Contains ("_your_money = 1202", first);	// 1000 + 200 for the first place + a silver coin a lap
+		Assert.Contains ("_mapbestTimeString01 = 00:04:07", first);
+		string replay = Play.Run ("click Panel_result btn_replay__total", "wait 0.5", "show");
+		Assert.Contains ("Panel_gameStart/Count_back", replay);
+		Assert.DoesNotContain ("Panel_result", replay);
+		Assert.Equal (GameObject.Find ("born_point").transform.position, Car.transform.position);
+		string slower = Play.Run (Lap.Concat (Lap).Prepend ("wait 8").Append ("show").Append ("prefs").ToArray ());
+		Assert.Contains ("Label_your_time_only \"00\"07\"", slower);
+		Assert.Contains ("_mapbestTimeString01 = 00:04:07", slower);
+		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", Go));
+		Assert.Equal (2, chooseMap02.current_showMap);
+		string back = Play.Run (Lap.Concat (Lap).Append ("click Panel_result btn_return_01_directly").Append ("show").ToArray ());
+		Assert.Contains ("scene \"nullForSecne\" loaded", back);
+		Assert.Contains ("UI Root/Panel_chooseCar", back);
+		Assert.DoesNotContain ("Player_car", back);
 	}
 
 	[Fact]
 	public void A_coin_driven_into_hides_and_adds_a_silver_coin_and_is_back_on_the_next_lap () {
-		string got = Race ("", Go, Lap[0], "wait 0.1", "show");
+		Race ("", Go);
+		string got = Play.Run (Lap[0], "wait 0.1", "show");
 		Assert.DoesNotContain ("total_sliver/coin_2", got);
 		Assert.Contains ("total_sliver/coin_1", got);
 		Assert.Equal (1, Race_.sliver_count);
