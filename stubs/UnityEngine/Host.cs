@@ -58,6 +58,8 @@ namespace UnityEngine
 			} catch (TargetInvocationException ex) {
 				Debug.LogError (ex.InnerException.GetType ().Name + ": " + ex.InnerException.Message + " in " + mb.GetType ().Name + "." + name
 					+ "\n" + ex.InnerException.StackTrace?.Split ('\n').FirstOrDefault ()?.Trim ());
+			} catch (ArgumentException) {
+				Debug.LogError (mb.GetType ().Name + "." + name + " takes a " + ps[0].ParameterType.Name + ", not " + (arg?.GetType ().Name ?? "null"));
 			}
 			return true;
 		}
