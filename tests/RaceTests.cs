@@ -119,4 +119,27 @@ public class RaceTests
 		Assert.DoesNotContain ("total_sliver/coin_2", Play.Run (Lap[0], "wait 0.1", "show"));
 		Assert.Equal (2, Race_.sliver_count);
 	}
+
+	[Fact]
+	public void Pause_holds_the_clock_and_cars_resume_goes_on_restart_counts_down_again_and_leave_goes_to_the_car_select () {
+		int speed = Speed (Race ("", Go, "click Panel_gameBtn btn_forward_onPress", "wait 1", "show"));
+		string paused = Play.Run ("click Panel_gameBtn btn_pauseGame_new", "show");
+		Assert.Contains ("UI Root/Panel_pause_game", paused);
+		Assert.DoesNotContain ("Panel_gameBtn", paused);
+		(float clock, Vector3 at) = (Race_.gameDuration, Car.transform.position);
+		Play.Run ("wait 2");
+		Assert.Equal ((clock, at), (Race_.gameDuration, Car.transform.position));
+		Assert.All (Race_.AI_car.Append (Car), c => Assert.Equal (RigidbodyConstraints.FreezeAll, c.GetComponent<Rigidbody> ().constraints));
+		Assert.InRange (Speed (Play.Run ("click Panel_pause_game btn_continue", "show")), speed, speed + 5);	// one frame on
+		Play.Run ("wait 1");
+		Assert.InRange (Race_.gameDuration - clock, 1, 1.1f);
+		string restart = Play.Run ("click Panel_gameBtn btn_pauseGame_new", "click Panel_pause_game btn_restart", "click Panel_reStartGameRace_Ask btn_yes_reStart_GameRace__original", "show");
+		Assert.Contains ("Panel_gameStart/Count_back", restart);
+		Assert.Equal (GameObject.Find ("born_point").transform.position, Car.transform.position);
+		Assert.Equal (GameObject.Find ("AI_born_point_4").transform.position, Race_.AI_car[4].transform.position);
+		Assert.Contains ("Panel_gameStart/start [start]", Play.Run ("wait 5", "show"));
+		string left = Play.Run ("click Panel_gameBtn btn_pauseGame_new", "click Panel_pause_game btn_mainMenu", "click Panel_quitGameRace_Ask btn_yes_quit_GameRace", "wait 0.1", "show");
+		Assert.Contains ("scene \"nullForSecne\" loaded", left);
+		Assert.Contains ("UI Root/Panel_chooseCar", left);
+	}
 }
