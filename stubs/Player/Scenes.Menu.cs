@@ -45,8 +45,22 @@ public static partial class Scenes
 		GameObject before = Panel (root, "Panel_before_StartGame", false, typeof (Panel_before_StartGame));
 		Panel (root, "Panel_daoju_before_StartGame", false, typeof (Panel_daoju_before_StartGame));
 		Panel (root, "Panel_Loading", false, typeof (Panel_Loading));
-		Panel (root, "Panel_shop_01", false, typeof (Panel_shop));
-		Panel (root, "Panel_shop_02", false, typeof (Panel_shop));
+		// The shops' three pages: coin packs, the skill pack and month card, the gift packs; the buy buttons with their prices.
+		foreach (string s in new[] { "Panel_shop_01", "Panel_shop_02" }) {
+			GameObject shop = Panel (root, s, false, typeof (Panel_shop));
+			GameObject[] pages = shop.GetComponent<Panel_shop> ().page_obj = new GameObject[3];
+			for (int i = 0; i < 3; i++) pages[i] = Obj ("page_" + (i + 1), shop);
+			for (int i = 1; i <= 4; i++) {
+				GameObject b = Obj ("btn_buy_money" + i, pages[0]);
+				Label<update_map_price> (b, "label_coins").show_use_type = 30 + i;
+				Label<update_map_price> (b, "label_price").show_use_type = 40 + i;
+			}
+			GameObject clip = Obj ("btn_buy_all_skill_clip1", pages[1]);
+			Label<update_UiLabel_Text> (clip, "label_clips").show_use_type = 203;
+			Label<update_UiLabel_Text> (clip, "label_price").show_use_type = 204;
+			Obj ("btn_buy_gold_month", pages[1]);
+			foreach (string g in new[] { "new_comer", "worth", "ultimate" }) Obj ("btn_buy_" + g + "_gift", pages[2]);
+		}
 		Panel (root, "Panel_auto_jifei", false, typeof (Panel_auto_jifei));
 		Panel (root, "Panel_design_jifei", false, typeof (Panel_design_jifei));
 		Panel (root, "Panel_new_comer", false, typeof (Panel_new_comer));
