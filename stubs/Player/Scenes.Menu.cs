@@ -64,7 +64,13 @@ public static partial class Scenes
 		Panel (root, "Panel_auto_jifei", false, typeof (Panel_auto_jifei));
 		Panel (root, "Panel_design_jifei", false, typeof (Panel_design_jifei));
 		Panel (root, "Panel_new_comer", false, typeof (Panel_new_comer));
-		Panel (root, "Panel_daoju_girl", false, typeof (Panel_daoju_girl));
+		// The item screen's upgrade buttons sit in the rows that hide at the top level, the hire buttons in the hire group.
+		Panel_daoju_girl items = Panel (root, "Panel_daoju_girl", false, typeof (Panel_daoju_girl)).GetComponent<Panel_daoju_girl> ();
+		Obj ("btn_up_line_01", items.total_not_full_lv__line_01 = Obj ("total_not_full_lv__line_01", items.gameObject));
+		Obj ("btn_up_line_02", items.total_not_full_lv__line_02 = Obj ("total_not_full_lv__line_02", items.gameObject));
+		items.total_about__hire_girl = Obj ("total_about__hire_girl", items.gameObject);
+		items.btn_buy_girl_obj = Obj ("btn_buy_girl_obj", items.total_about__hire_girl);
+		items.btn_buy_girl_RMB_obj = Obj ("btn_buy_girl_RMB_obj", items.total_about__hire_girl);
 		Panel (root, "Panel_up_daoju", false, typeof (Panel_up_daoju));
 		Panel (root, "Panel_girl_ctrl", false, typeof (Panel_girl_ctrl));
 		Panel_give_money give = Panel (root, "Panel_give_money", false, typeof (Panel_give_money)).GetComponent<Panel_give_money> ();
