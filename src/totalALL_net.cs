@@ -185,6 +185,7 @@ public class totalALL_net : MonoBehaviour {
 		read_ints(Car_Volume, "_Car_Volume", 1);
 		read_ints(modify_er_car_has_modify, "_modify_er_car_has_modify", 0);
 		read_ints(has_girl, "_has_girl", 0);
+		has_girl[1] = 1;
 		read_ints(Map_has_Bought, "_Map_has_Bought", 0);
 		Map_has_Bought[1] = 1;
 		read_ints(Car_god__is_Rank_first, "_Car_god__is_Rank_first", 0);
