@@ -49,7 +49,7 @@ public static class Commands
 		string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		string rest = line.Length > w[0].Length ? line.Substring (w[0].Length + 1) : "";
 		GameObject target = w.Length > 1 ? Find (w[1]) : null;
-		if ((w[0] == "click" || w[0] == "type" || w[0] == "move") && target == null) {
+		if ((w[0] == "click" || w[0] == "type" || w[0] == "move" || w[0] == "drag") && target == null) {
 			Console.WriteLine ("[player] no object " + (w.Length > 1 ? w[1] : "named"));
 			return;
 		}
@@ -69,6 +69,10 @@ public static class Commands
 			UIInput input = target.GetComponent<UIInput> ();
 			if (input == null) Console.WriteLine ("[player] " + w[1] + " has no input");
 			else input.value = rest.Length > w[1].Length ? rest.Substring (w[1].Length + 1) : "";
+			break;
+		case "drag":
+			target.GetComponent<UIScrollBar> ().scrollValue = F (w[2]);
+			Host.Frame ();
 			break;
 		case "move":
 			target.transform.position = new Vector3 (F (w[2]), F (w[3]), F (w[4]));
