@@ -86,7 +86,8 @@ public static partial class Scenes
 		Panel (root, "Panel_achieve_small_introduce", false, typeof (achieve_small_introduce));
 		Panel (root, "Panel_ranking_list", false, typeof (ranking_list));
 		Panel (root, "Panel_New_tutorial", false, typeof (Panel_New_tutorial));
-		Panel (root, "notice", false, typeof (UILabel), typeof (update_Notice_text), typeof (notice));
+		GameObject news = Panel (root, "notice", false, typeof (UILabel), typeof (update_Notice_text), typeof (notice), typeof (horizontal_move), typeof (trigger_destroy));
+		news.GetComponent<trigger_destroy> ().obj_to_destroy = news;
 		Panel (root, "Panel_gameBtn", false, typeof (Car_btn_contrl_net), typeof (Panel___gameBtn));
 		Panel (root, "Panel_gameStart", false, typeof (startMatch));
 		Panel (root, "Panel_result", false, typeof (Panel_result));
@@ -112,6 +113,7 @@ public static partial class Scenes
 		// Fields that name a panel (Panel_chooseCar_obj, Panel_shop_01, ...) point at it; prefabs are not in the scene.
 		Dictionary<string, GameObject> panels = root.transform.Cast<Transform> ().ToDictionary (t => Key (t.name), t => t.gameObject);
 		panels["totalallnet"] = root;
+		panels["totalall"] = panels["allgamesound"] = root;
 		panels["shop"] = panels["shop01"];
 		MonoBehaviour[] scripts = root.GetComponentsInChildren<MonoBehaviour> (true).Where (s => !(s is UIWidget)).ToArray ();
 		foreach (MonoBehaviour s in scripts)
