@@ -283,6 +283,15 @@ public class totalALL_net : MonoBehaviour {
 		PlayerPrefs.SetInt(login_name + "_manipulate_type", manipulate_type);
 		PlayerPrefs.Save();
 	}
+
+	// The sound-effect and control-type toggles are kept when the game goes to the background or ends.
+	void OnApplicationPause (bool _paused) {
+		if (_paused) save_settings();
+	}
+
+	void OnApplicationQuit () {
+		save_settings();
+	}
 	#endregion
 
 	#region name and notice
