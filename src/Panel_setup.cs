@@ -187,8 +187,10 @@ public class Panel_setup : MonoBehaviour {
 		PlayerPrefs.Save();
 		
 		switch(show_state){
-		case 1://do_nothing
-
+		case 1:case 999://the car select (1) and the map select (999)
+			handle___btn_return__new();
+			chooseCar03.is_showing_2rd_screen=false;
+			chooseMap02.is_showing_2rd_screen=false;
 			break;
 		case 2://do_nothing
 
@@ -197,10 +199,6 @@ public class Panel_setup : MonoBehaviour {
 			handle___btn_return__new();
 			
 			Panel_Cover.instance.handle_on_Return_from_other_Screen();
-
-			break;
-		case 999://do_nothing
-
 
 			break;
 		}

@@ -466,6 +466,7 @@ public class chooseCar03 : MonoBehaviour {
 		
 		is_showing_2rd_screen = true;
 		
+		Panel_setup.show_state = 1;
 		Panel_setup.enter_state = 1;
 		Panel_setup_obj.GetComponent<Panel_setup>().contrl_show_on_enter( 1 );
 		

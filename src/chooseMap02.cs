@@ -1603,6 +1603,7 @@ public class chooseMap02 : MonoBehaviour {
 		
 		// Tells the settings panel it was opened from the main menu; the panel is then shown with
 		// mode 1.
+		Panel_setup.show_state=999;
 		Panel_setup.enter_state=1;//表示 是在主菜单界面设置
 		
 		Panel_setup_obj.GetComponent<Panel_setup>().contrl_show_on_enter(1);
