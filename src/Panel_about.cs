@@ -169,6 +169,7 @@ phone_type = 9999;
 		
 		// 代金券和带支拿的关闭
 		chooseCar03.is_showing_2rd_screen = false;
+		chooseMap02.is_showing_2rd_screen = false;
 		
 	}//end_handle_btn_return
 }//end Panel_about

@@ -113,12 +113,13 @@ public class Panel_help : MonoBehaviour {
 			case 2:
 				break;
 			case 101:
-				// Only state 101 closes the panel and hands control back to the cover screen.
+				// State 101 closes the panel and hands control back to the cover screen.
 				handle___btn_return__new();
 				Panel_Cover.instance.handle_on_Return_from_other_Screen();
 				break;
 				
 			case 999:
+				handle_for_return();
 				break;
 		}
 	}
@@ -130,6 +131,7 @@ public class Panel_help : MonoBehaviour {
 	void handle_for_return(){
 		gameObject.SetActiveRecursively(false);
 		chooseCar03.is_showing_2rd_screen=false;
+		chooseMap02.is_showing_2rd_screen=false;
 	}
 	
 	
