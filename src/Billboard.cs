@@ -45,6 +45,24 @@ public class Billboard : MonoBehaviour {
 		_records.Sort((a, b) => string.CompareOrdinal(a.Split('|')[1], b.Split('|')[1]));
 		PlayerPrefs.SetString("Billboard_record_" + _part[2], string.Join("\n", _records.ToArray()));
 		PlayerPrefs.Save();
+		find_your_rank(int.Parse(_part[2]));
+	}
+
+	// The player's place on each board, as the rank labels show it (totalALL_net.currentRank_for_each_stage).
+	void Start () {
+		for (int i = 0; i < totalALL_net.currentRank_for_each_stage.Length; i++) {
+			find_your_rank(i);
+		}
+	}
+
+	static void find_your_rank (int _board) {
+		List<string> _records = read_records("" + _board);
+		totalALL_net.currentRank_for_each_stage[_board] = "ZanWu";
+		for (int i = 0; i < _records.Count; i++) {
+			if (_records[i].Split('|')[0] == totalALL_net.player_name) {
+				totalALL_net.currentRank_for_each_stage[_board] = "" + (i + 1);
+			}
+		}
 	}
 
 	public void getBillboard_Record (int _board) {

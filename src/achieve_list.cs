@@ -210,9 +210,8 @@ phone_type = 9999;
 	{
 		if(!do_show__ScrollView)
 		{
-			// The scroll view appears only once the y scale goes above 0.99, so end_localScale.y
-			// must exceed that value for it to show.
-			if(itween_obj.transform.localScale.y > 0.99f)
+			// The scroll view appears once the y scale is within 0.01 of end_localScale.y.
+			if(itween_obj.transform.localScale.y > end_localScale.y - 0.01f)
 			{
 				ScrollView_obj.SetActive(true);
 				do_show__ScrollView = true;

@@ -191,9 +191,8 @@ public class ranking_list : MonoBehaviour
 	{
 		if (!do_show__ScrollView) {
 			
-			// The check is y > 0.99, but the default end scale is 0.9; with the defaults it never
-			// passes and the scroll view stays hidden.
-			if ( itween_obj.transform.localScale.y > 0.99f ) {
+			// The scroll view shows once the scale is within 0.01 of its end.
+			if ( itween_obj.transform.localScale.y > end_localScale.y - 0.01f ) {
 				ScrollView_obj.SetActive(true);
 			
 				do_show__ScrollView = true;

@@ -83,8 +83,10 @@ public static partial class Scenes
 		Panel (root, "Panel_praise", false, typeof (Panel_praise));
 		Panel (root, "Panel_quit", false, typeof (Panel_quit));
 		Panel (root, "Panel_achieve_list", false, typeof (achieve_list));
-		Panel (root, "Panel_achieve_small_introduce", false, typeof (achieve_small_introduce));
-		Panel (root, "Panel_ranking_list", false, typeof (ranking_list));
+		achieve_small_introduce detail = Panel (root, "Panel_achieve_small_introduce", false, typeof (achieve_small_introduce)).GetComponent<achieve_small_introduce> ();
+		detail.other_thing_for_show = new GameObject[1];
+		detail.thing_for_introduce = new GameObject[30];
+		ranking_list rank = Panel (root, "Panel_ranking_list", false, typeof (ranking_list)).GetComponent<ranking_list> ();
 		Panel (root, "Panel_New_tutorial", false, typeof (Panel_New_tutorial));
 		GameObject news = Panel (root, "notice", false, typeof (UILabel), typeof (update_Notice_text), typeof (notice), typeof (horizontal_move), typeof (trigger_destroy));
 		news.GetComponent<trigger_destroy> ().obj_to_destroy = news;
@@ -109,6 +111,17 @@ public static partial class Scenes
 		Label<update_UiLabel_Text> (map.gameObject, "label_challenge_fee").show_use_type = 301;
 		Label<update_map_price> (before, "label_money").show_use_type = 6;
 		for (int i = 0; i < 4; i++) Label<update_map_price> (before, "label_count_" + i).show_use_type = 11 + i;
+		// The leaderboard's rows in its scroll view: name, time and car of each place (types 1-3); your place on the track.
+		rank.ScrollView_obj = Obj ("ScrollView_obj", rank.gameObject);
+		for (int i = 1; i <= Billboard.Rank_num; i++)
+			for (int t = 1; t <= 3; t++) {
+				update_UiLabel_Text row = Label<update_UiLabel_Text> (rank.ScrollView_obj, "rank_" + i + "_" + new[] { "name", "time", "car" }[t - 1]);
+				row.show_use_type = t;
+				row.your_rank = i;
+			}
+		Label<update_Uilabel> (rank.gameObject, "label_your_rank").show_use_type = 1;
+		Label<update_Uilabel> (map.gameObject, "label_your_rank").show_use_type = 2;
+		Label<update_UiLabel_Text> (map.gameObject, "label_best_time").show_use_type = 5;
 
 		// Fields that name a panel (Panel_chooseCar_obj, Panel_shop_01, ...) point at it; prefabs are not in the scene.
 		Dictionary<string, GameObject> panels = root.transform.Cast<Transform> ().ToDictionary (t => Key (t.name), t => t.gameObject);
@@ -119,7 +132,7 @@ public static partial class Scenes
 		foreach (MonoBehaviour s in scripts)
 			foreach (FieldInfo f in s.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance).Where (f => f.FieldType == typeof (GameObject) && f.GetValue (s) == null))
 				if (panels.TryGetValue (Key (f.Name), out GameObject p)) f.SetValue (s, p);
-				else if (s is total_second) f.SetValue (s, Host.Prefab (f.Name));
+				else if (s is total_second) f.SetValue (s, Popup (f.Name));
 		Inspector.Wire (scripts);
 		// The map signs of each page sit in that page.
 		foreach (FieldInfo f in typeof (chooseMap02).GetFields ().Where (f => f.FieldType == typeof (GameObject[]) && (f.Name.StartsWith ("map_arrows") || f.Name.StartsWith ("map_open_sign") || f.Name.StartsWith ("map_current_just") || f.Name.StartsWith ("map_locked_sign"))))
@@ -155,6 +168,16 @@ public static partial class Scenes
 		string k = name.Replace ("_", "").ToLowerInvariant ();
 		if (k.StartsWith ("panel")) k = k.Substring (5);
 		return k.EndsWith ("obj") ? k.Substring (0, k.Length - 3) : k;
+	}
+
+	/// <summary>An achievement popup prefab: it shrinks in from twice its size, stays a second, then grows and goes.</summary>
+	static GameObject Popup (string name) {
+		GameObject p = Host.Prefab (name);
+		auto_for_achieve a = p.AddComponent<auto_for_achieve> ();
+		a.begin_scale_01 = Vector3.one * 2;
+		a.end_scale_01 = Vector3.one;
+		a.end_scale__total = Vector3.one * 1.5f;
+		return p;
 	}
 
 	static GameObject Panel (GameObject root, string name, bool shown, params Type[] scripts) {
