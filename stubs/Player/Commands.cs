@@ -1,5 +1,6 @@
 // Stand-in for the Unity player: the typed commands that stand for a person's taps, clicks and typing.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,7 @@ public static class Commands
 	/// <summary>A new start of the player: a clean run time, the builders registered, the first scene built.</summary>
 	public static void Start (string scene) {
 		Host.Reset ();
+		Submits.Clear ();
 		ResetStatics ();
 		Scenes.Register ();
 		Host.LoadScene (scene);
@@ -31,6 +33,9 @@ public static class Commands
 		}
 	}
 
+	/// <summary>What Enter in an input sends, as the scene wires its onSubmit: the method and the object it goes to.</summary>
+	public static readonly Dictionary<UIInput, (string method, GameObject to)> Submits = new Dictionary<UIInput, (string, GameObject)> ();
+
 	/// <summary>Sends OnApplicationQuit and writes the PlayerPrefs, as Unity does when the game ends.</summary>
 	public static void Quit () {
 		Host.Broadcast ("OnApplicationQuit", null);
@@ -49,7 +54,7 @@ public static class Commands
 		string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		string rest = line.Length > w[0].Length ? line.Substring (w[0].Length + 1) : "";
 		GameObject target = w.Length > 1 ? Find (w[1]) : null;
-		if ((w[0] == "click" || w[0] == "type" || w[0] == "move" || w[0] == "drag") && target == null) {
+		if ((w[0] == "click" || w[0] == "type" || w[0] == "submit" || w[0] == "move" || w[0] == "drag") && target == null) {
 			Console.WriteLine ("[player] no object " + (w.Length > 1 ? w[1] : "named"));
 			return;
 		}
@@ -69,6 +74,10 @@ public static class Commands
 			UIInput input = target.GetComponent<UIInput> ();
 			if (input == null) Console.WriteLine ("[player] " + w[1] + " has no input");
 			else input.value = rest.Length > w[1].Length ? rest.Substring (w[1].Length + 1) : "";
+			break;
+		case "submit":
+			if (target.GetComponent<UIInput> () is UIInput field && Submits.TryGetValue (field, out var wire)) wire.to.SendMessage (wire.method, target, SendMessageOptions.DontRequireReceiver);
+			Host.Frame ();
 			break;
 		case "drag":
 			target.GetComponent<UIScrollBar> ().scrollValue = F (w[2]);

@@ -31,6 +31,7 @@ public static partial class Scenes
 		GameObject car = Panel (root, "Panel_chooseCar", false, typeof (chooseCar03));
 		UIInput name = root.GetComponent<CheckInput> ().inputField = Obj ("input_playerName", car).AddComponent<UIInput> ();
 		car.GetComponent<chooseCar03> ().input_playerName = name;
+		Commands.Submits[name] = ("OnSubmitInputName", root);
 		car.GetComponent<chooseCar03> ().all_car_name.AddRange (Enumerable.Range (1, 10).Select (i => "car " + i));
 		Panel (root, "About_show_CarModels", true, typeof (about_CarModels));
 		Panel (root, "Panel_Car_introduce", false, typeof (car_introduce)).GetComponent<car_introduce> ().car_introduce_info = new GameObject[10];
