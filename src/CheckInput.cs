@@ -32,14 +32,13 @@ public class CheckInput : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only the first forbidden key found is masked. Each of its occurrences becomes a single "*",
-	/// and any later keys are left as they are.
+	/// Each occurrence of every forbidden key becomes a single "*".
 	/// </summary>
 	public static string forbidenWordTest(string msg) {
 		for (int i=0; i<forbidenKeys.Length; i++) {
 			if (msg.Contains (forbidenKeys [i].Trim ())) {
 				print ( "find forbiden Word" );
-				return msg.Replace (forbidenKeys [i].Trim (), "*");
+				msg = msg.Replace (forbidenKeys [i].Trim (), "*");
 			}
 		}
 		return msg;
