@@ -7,18 +7,18 @@ using Xunit;
 public class MenuTests
 {
 	/// <summary>Saved PlayerPrefs of a login that has done the new-player tutorial and had today's reward, plus key=value ints.</summary>
-	static string Saved (string login, params string[] ints) =>
+	internal static string Saved (string login, params string[] ints) =>
 		"string\tplayerLoginName\t" + login + "\nstring\t" + login + "_last_GiveMoney_Date\t" + DateTime.Now.ToString ("yyyy-MM-dd")
 		+ "\nint\thas_finish_New_tutorial\t1\n" + string.Concat (ints.Select (i => "int\t" + i.Replace ("=", "\t") + "\n"));
 
 	/// <summary>The player started on the menu with these PlayerPrefs, then the lines.</summary>
-	static string Menu (string prefs, params string[] lines) {
+	internal static string Menu (string prefs, params string[] lines) {
 		File.WriteAllText (Play.Prefs, prefs);
 		return Again (lines);
 	}
 
 	/// <summary>The player started again on the PlayerPrefs file as the last run left it; its first frame shows before any click.</summary>
-	static string Again (params string[] lines) {
+	internal static string Again (params string[] lines) {
 		PlayerPrefs.FilePath = Play.Prefs;
 		Commands.Start ("new_UI_01");
 		return Play.Run (lines.Prepend ("wait 0.1").ToArray ());
