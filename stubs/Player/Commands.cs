@@ -80,7 +80,8 @@ public static class Commands
 			Host.Frame ();
 			break;
 		case "drag":
-			target.GetComponent<UIScrollBar> ().scrollValue = F (w[2]);
+			if (target.GetComponent<UIScrollBar> () is UIScrollBar bar) bar.scrollValue = F (w[2]);
+			else Console.WriteLine ("[player] " + w[1] + " has no scroll bar");
 			Host.Frame ();
 			break;
 		case "move":
