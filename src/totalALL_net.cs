@@ -185,6 +185,7 @@ public class totalALL_net : MonoBehaviour {
 		read_ints(Car_Volume, "_Car_Volume", 1);
 		read_ints(modify_er_car_has_modify, "_modify_er_car_has_modify", 0);
 		read_ints(has_girl, "_has_girl", 0);
+		has_girl[1] = 1;
 		read_ints(Map_has_Bought, "_Map_has_Bought", 0);
 		Map_has_Bought[1] = 1;
 		read_ints(Car_god__is_Rank_first, "_Car_god__is_Rank_first", 0);
@@ -281,6 +282,15 @@ public class totalALL_net : MonoBehaviour {
 		PlayerPrefs.SetFloat(login_name + "_sound_Volume_size", sound_Volume_size);
 		PlayerPrefs.SetInt(login_name + "_manipulate_type", manipulate_type);
 		PlayerPrefs.Save();
+	}
+
+	// The sound-effect and control-type toggles are kept when the game goes to the background or ends.
+	void OnApplicationPause (bool _paused) {
+		if (_paused) save_settings();
+	}
+
+	void OnApplicationQuit () {
+		save_settings();
 	}
 	#endregion
 
