@@ -20,11 +20,13 @@ public class RaceTests
 	static GameObject Car => Race_.Player_car;
 	static int Speed (string shown) => int.Parse (Regex.Matches (shown, "show_speed_UILabel \"(\\d+) Km/h\"").Last ().Groups[1].Value);
 
-	/// <summary>A round of the built track: into each checkpoint after the start line (on map 1: 31, 63 and 95, a quarter round
-	/// apart), the start line's (0), then the finish line.</summary>
-	static string[] Lap => UnityEngine.Object.FindObjectsOfType (typeof (test_box_collider_trigger_net)).Select (b => ((Component)b).transform)
-		.OrderBy (b => int.Parse (b.name.Substring (14)) is int v && v > 0 ? v : int.MaxValue).Append (GameObject.Find ("finish_trigger").transform)
-		.SelectMany (b => new[] { FormattableString.Invariant ($"move Player_car {b.position.x} 0 {b.position.z}"), "wait 0.4" }).ToArray ();
+	/// <summary>A round of the built track for the car: into each checkpoint after the start line (on map 1: 31, 63 and 95, a
+	/// quarter round apart), the start line's (0), then the finish line; put there twice, as an AI car drives on.</summary>
+	static string[] Round (string car = "Player_car") => UnityEngine.Object.FindObjectsOfType (typeof (test_box_collider_trigger_net))
+		.Select (b => ((Component)b).transform).OrderBy (b => int.Parse (b.name.Substring (14)) is int v && v > 0 ? v : int.MaxValue)
+		.Append (GameObject.Find ("finish_trigger").transform)
+		.Select (b => FormattableString.Invariant ($"move {car} {b.position.x} 0 {b.position.z}")).SelectMany (m => new[] { m, "wait 0.2", m, "wait 0.2" }).ToArray ();
+	static string[] Lap => Round ();
 
 	[Fact]
 	public void Race_starts_on_the_born_point_with_the_intro_then_3_2_1_GO_and_the_clock_runs () {
@@ -70,8 +72,8 @@ public class RaceTests
 		string behind = Race ("", Go, "wait 5", "show");
 		Assert.Contains ("ui_label_lap \"圈数: 1/2\"", behind);
 		Assert.Contains ("rank_Num_5", behind);	// the AI cars are on to checkpoint 31
-		Assert.Contains ("rank_Num_0", Play.Run (Lap[0], Lap[1], "show"));
-		string lap = Play.Run (Lap.Skip (2).Append ("show").ToArray ());
+		Assert.Contains ("rank_Num_0", Play.Run (Lap.Take (4).Append ("show").ToArray ()));
+		string lap = Play.Run (Lap.Skip (4).Append ("show").ToArray ());
 		Assert.Equal ((2, 0), (Race_.player_Current_lap, Race_.player_already_Value));
 		Assert.Contains ("ui_label_lap \"圈数: 2/2\"", lap);
 		Assert.Contains ("lastLap_tip [lastLap_tip]", lap);
@@ -88,18 +90,18 @@ public class RaceTests
 		string first = Play.Run (Lap.Concat (Lap).Append ("show").Append ("prefs").ToArray ());
 		Assert.Contains ("Label_your_rank_only \"1\"", first);
 		Assert.Contains ("Star_bright_03", first);
-		Assert.Contains ("gameTimeLabel_0 \"00:04:07\"", first);	// tool_type01: minutes, seconds, hundredths
+		Assert.Contains ("gameTimeLabel_0 \"00:04:30\"", first);	// tool_type01: minutes, seconds, hundredths
 		Assert.Contains ("gameTimeLabel_5 \"失败...\"", first);
 		Assert.Contains ("incomeLabel_0 \"+200\"", first);
 		Assert.Contains ("_your_money = 1202", first);	// 1000 + 200 for the first place + a silver coin a lap
-		Assert.Contains ("_mapbestTimeString01 = 00:04:07", first);
+		Assert.Contains ("_mapbestTimeString01 = 00:04:30", first);
 		string replay = Play.Run ("click Panel_result btn_replay__total", "wait 0.5", "show");
 		Assert.Contains ("Panel_gameStart/Count_back", replay);
 		Assert.DoesNotContain ("Panel_result", replay);
 		Assert.Equal (GameObject.Find ("born_point").transform.position, Car.transform.position);
 		string slower = Play.Run (Lap.Concat (Lap).Prepend ("wait 8").Append ("show").Append ("prefs").ToArray ());
 		Assert.Contains ("Label_your_time_only \"00\"07\"", slower);
-		Assert.Contains ("_mapbestTimeString01 = 00:04:07", slower);
+		Assert.Contains ("_mapbestTimeString01 = 00:04:30", slower);
 		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", Go));
 		Assert.Equal (2, chooseMap02.current_showMap);
 		string back = Play.Run (Lap.Concat (Lap).Append ("click Panel_result btn_return_01_directly").Append ("show").ToArray ());
@@ -115,7 +117,7 @@ public class RaceTests
 		Assert.DoesNotContain ("total_sliver/coin_2", got);
 		Assert.Contains ("total_sliver/coin_1", got);
 		Assert.Equal (1, Race_.sliver_count);
-		Assert.Contains ("total_sliver/coin_2", Play.Run (Lap.Skip (2).Take (6).Append ("show").ToArray ()));
+		Assert.Contains ("total_sliver/coin_2", Play.Run (Lap.Skip (4).Take (12).Append ("show").ToArray ()));
 		Assert.DoesNotContain ("total_sliver/coin_2", Play.Run (Lap[0], "wait 0.1", "show"));
 		Assert.Equal (2, Race_.sliver_count);
 	}
@@ -141,5 +143,39 @@ public class RaceTests
 		string left = Play.Run ("click Panel_gameBtn btn_pauseGame_new", "click Panel_pause_game btn_mainMenu", "click Panel_quitGameRace_Ask btn_yes_quit_GameRace", "wait 0.1", "show");
 		Assert.Contains ("scene \"nullForSecne\" loaded", left);
 		Assert.Contains ("UI Root/Panel_chooseCar", left);
+	}
+
+	[Fact]
+	public void A_lap_counts_at_the_start_line_once_progress_has_reached_the_maps_lap_value () {
+		File.WriteAllText (Play.Prefs, "string\tplayerLoginName\tann\nstring\tann_last_GiveMoney_Date\t" + DateTime.Now.ToString ("yyyy-MM-dd")
+			+ "\nint\thas_finish_New_tutorial\t1\nint\thas_finish_tutorial\t1\nint\thas_finish_Shop_tutorial\t1\nint\tann_open_map_lv\t2\nint\tann_Map_has_Bought2\t1\n");
+		PlayerPrefs.FilePath = Play.Prefs;
+		Commands.Start ("new_UI_01");
+		Play.Run ("wait 0.1", "click Panel_Cover btn_StartGame", "click Panel_chooseCar btn_new_startGame_01", "click Panel_chooseMap btn_chooseMap map_02",
+			"click Panel_before_StartGame btn_startGame", Go);
+		Assert.Equal (("scene_Map_data__map 8_R", 200), (Application.loadedLevelName, totalALL_net.lap_add_need_already_Value));
+		Play.Run (Lap.Take (20).Concat (Lap.Skip (24)).ToArray ());	// checkpoints 33 to 166, then the start line
+		Assert.Equal ((1, 0), (Race_.player_Current_lap, Race_.player_already_Value));
+		Play.Run (Lap);
+		Assert.Equal ((2, 0), (Race_.player_Current_lap, Race_.player_already_Value));
+	}
+
+	[Fact]
+	public void Rank_is_one_more_than_the_cars_ahead_by_laps_then_progress_a_tie_is_not_ahead () {
+		Race ("", "wait 0.1");
+		(Race_.player_Current_lap, Race_.player_already_Value) = (2, 7);
+		(Race_.AI_Current_lap, Race_.AI_Current_already_Value) = (new[] { 3, 2, 2, 1, 2 }, new[] { 0, 9, 7, 20, 5 });
+		Assert.Equal (3, Race_.get_player_ranking ());
+	}
+
+	[Fact]
+	public void The_reward_goes_by_place_200_100_and_50_coins_on_map_1_then_none () {
+		Race ("", Go);
+		string second = Play.Run (Round ("AI_car1").Concat (Round ("AI_car1")).Concat (Lap).Concat (Lap).Append ("show").Append ("prefs").ToArray ());
+		Assert.Contains ("Label_your_rank_only \"2\"", second);
+		Assert.Contains ("incomeLabel_0 \"+200\"", second);
+		Assert.Contains ("incomeLabel_1 \"+100\"", second);
+		Assert.Contains ("gold_get__uiLabel \"100\"", second);
+		Assert.Equal (new[] { 200, 100, 50, 0, 0, 0 }, Enumerable.Range (1, 6).Select (place => finish_trigger.gold_get (place, 1)));
 	}
 }
