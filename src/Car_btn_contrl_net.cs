@@ -289,10 +289,10 @@ public class Car_btn_contrl_net : MonoBehaviour {
 		if(totalALL_net.has_girl[4] == 1)//白金
 		{
 			girl_face[3].SetActive(true);
-		}else if(totalALL_net.has_girl[4] == 1)//黄金
+		}else if(totalALL_net.has_girl[3] == 1)//黄金
 		{
 			girl_face[2].SetActive(true);
-		}else if(totalALL_net.has_girl[4] == 1)//白银
+		}else if(totalALL_net.has_girl[2] == 1)//白银
 		{
 			girl_face[1].SetActive(true);
 		}else//青铜

@@ -30,8 +30,9 @@ public class RaceTests
 
 	[Fact]
 	public void Race_starts_on_the_born_point_with_the_intro_then_3_2_1_GO_and_the_clock_runs () {
-		string intro = Race ("", "wait 3", "show");
+		string intro = Race ("int\t_has_girl3\t1\n", "wait 3", "show");
 		Assert.Contains ("scene_control/Camera_Animation", intro);
+		Assert.Contains ("Panel_gameBtn/girl_face_2", intro);	// the gold companion's face
 		Assert.Equal (GameObject.Find ("born_point").transform.position, Car.transform.position);
 		string[] count = Play.Run ("wait 1.7", "show", "wait 1.2", "show", "wait 1.2", "show", "wait 1.2", "show").Split ("[screen]").Skip (1).ToArray ();
 		string[] signs = { "[startnb3]", "[startnb2]", "[startnb1]", "[start]" };
