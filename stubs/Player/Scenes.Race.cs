@@ -6,7 +6,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>The track: a circle of this radius round the origin, driven anticlockwise; the start line is at (R, 0, 0).</summary>
-	public const float R = 60;
+	const float R = 60;
 
 	static partial void RegisterRace () {
 		for (int i = 1; i <= 10; i++) Host.Builders["scene_Map_data__map " + i + "_" + "LRRLLLRRLR"[i - 1]] = Race;
@@ -15,7 +15,7 @@ public static partial class Scenes
 
 	/// <summary>An object on the track at this angle (degrees from the start line, R + side from the centre), facing
 	/// the way the cars go; with a size, a trigger box of that width.</summary>
-	public static GameObject OnTrack (string name, float angle, GameObject parent = null, float size = 0, float side = 0) {
+	static GameObject OnTrack (string name, float angle, GameObject parent = null, float size = 0, float side = 0) {
 		GameObject g = Obj (name, parent);
 		float a = angle * Mathf.Deg2Rad;
 		g.transform.position = new Vector3 ((R + side) * Mathf.Cos (a), 0, (R + side) * Mathf.Sin (a));
@@ -113,6 +113,7 @@ public static partial class Scenes
 		}
 		foreach (var f in typeof (scene01_control_net).GetFields ().Where (f => f.Name.Contains ("prefab") && f.GetValue (control) == null)) f.SetValue (control, Host.Prefab (f.Name));
 		Inspector.Wire (control, alive, sounds, intro);
+		// The race makes the player's car from its prefab: not the blank the Inspector stand-in gave.
 		Object.DestroyImmediate (control.Player_car);
 		control.Player_car = null;
 	}
