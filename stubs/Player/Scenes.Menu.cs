@@ -31,6 +31,7 @@ public static partial class Scenes
 		GameObject car = Panel (root, "Panel_chooseCar", false, typeof (chooseCar03));
 		UIInput name = root.GetComponent<CheckInput> ().inputField = Obj ("input_playerName", car).AddComponent<UIInput> ();
 		car.GetComponent<chooseCar03> ().input_playerName = name;
+		Commands.Submits[name] = ("OnSubmitInputName", root);
 		car.GetComponent<chooseCar03> ().all_car_name.AddRange (Enumerable.Range (1, 10).Select (i => "car " + i));
 		Panel (root, "About_show_CarModels", true, typeof (about_CarModels));
 		Panel (root, "Panel_Car_introduce", false, typeof (car_introduce)).GetComponent<car_introduce> ().car_introduce_info = new GameObject[10];
@@ -46,12 +47,32 @@ public static partial class Scenes
 		GameObject before = Panel (root, "Panel_before_StartGame", false, typeof (Panel_before_StartGame));
 		Panel (root, "Panel_daoju_before_StartGame", false, typeof (Panel_daoju_before_StartGame));
 		GameObject loading = Panel (root, "Panel_Loading", false, typeof (Panel_Loading));
-		Panel (root, "Panel_shop_01", false, typeof (Panel_shop));
-		Panel (root, "Panel_shop_02", false, typeof (Panel_shop));
+		// The shops' three pages: coin packs, the skill pack and month card, the gift packs; the buy buttons with their prices.
+		foreach (string s in new[] { "Panel_shop_01", "Panel_shop_02" }) {
+			GameObject shop = Panel (root, s, false, typeof (Panel_shop));
+			GameObject[] pages = shop.GetComponent<Panel_shop> ().page_obj = new GameObject[3];
+			for (int i = 0; i < 3; i++) pages[i] = Obj ("page_" + (i + 1), shop);
+			for (int i = 1; i <= 4; i++) {
+				GameObject b = Obj ("btn_buy_money" + i, pages[0]);
+				Label<update_map_price> (b, "label_coins").show_use_type = 30 + i;
+				Label<update_map_price> (b, "label_price").show_use_type = 40 + i;
+			}
+			GameObject clip = Obj ("btn_buy_all_skill_clip1", pages[1]);
+			Label<update_UiLabel_Text> (clip, "label_clips").show_use_type = 203;
+			Label<update_UiLabel_Text> (clip, "label_price").show_use_type = 204;
+			Obj ("btn_buy_gold_month", pages[1]);
+			foreach (string g in new[] { "new_comer", "worth", "ultimate" }) Obj ("btn_buy_" + g + "_gift", pages[2]);
+		}
 		Panel (root, "Panel_auto_jifei", false, typeof (Panel_auto_jifei));
 		Panel (root, "Panel_design_jifei", false, typeof (Panel_design_jifei));
 		Panel (root, "Panel_new_comer", false, typeof (Panel_new_comer));
-		Panel (root, "Panel_daoju_girl", false, typeof (Panel_daoju_girl));
+		// The item screen's upgrade buttons sit in the rows that hide at the top level, the hire buttons in the hire group.
+		Panel_daoju_girl items = Panel (root, "Panel_daoju_girl", false, typeof (Panel_daoju_girl)).GetComponent<Panel_daoju_girl> ();
+		Obj ("btn_up_line_01", items.total_not_full_lv__line_01 = Obj ("total_not_full_lv__line_01", items.gameObject));
+		Obj ("btn_up_line_02", items.total_not_full_lv__line_02 = Obj ("total_not_full_lv__line_02", items.gameObject));
+		items.total_about__hire_girl = Obj ("total_about__hire_girl", items.gameObject);
+		items.btn_buy_girl_obj = Obj ("btn_buy_girl_obj", items.total_about__hire_girl);
+		items.btn_buy_girl_RMB_obj = Obj ("btn_buy_girl_RMB_obj", items.total_about__hire_girl);
 		Panel (root, "Panel_up_daoju", false, typeof (Panel_up_daoju));
 		Panel (root, "Panel_girl_ctrl", false, typeof (Panel_girl_ctrl));
 		Panel_give_money give = Panel (root, "Panel_give_money", false, typeof (Panel_give_money)).GetComponent<Panel_give_money> ();
@@ -63,10 +84,13 @@ public static partial class Scenes
 		Panel (root, "Panel_praise", false, typeof (Panel_praise));
 		Panel (root, "Panel_quit", false, typeof (Panel_quit));
 		Panel (root, "Panel_achieve_list", false, typeof (achieve_list));
-		Panel (root, "Panel_achieve_small_introduce", false, typeof (achieve_small_introduce));
-		Panel (root, "Panel_ranking_list", false, typeof (ranking_list));
+		achieve_small_introduce detail = Panel (root, "Panel_achieve_small_introduce", false, typeof (achieve_small_introduce)).GetComponent<achieve_small_introduce> ();
+		detail.other_thing_for_show = new GameObject[1];
+		detail.thing_for_introduce = new GameObject[30];
+		ranking_list rank = Panel (root, "Panel_ranking_list", false, typeof (ranking_list)).GetComponent<ranking_list> ();
 		Panel (root, "Panel_New_tutorial", false, typeof (Panel_New_tutorial));
-		Panel (root, "notice", false, typeof (UILabel), typeof (update_Notice_text), typeof (notice));
+		GameObject news = Panel (root, "notice", false, typeof (UILabel), typeof (update_Notice_text), typeof (notice), typeof (horizontal_move), typeof (trigger_destroy));
+		news.GetComponent<trigger_destroy> ().obj_to_destroy = news;
 		Panel (root, "Panel_gameBtn", false, typeof (Car_btn_contrl_net), typeof (Panel___gameBtn));
 		Panel (root, "Panel_gameStart", false, typeof (startMatch));
 		Panel (root, "Panel_result", false, typeof (Panel_result));
@@ -88,16 +112,28 @@ public static partial class Scenes
 		Label<update_UiLabel_Text> (map.gameObject, "label_challenge_fee").show_use_type = 301;
 		Label<update_map_price> (before, "label_money").show_use_type = 6;
 		for (int i = 0; i < 4; i++) Label<update_map_price> (before, "label_count_" + i).show_use_type = 11 + i;
+		// The leaderboard's rows in its scroll view: name, time and car of each place (types 1-3); your place on the track.
+		rank.ScrollView_obj = Obj ("ScrollView_obj", rank.gameObject);
+		for (int i = 1; i <= Billboard.Rank_num; i++)
+			for (int t = 1; t <= 3; t++) {
+				update_UiLabel_Text row = Label<update_UiLabel_Text> (rank.ScrollView_obj, "rank_" + i + "_" + new[] { "name", "time", "car" }[t - 1]);
+				row.show_use_type = t;
+				row.your_rank = i;
+			}
+		Label<update_Uilabel> (rank.gameObject, "label_your_rank").show_use_type = 1;
+		Label<update_Uilabel> (map.gameObject, "label_your_rank").show_use_type = 2;
+		Label<update_UiLabel_Text> (map.gameObject, "label_best_time").show_use_type = 5;
 
 		// Fields that name a panel (Panel_chooseCar_obj, Panel_shop_01, ...) point at it; prefabs are not in the scene.
 		Dictionary<string, GameObject> panels = root.transform.Cast<Transform> ().ToDictionary (t => Key (t.name), t => t.gameObject);
 		panels["totalallnet"] = root;
+		panels["totalall"] = panels["allgamesound"] = root;
 		panels["shop"] = panels["shop01"];
 		MonoBehaviour[] scripts = root.GetComponentsInChildren<MonoBehaviour> (true).Where (s => !(s is UIWidget)).ToArray ();
 		foreach (MonoBehaviour s in scripts)
 			foreach (FieldInfo f in s.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance).Where (f => f.FieldType == typeof (GameObject) && f.GetValue (s) == null))
 				if (panels.TryGetValue (Key (f.Name), out GameObject p)) f.SetValue (s, p);
-				else if (s is total_second) f.SetValue (s, Host.Prefab (f.Name));
+				else if (s is total_second) f.SetValue (s, Popup (f.Name));
 		Inspector.Wire (scripts);
 		// The map signs of each page sit in that page.
 		foreach (FieldInfo f in typeof (chooseMap02).GetFields ().Where (f => f.FieldType == typeof (GameObject[]) && (f.Name.StartsWith ("map_arrows") || f.Name.StartsWith ("map_open_sign") || f.Name.StartsWith ("map_current_just") || f.Name.StartsWith ("map_locked_sign"))))
@@ -133,6 +169,16 @@ public static partial class Scenes
 		string k = name.Replace ("_", "").ToLowerInvariant ();
 		if (k.StartsWith ("panel")) k = k.Substring (5);
 		return k.EndsWith ("obj") ? k.Substring (0, k.Length - 3) : k;
+	}
+
+	/// <summary>An achievement popup prefab: it shrinks in from twice its size, stays a second, then grows and goes.</summary>
+	static GameObject Popup (string name) {
+		GameObject p = Host.Prefab (name);
+		auto_for_achieve a = p.AddComponent<auto_for_achieve> ();
+		a.begin_scale_01 = Vector3.one * 2;
+		a.end_scale_01 = Vector3.one;
+		a.end_scale__total = Vector3.one * 1.5f;
+		return p;
 	}
 
 	static GameObject Panel (GameObject root, string name, bool shown, params Type[] scripts) {
