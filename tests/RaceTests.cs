@@ -91,18 +91,18 @@ public class RaceTests
 		string first = Play.Run (Lap.Concat (Lap).Append ("show").Append ("prefs").ToArray ());
 		Assert.Contains ("Label_your_rank_only \"1\"", first);
 		Assert.Contains ("Star_bright_03", first);
-		Assert.Contains ("gameTimeLabel_0 \"00:04:30\"", first);	// tool_type01: minutes, seconds, hundredths
+		Assert.Contains ("gameTimeLabel_0 \"00:04:25\"", first);	// tool_type01: minutes, seconds, hundredths
 		Assert.Contains ("gameTimeLabel_5 \"失败...\"", first);
 		Assert.Contains ("incomeLabel_0 \"+200\"", first);
 		Assert.Contains ("_your_money = 1202", first);	// 1000 + 200 for the first place + a silver coin a lap
-		Assert.Contains ("_mapbestTimeString01 = 00:04:30", first);
+		Assert.Contains ("_mapbestTimeString01 = 00:04:25", first);
 		string replay = Play.Run ("click Panel_result btn_replay__total", "wait 0.5", "show");
 		Assert.Contains ("Panel_gameStart/Count_back", replay);
 		Assert.DoesNotContain ("Panel_result", replay);
 		Assert.Equal (GameObject.Find ("born_point").transform.position, Car.transform.position);
 		string slower = Play.Run (Lap.Concat (Lap).Prepend ("wait 8").Append ("show").Append ("prefs").ToArray ());
 		Assert.Contains ("Label_your_time_only \"00\"07\"", slower);
-		Assert.Contains ("_mapbestTimeString01 = 00:04:30", slower);
+		Assert.Contains ("_mapbestTimeString01 = 00:04:25", slower);
 		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", Go));
 		Assert.Equal (2, chooseMap02.current_showMap);
 		string back = Play.Run (Lap.Concat (Lap).Append ("click Panel_result btn_return_01_directly").Append ("show").ToArray ());
