@@ -147,6 +147,26 @@ public class ItemTests
 		Assert.Equal (83, Max (0));
 	}
 
+	[Fact]
+	public void A_banana_spins_the_car_behind_3_s_the_claw_brings_the_car_ahead_down_on_the_player_and_confuse_lasts_10_s () {
+		Race (Done, Go, "wait 3.5", "move Player_car 14.3 0 62");	// just ahead of the AI cars
+		Race_.cur_daoju_index__Left = 9;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 1");
+		AI_Handle_banana spun = Race_.AI_car.Select (c => c.GetComponent<AI_Handle_banana> ()).Single (b => b.is_being_rotate___from_banana);
+		Assert.False (spun.GetComponent<SmartAICar2_3> ().enabled);
+		Play.Run ("wait 3");
+		Assert.True (spun.GetComponent<SmartAICar2_3> ().enabled);
+		Race_.cur_daoju_index__Left = 8;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 2.5");
+		Vector3 player = Race_.Player_car.transform.position;
+		Assert.Contains (Race_.AI_car, c => (c.transform.position.x, c.transform.position.z) == (player.x, player.z));
+		Race_.cur_daoju_index__Left = 5;
+		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 9.9");
+		Assert.Equal (5, GameObject.FindGameObjectsWithTag ("daoju").Count (g => g.name == "confuse(Clone)"));
+		Play.Run ("wait 0.2");
+		Assert.Empty (GameObject.FindGameObjectsWithTag ("daoju").Where (g => g.name == "confuse(Clone)"));
+	}
+
 	/// <summary>The player's car moved onto the item, as driving there would.</summary>
 	static string Onto (string item) {
 		Vector3 p = GameObject.Find (item).transform.position;
