@@ -1,6 +1,7 @@
 // Stand-in for what the race scenes hold for items: the item prefabs with their scripts and trigger boxes, the
 // parts of each car that items look for by name, and the OnGUI test launchers. Art, sound and effects are blank.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -42,10 +43,10 @@ public static partial class Scenes
 		grab.animator = parts.child_trigger_box.AddComponent<Animator> ();
 
 		// The parts of a car that a banana and a claw look for by name; the nitro's wind on the player's car.
-		foreach (GameObject car in control.AI_car) { Part (Obj ("Collider_trigger_banana", car)); Part (Obj ("body_for_claw", car)); }
+		foreach (GameObject car in control.AI_car) Parts (car);
 		for (int i = 1; i <= 10; i++) {
 			GameObject car = ((GameObject)typeof (scene01_control_net).GetField ("player_car_" + i.ToString ("00") + "_prefabs_new").GetValue (control)).GetComponent<total_new_car> ().Player_car_obj;
-			foreach (string name in new[] { "Collider_trigger_banana", "body_for_claw" }) Part (Host.Prefab (name)).transform.parent = car.transform;
+			Parts (car);
 			car.AddComponent<onGui_invincible> ().invincible_prefab = control.invincible_prefab;
 			car.GetComponent<Acceleration_net> ().Wind_effect__L_obj.AddComponent<wind_auto_scale> ();
 			car.GetComponent<Acceleration_net> ().Wind_effect__R_obj.AddComponent<wind_auto_scale> ();
@@ -71,19 +72,15 @@ public static partial class Scenes
 		ink.ink_prefab = control.ink_prefab;
 		ink.ink_born_position = control.ink_born_position = Obj ("ink_born_position", control.gameObject).transform;
 		test.AddComponent<onGui_claw> ().claw_prefab = control.claw_prefab;
-		test.AddComponent<onGui_spider> ().spider_prefab = Item ("spider_test", 6, typeof (trigger_spider));
-		test.GetComponent<onGui_spider> ().spider_prefab.GetComponent<trigger_spider> ().spider_surround_prefab = web;
+		GameObject spider = test.AddComponent<onGui_spider> ().spider_prefab = Item ("spider_test", 6, typeof (trigger_spider));
+		spider.GetComponent<trigger_spider> ().spider_surround_prefab = web;
 	}
 
 	/// <summary>An item prefab tagged daoju, as the race clears them, with a trigger box of this size if any; obj_to_destroy is itself.</summary>
 	static GameObject Item (string name, float box, params Type[] scripts) {
 		GameObject g = Host.Prefab (name);
 		g.tag = "daoju";
-		if (box > 0) {
-			BoxCollider c = g.AddComponent<BoxCollider> ();
-			c.isTrigger = true;
-			c.size = new Vector3 (box, 2, box);
-		}
+		if (box > 0) Trigger (g, new Vector3 (box, 2, box));
 		foreach (Type t in scripts) {
 			Component c = g.AddComponent (t);
 			t.GetField ("obj_to_destroy")?.SetValue (c, g);
@@ -92,12 +89,18 @@ public static partial class Scenes
 		return g;
 	}
 
-	/// <summary>A car part: a trigger box as big as the car.</summary>
-	static GameObject Part (GameObject g) {
+	/// <summary>The car's parts that a banana and a claw look for by name: trigger boxes as big as the car, out of the scene on a prefab.</summary>
+	static void Parts (GameObject car) {
+		foreach (string name in new[] { "Collider_trigger_banana", "body_for_claw" }) {
+			GameObject g = Host.Objects.Contains (car) ? new GameObject (name) : Host.Prefab (name);
+			g.transform.SetParent (car.transform, false);
+			Trigger (g, new Vector3 (2, 1.5f, 4));
+		}
+	}
+
+	static void Trigger (GameObject g, Vector3 size) {
 		BoxCollider c = g.AddComponent<BoxCollider> ();
 		c.isTrigger = true;
-		c.size = new Vector3 (2, 1.5f, 4);
-		g.transform.localPosition = Vector3.zero;
-		return g;
+		c.size = size;
 	}
 }
