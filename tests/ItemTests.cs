@@ -164,7 +164,7 @@ public class ItemTests
 		Play.Run ("click Panel_gameBtn btn_daoju_Left", "wait 9.9");
 		Assert.Equal (5, GameObject.FindGameObjectsWithTag ("daoju").Count (g => g.name == "confuse(Clone)"));
 		Play.Run ("wait 0.2");
-		Assert.Empty (GameObject.FindGameObjectsWithTag ("daoju").Where (g => g.name == "confuse(Clone)"));
+		Assert.DoesNotContain (GameObject.FindGameObjectsWithTag ("daoju"), g => g.name == "confuse(Clone)");
 	}
 
 	/// <summary>The player's car moved onto the item, as driving there would.</summary>
