@@ -91,7 +91,8 @@ public static partial class Scenes
 		Panel (root, "Panel_New_tutorial", false, typeof (Panel_New_tutorial));
 		GameObject news = Panel (root, "notice", false, typeof (UILabel), typeof (update_Notice_text), typeof (notice), typeof (horizontal_move), typeof (trigger_destroy));
 		news.GetComponent<trigger_destroy> ().obj_to_destroy = news;
-		Panel (root, "Panel_gameBtn", false, typeof (Car_btn_contrl_net), typeof (Panel___gameBtn));
+		Panel (root, "Panel_gameBtn", false, typeof (Car_btn_contrl_net));
+		Panel (root, "Panel___gameBtn_old", false, typeof (Panel___gameBtn));
 		Panel (root, "Panel_gameStart", false, typeof (startMatch));
 		Panel (root, "Panel_result", false, typeof (Panel_result));
 		Panel (root, "Panel_pause_game", false, typeof (pause_game_contrl));
