@@ -6,8 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Panel_New_tutorial : MonoBehaviour {
 	/// <summary>
-	/// Steps count from 1. With the default six-entry finger_obj and show_things_total arrays, only
-	/// steps 1 to 6 index in range.
+	/// Steps count from 1 to 7, each with its entry in finger_obj and show_things_total.
 	/// </summary>
 	public static int current_step = 1;
 	
@@ -32,10 +31,10 @@ public class Panel_New_tutorial : MonoBehaviour {
 	public startMatch start_match;
 	public Panel_result Panel_result_script;
 	
-	//引导手，共计6个
-	public GameObject[] finger_obj = new GameObject[6];
+	//引导手，共计7个
+	public GameObject[] finger_obj = new GameObject[7];
 	
-	public GameObject[] show_things_total = new GameObject[6];
+	public GameObject[] show_things_total = new GameObject[7];
 	
 	public GameObject girl_Left_obj; public GameObject girl_Right_obj;
 	
