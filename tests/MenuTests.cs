@@ -32,6 +32,7 @@ public class MenuTests
 		Play.Quit ();
 		string ann = Again (Car, "click Panel_chooseCar btn_nextCar", "show");
 		Assert.Contains ("Panel_chooseCar/btn_modify_car", ann);
+		Assert.DoesNotContain ("btn_unlock", ann);
 		Assert.Contains ("label_money \"1772\"", ann);	// 7000 - 5888 + 660 for the first car bought
 		PlayerPrefs.SetString ("playerLoginName", "bob");
 		PlayerPrefs.Save ();
@@ -73,7 +74,7 @@ public class MenuTests
 			"click Panel_chooseCar btn_lastCar", "click Panel_chooseCar btn_lastCar", "click Panel_chooseCar btn_lastCar", "click Panel_chooseCar btn_lastCar", "click Panel_chooseCar btn_buy_car06_RMB", "show", "prefs");
 		Assert.Contains ("pay for item 7: unpaid", billed);
 		Assert.Contains ("pay for item 6: unpaid", billed);
-		Assert.Contains ("Panel_chooseCar/btn_unlock_car06_RMB", billed);
+		Assert.Contains ("Panel_chooseCar/total_about_buy_car/btn_unlock_car06_RMB", billed);
 		Assert.Contains ("ann_your_money = 200000", billed);
 		Assert.DoesNotContain ("ann_Car", billed);
 	}

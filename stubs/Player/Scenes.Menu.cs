@@ -154,6 +154,8 @@ public static partial class Scenes
 					if (g.GetComponent (needs[f.Name]) == null) added.Add (g.AddComponent (needs[f.Name]));
 		// The car level signs slide out to their place and hand over to the next or last car's sign.
 		chooseCar03 cars = car.GetComponent<chooseCar03> ();
+		// The unlock buttons belong to the buy group, which hides for a bought car.
+		foreach (GameObject b in new[] { cars.btn_unlock_car_gold, cars.btn_unlock_car06_RMB, cars.btn_unlock_car10_RMB }) b.transform.parent = cars.total_about_buy_car.transform;
 		for (int i = 0; i < 10; i++) {
 			auto_move sign = cars.sign_of_car_Level[i].GetComponent<auto_move> ();
 			sign.sign__Next_car_Level = cars.sign_of_car_Level[(i + 1) % 10];
