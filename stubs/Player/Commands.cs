@@ -80,7 +80,7 @@ public static class Commands
 			Host.Frame ();
 			break;
 		case "drag":
-			if (target.GetComponent<UIScrollBar> () is UIScrollBar bar) bar.scrollValue = F (w[2]);
+			if (target.GetComponent<UIScrollBar> () is UIScrollBar bar) bar.scrollValue = Mathf.Clamp01 (F (w[2]));	// a drag stops at the bar's ends
 			else Console.WriteLine ("[player] " + w[1] + " has no scroll bar");
 			Host.Frame ();
 			break;
