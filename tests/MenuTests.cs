@@ -132,7 +132,7 @@ public class MenuTests
 		Assert.Contains ("map_name_Label \"西伯利亚\"", before);
 		Assert.Contains ("map_1st_gold_Label \"奖金:2000\"", before);
 		Assert.Contains ("label_count_0 \"1\"", before);
-		string start = Play.Run ("click Panel_before_StartGame btn_startGame", "show", "prefs");
+		string start = Play.Run ("click Panel_before_StartGame btn_startGame", "show", "prefs", "wait 0.1");
 		Assert.Contains ("\"scene_Map_data__map", start);
 		Assert.Contains ("Panel_Loading/", start);
 		Assert.Contains ("ann_your_money = 0", start);	// 1650 - 150 for the missile - 1500 fee

@@ -93,7 +93,7 @@ public class PanelTests
 		Shows (Play.Run ("click Panel_New_tutorial btn_on_ChooseCar", "wait 0.4", "show"), "Panel_New_tutorial/talk__02_obj", "Panel_chooseMap/");
 		Shows (Play.Run ("click Panel_New_tutorial btn_on_ChooseMap", "wait 0.4", "show"), "Panel_New_tutorial/talk__03_obj", "Panel_before_StartGame/");
 		Shows (Play.Run ("click Panel_New_tutorial btn_Daoju_on_Before_StartGame", "show"), "Panel_New_tutorial/finger_obj_3", "Panel_before_StartGame/label_money \"850\"");
-		s = Play.Run ("click Panel_New_tutorial btn_StartGame_on_Before_StartGame", "show");
+		s = Play.Run ("click Panel_New_tutorial btn_StartGame_on_Before_StartGame", "show", "wait 0.1");
 		Assert.DoesNotContain ("Panel_New_tutorial", s);
 		Assert.Contains ("\"scene_Map_data__map 1_L\"", s);
 	}

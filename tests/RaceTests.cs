@@ -105,7 +105,7 @@ public class RaceTests
 		Assert.Contains ("_mapbestTimeString01 = 00:04:25", slower);
 		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", Go));
 		Assert.Equal (2, chooseMap02.current_showMap);
-		string back = Play.Run (Lap.Concat (Lap).Append ("click Panel_result btn_return_01_directly").Append ("show").ToArray ());
+		string back = Play.Run (Lap.Concat (Lap).Append ("click Panel_result btn_return_01_directly").Append ("wait 0.1").Append ("show").ToArray ());
 		Assert.Contains ("scene \"nullForSecne\" loaded", back);
 		Assert.Contains ("UI Root/Panel_chooseCar", back);
 		Assert.DoesNotContain ("Player_car", back);

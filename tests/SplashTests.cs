@@ -14,7 +14,8 @@ public class SplashTests
 		Play.Start ("Splash", "wait 0.6");
 		Assert.Contains ("touchScreen_continue", Play.Run ("show"));
 		Assert.DoesNotContain ("touchScreen_continue", Play.Run ("wait 0.5", "show"));
-		string tapped = Play.Run ("tap", "tap", "show");
+		Assert.Contains ("Splash/loading", Play.Run ("tap", "show"));
+		string tapped = Play.Run ("tap", "wait 0.1", "show");
 		Assert.Single (Regex.Matches (tapped, "scene \"new_UI_01\""));
 		Assert.Contains ("UI Root/Panel_Cover", tapped);
 	}

@@ -21,6 +21,7 @@ namespace UnityEngine
 		static int building;
 		static string pendingLevel;
 		static AsyncOperation pendingOp;
+		static int pendingFrames;
 		static float fixedDebt;
 		internal static string guiPressed;
 
@@ -117,8 +118,10 @@ namespace UnityEngine
 				if (mb.enabled && Live (mb)) Call (mb, "OnLevelWasLoaded", 0);
 		}
 
-		internal static AsyncOperation RequestLoad (string name) {
+		// A load ends with the frame that asked for it; one in the background takes a frame more.
+		internal static AsyncOperation RequestLoad (string name, int frames = 0) {
 			pendingLevel = name;
+			pendingFrames = frames;
 			return pendingOp = new AsyncOperation ();
 		}
 
@@ -163,7 +166,7 @@ namespace UnityEngine
 			foreach (var d in doomed.Where (d => d.at <= Time.time + 1e-5f).ToList ()) { doomed.Remove (d); DestroyNow (d.o); }
 			Input.EndFrame ();
 			PlayerPrefs.Save ();
-			if (pendingLevel != null) {
+			if (pendingLevel != null && pendingFrames-- <= 0) {
 				string name = pendingLevel; AsyncOperation op = pendingOp;
 				pendingLevel = null;
 				LoadScene (name);

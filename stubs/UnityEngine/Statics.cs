@@ -97,7 +97,7 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; } = "";
 		public static void LoadLevel (string name) { Host.RequestLoad (name); }
-		public static AsyncOperation LoadLevelAsync (string name) => Host.RequestLoad (name);
+		public static AsyncOperation LoadLevelAsync (string name) => Host.RequestLoad (name, 1);
 		public static void OpenURL (string url) { Console.WriteLine ("Application.OpenURL " + url); }
 		public static void Quit () { Console.WriteLine ("Application.Quit"); }
 	}
