@@ -46,6 +46,7 @@ public class ItemTests
 		Assert.Contains ("[audio] audio__hit_daoju_Box", box);
 		Assert.DoesNotContain ("daoju_box_1", box);
 		Assert.Contains (Race_.cur_daoju_index__Left, new[] { 2, 4 });	// map 1 gives a shield or a nitro
+		Assert.Single (box.Split ('\n'), l => l.Contains ("total_daoju_Left__obj/daoju_sign_"));	// the slot shows that one item
 		string missile = Play.Run ("click Panel_gameBtn btn_daoju_01_missile", "wait 4", "prefs");
 		Assert.Contains ("[audio] audio_for_missile", missile);
 		Assert.Contains ("_missile_inGame_Num = 0", missile);

@@ -56,6 +56,9 @@ public static partial class Scenes
 		totalALL_net all = MenuRoot ().GetComponent<totalALL_net> ();
 		Car_btn_contrl_net buttons = all.Panel_gameBtn.GetComponent<Car_btn_contrl_net> ();
 		foreach (GameObject label in new[] { buttons.label_info_of_Missile_hit, buttons.label_info_of_Spider_hit, buttons.label_info_of_ink_hit }) Needs<UILabel> (label);
+		// The left item slot shows its frame and one item sign: they sit in the slot.
+		foreach (var f in typeof (Car_btn_contrl_net).GetFields ().Where (f => f.Name.StartsWith ("daoju_sign") || f.Name == "daoju_btn__left_back__obj"))
+			((GameObject)f.GetValue (buttons)).transform.parent = buttons.total_daoju_Left__obj.transform;
 
 		// Started by name, the car select never woke; the in-race purchase asks it about its gift camera.
 		if (chooseCar03.instance == null) chooseCar03.instance = all.GetComponentsInChildren<chooseCar03> (true)[0];
