@@ -162,6 +162,12 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void A_map_started_by_name_is_the_map_whose_stage_it_is () {
+		Play.Start ("scene_Map_data__map 6_L");
+		Assert.Equal (9, chooseMap02.current_showMap);
+	}
+
+	[Fact]
 	public void Rank_is_one_more_than_the_cars_ahead_by_laps_then_progress_a_tie_is_not_ahead () {
 		Race ("", "wait 0.1");
 		(Race_.player_Current_lap, Race_.player_already_Value) = (2, 7);

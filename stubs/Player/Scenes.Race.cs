@@ -50,6 +50,7 @@ public static partial class Scenes
 			chooseMap02.instance = MenuRoot ().GetComponentsInChildren<chooseMap02> (true)[0];
 			Panel_before_StartGame.instance = MenuRoot ().GetComponentsInChildren<Panel_before_StartGame> (true)[0];
 			chooseMap02.is_Camera_ANI_end_L = Application.loadedLevelName.EndsWith ("L");
+			chooseMap02.current_showMap = new[] { 1, 8, 10, 3, 5, 9, 6, 2, 4, 7 }[int.Parse (Application.loadedLevelName.Split (' ', '_')[5]) - 1];	// the map whose stage this is
 			MenuRoot ().GetComponent<totalALL_net> ().decide_things_for_CD ();
 		}
 		GameObject root = MenuRoot ();
