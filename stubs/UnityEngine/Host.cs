@@ -147,7 +147,7 @@ namespace UnityEngine
 					fixedDebt -= Time.fixedDeltaTime;
 					Send ("FixedUpdate");
 					StepPhysics ();
-					Resume (y => y is WaitForFixedUpdate);
+					Resume (c => c.routine.Current is WaitForFixedUpdate);
 				}
 			}
 			Send ("Update");
@@ -162,7 +162,7 @@ namespace UnityEngine
 			Send ("LateUpdate");
 			Send ("OnGUI");
 			guiPressed = null;
-			Resume (y => y is WaitForEndOfFrame);
+			Resume (c => c.routine.Current is WaitForEndOfFrame);
 			foreach (var d in doomed.Where (d => d.at <= Time.time + 1e-5f).ToList ()) { doomed.Remove (d); DestroyNow (d.o); }
 			Input.EndFrame ();
 			PlayerPrefs.Save ();
@@ -207,22 +207,20 @@ namespace UnityEngine
 			c.until = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : float.NaN;
 		}
 
-		static bool Ready (object y) {
-			switch (y) {
+		static bool Ready (Coroutine c) {
+			switch (c.routine.Current) {
+			case WaitForSeconds _: return Time.time + 1e-5f >= c.until;
 			case WaitForEndOfFrame _: case WaitForFixedUpdate _: return false;
-			case Coroutine c: return c.done;
+			case Coroutine other: return other.done;
 			case AsyncOperation a: return a.isDone;
 			case WWW www: return www.isDone;
 			default: return true;
 			}
 		}
 
-		static void Resume (Func<object, bool> ready) {
-			foreach (Coroutine c in coroutines.ToList ()) {
-				if (c.done || !coroutines.Contains (c)) continue;
-				object y = c.routine.Current;
-				if (y is WaitForSeconds ? ready == Ready && Time.time + 1e-5f >= c.until : ready (y)) Step (c);
-			}
+		static void Resume (Func<Coroutine, bool> ready) {
+			foreach (Coroutine c in coroutines.ToList ())
+				if (!c.done && ready (c)) Step (c);
 		}
 
 		internal static void StopCoroutines (MonoBehaviour mb, Func<Coroutine, bool> which) {
