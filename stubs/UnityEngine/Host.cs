@@ -164,6 +164,7 @@ namespace UnityEngine
 			guiPressed = null;
 			Resume (c => c.routine.Current is WaitForEndOfFrame);
 			foreach (var d in doomed.Where (d => d.at <= Time.time + 1e-5f).ToList ()) { doomed.Remove (d); DestroyNow (d.o); }
+			objects.RemoveAll (g => g.destroyed);
 			Input.EndFrame ();
 			PlayerPrefs.Save ();
 			if (pendingLevel != null && pendingFrames-- <= 0) {
