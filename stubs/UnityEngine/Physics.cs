@@ -158,18 +158,21 @@ namespace UnityEngine
 			foreach (Rigidbody r in Live ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Rigidbody> ()).ToList ())
 				r.Step (Time.fixedDeltaTime);
 			List<Collider> cs = Colliders ();
+			// Each collider's box and body as the step found them, worked out once for all its pairs.
+			Bounds[] box = cs.Select (c => c.bounds).ToArray ();
+			Rigidbody[] body = cs.Select (c => c.attachedRigidbody).ToArray ();
 			var now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < cs.Count; i++)
 				for (int j = i + 1; j < cs.Count; j++) {
 					Collider a = cs[i], b = cs[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if (ra == null && rb == null || ra == rb || !a.bounds.Intersects (b.bounds)) continue;
+					Rigidbody ra = body[i], rb = body[j];
+					if (ra == null && rb == null || ra == rb || !box[i].Intersects (box[j])) continue;
 					now.Add ((a, b));
 					bool trigger = a.isTrigger || b.isTrigger, was = touching.Contains ((a, b));
 					if (trigger) { Contact (a, b, was ? "OnTriggerStay" : "OnTriggerEnter", null); Contact (b, a, was ? "OnTriggerStay" : "OnTriggerEnter", null); }
 					else if (!was) {
 						Vector3 rv = (ra != null ? ra.velocity : Vector3.zero) - (rb != null ? rb.velocity : Vector3.zero);
-						Vector3 p = (a.bounds.center + b.bounds.center) / 2, n = (a.bounds.center - b.bounds.center).normalized;
+						Vector3 p = (box[i].center + box[j].center) / 2, n = (box[i].center - box[j].center).normalized;
 						Contact (a, b, "OnCollisionEnter", new Collision { collider = b, relativeVelocity = rv, contacts = new[] { new ContactPoint { point = p, normal = n, thisCollider = a, otherCollider = b } } });
 						Contact (b, a, "OnCollisionEnter", new Collision { collider = a, relativeVelocity = -rv, contacts = new[] { new ContactPoint { point = p, normal = -n, thisCollider = b, otherCollider = a } } });
 					}
