@@ -185,4 +185,23 @@ public class RaceTests
 		Assert.Contains ("gold_get__uiLabel \"100\"", second);
 		Assert.Equal (new[] { 200, 100, 50, 0, 0, 0 }, Enumerable.Range (1, 6).Select (place => finish_trigger.gold_get (place, 1)));
 	}
+
+	[Fact]
+	public void The_control_mode_start_loads_the_shown_maps_race_with_its_own_lap_value_and_a_round_ends_it () {
+		File.WriteAllText (Play.Prefs, "string\tplayerLoginName\tann\nint\thas_finish_New_tutorial\t1\nint\thas_finish_tutorial\t1\nint\thas_finish_Shop_tutorial\t1\n");
+		PlayerPrefs.FilePath = Play.Prefs;
+		Commands.Start ("new_UI_01");
+		Play.Run ("wait 0.1", "click Panel_Cover btn_StartGame", "click Panel_chooseCar btn_startGame_02", "click Panel_choose_Mode_manipulate btn_auto_contrl", Go);
+		Assert.Equal (("rushan_data_new_ok 1", 183, 2), (Application.loadedLevelName, totalALL_net.lap_add_need_already_Value, totalALL_net.Game_manipulate_type));
+		Assert.Contains ("Panel_result/Label_your_rank_only \"1\"", Play.Run (Lap.Append ("show").ToArray ()));
+	}
+
+	[Fact]
+	public void The_newcomer_box_shows_achievement_1_and_pays_220_coins_once () {
+		string[] cross = { "move Player_car 22.96 0 55.43", "wait 0.5", "move Player_car 0 0 60", "wait 0.5" };
+		string s = Race ("string\tplayerLoginName\tann\nint\tann_your_money\t1000\n", cross.Prepend (Go).Append ("show").Concat (cross).Append ("prefs").ToArray ());
+		Assert.Contains ("Panel_achieve_for_parent/T1___achieve_newComer_prefab(Clone)", s);
+		Assert.Contains ("ann_new_comer = 1", s);
+		Assert.Contains ("ann_your_money = 1220", s);
+	}
 }

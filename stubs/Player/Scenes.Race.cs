@@ -8,8 +8,12 @@ public static partial class Scenes
 	/// <summary>The track: a circle of this radius round the origin, driven anticlockwise; the start line is at (R, 0, 0).</summary>
 	const float R = 60;
 
+	/// <summary>The names that the control-mode start (chooseCar03) loads for maps 1 to 10.</summary>
+	static readonly string[] ModeStart = { "rushan_data_new_ok 1", "dishini_data_ok", "beijing_data_ok", "wuyuan_mapState_002", "chongqing_mapState_005",
+		"nanchang mapState_000", "eight_commit____tian_ma_shan", "night_commit____Inter_Sai", "ten_commit____beijing_jinggang", "seven_commit ___hong_gu_tan" };
+
 	static partial void RegisterRace () {
-		for (int i = 1; i <= 10; i++) Host.Builders["scene_Map_data__map " + i + "_" + "LRRLLLRRLR"[i - 1]] = Race;
+		for (int i = 1; i <= 10; i++) Host.Builders["scene_Map_data__map " + i + "_" + "LRRLLLRRLR"[i - 1]] = Host.Builders[ModeStart[i - 1]] = Race;
 		Host.Builders["nullForSecne"] = () => { };	// the empty scene that leaving a race loads: only the kept UI root stays
 	}
 
@@ -50,7 +54,8 @@ public static partial class Scenes
 			chooseMap02.instance = MenuRoot ().GetComponentsInChildren<chooseMap02> (true)[0];
 			Panel_before_StartGame.instance = MenuRoot ().GetComponentsInChildren<Panel_before_StartGame> (true)[0];
 			chooseMap02.is_Camera_ANI_end_L = Application.loadedLevelName.EndsWith ("L");
-			chooseMap02.current_showMap = new[] { 1, 8, 10, 3, 5, 9, 6, 2, 4, 7 }[int.Parse (Application.loadedLevelName.Split (' ', '_')[5]) - 1];	// the map whose stage this is
+			int mode = System.Array.IndexOf (ModeStart, Application.loadedLevelName) + 1;	// the map whose stage this is
+			chooseMap02.current_showMap = mode > 0 ? mode : new[] { 1, 8, 10, 3, 5, 9, 6, 2, 4, 7 }[int.Parse (Application.loadedLevelName.Split (' ', '_')[5]) - 1];
 			MenuRoot ().GetComponent<totalALL_net> ().decide_things_for_CD ();
 		}
 		GameObject root = MenuRoot ();
@@ -82,6 +87,8 @@ public static partial class Scenes
 		}
 		control.finish_trigger__obj = OnTrack ("finish_trigger", arc / 4, track, 10);
 		control.finish_trigger__obj.AddComponent<finish_trigger> ();
+		// newComer_trigger's boxes: the newcomer's a little way on, then a tunnel's entry and exit, where the camera switches.
+		for (int t = 1; t <= 3; t++) OnTrack ("newComer_trigger_" + t, new[] { 67.5f, 215, 240 }[t - 1], track, 10).AddComponent<newComer_trigger> ().Box_type = t;
 		GameObject waypoints = Obj ("waypoints");
 		for (int k = 0; k < 24; k++) OnTrack ("waypoint_" + k, k * 15, waypoints);
 		control.total_sliver = Obj ("total_sliver", track);
@@ -132,6 +139,7 @@ public static partial class Scenes
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Camera> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Skybox> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<AudioListener> ();
+		foreach (Transform dust in new[] { car.GetComponent<Acceleration_net> ().start_DustL, car.GetComponent<Acceleration_net> ().start_DustR }) dust.gameObject.AddComponent<ParticleEmitter> ();
 		return wrapper;
 	}
 
