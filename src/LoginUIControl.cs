@@ -234,6 +234,19 @@ public class LoginUIControl : MonoBehaviour
         Application.OpenURL("http://g.10086.cn");
     }
 
+    //排行榜
+    public void clickBillboard()
+    {
+        if(MaskUIControl.isShowMaskNow)
+        {
+            return;
+        }
+
+        webLogic.billboardUIControl.panel_billboard.SetActive(true);
+        webLogic.billboardUIControl.panel_mainMenu.SetActive(false);
+        webLogic.startGetBillboard(PlayerPrefs.GetString("playerLoginName", string.Empty));
+    }
+
     //点击关于游戏
     public void clickAboutGame()
     {

@@ -34,6 +34,7 @@ public class WebLogic : MonoBehaviour {
 	//======================
 
 	public DialogControl dialogControl;
+	public BillboardUIControl billboardUIControl;
 	public LoginUIControl loginUIControl;
 	public MaskUIControl maskUIControl;
 	public GameObject panel_login;
@@ -585,6 +586,7 @@ public class WebLogic : MonoBehaviour {
 
 				string billboardStr = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
 				int rank = Convert.ToInt32(Tools.getLineValue(tmpStrs[2].Trim()).Trim()) + 1;
+				billboardUIControl.setBillboardData(billboardStr, rank);
 			}
 		}		
 	}	

@@ -82,8 +82,20 @@ public class LoginTests : IDisposable
 		Assert.Contains ("Application.Quit", Play.Run ("click UIControl clickDialogConfirm"));
 		Play.Run (Login ("alice", "pw1"));
 		Assert.Equal ("new_UI_01", Application.loadedLevelName);
-		foreach (string kept in new[] { "UI Root", "UIControl", "WebLogic", "total_all__Login", "total_big_Back" })
+		foreach (string kept in new[] { "input_loginName", "UIControl", "WebLogic", "total_all__Login", "total_big_Back" })
 			Assert.NotNull (Commands.Find (kept));
+	}
+
+	[Fact]
+	public void The_leaderboard_lists_the_accounts_and_the_rank_of_the_saved_login () {
+		File.AppendAllText (accounts, "2 bob pw2 Bo 0\n");
+		Play.Start ("LoginScene", "wait 0.1");
+		Play.Run (Login ("bob", "pw2"));
+		Commands.Start ("LoginScene");
+		string s = Play.Run ("wait 0.1", "click UIControl clickBillboard", "wait 0.1", "show");
+		foreach (string row in new[] { "item_1/lab_playerName \"Ali\"", "item_2/lab_playerName \"Bo\"", "item_2/lab_kills \"0\"", "lab_myRank \"您的排名:2\"" })
+			Assert.Contains (row, s);
+		Assert.Contains ("loginBox", Play.Run ("click Panel_billboard clickBillboardBackToMenu", "show"));
 	}
 
 	[Fact]

@@ -29,6 +29,7 @@ public static partial class Scenes
 		Panel_help ph = help.AddComponent<Panel_help> ();
 
 		wl.baseWebServerForIP = new[] { Environment.GetEnvironmentVariable ("GAME_WEB_SERVER") ?? "http://127.0.0.1:8083" };
+		CS2WebServer.DataStruct.ServerConfigData._Instance.webServerURL = wl.baseWebServerForIP[0];
 		wl.dialogControl = dc; wl.loginUIControl = lui; wl.maskUIControl = mc; wl.panel_login = login;
 		wl.panel_notice = notice; wl.lab_notice = Ui<UILabel> ("lab_notice", notice);
 
@@ -63,9 +64,9 @@ public static partial class Scenes
 		ph.help_page = Enumerable.Range (1, 4).Select (i => Obj ("help_page_" + i, ph.total_itween_obj)).ToArray ();
 		ph.Panel_login_01 = login; ph.Panel_login_register_01 = reg;
 
-		BillboardUIControl bb = board.AddComponent<BillboardUIControl> ();
+		BillboardUIControl bb = wl.billboardUIControl = board.AddComponent<BillboardUIControl> ();
 		bb.panel_billboard = board; bb.panel_mainMenu = login; bb.lab_myRank = Ui<UILabel> ("lab_myRank", board);
-		bb.billboardItems = Enumerable.Range (1, 3).Select (i => Obj ("item_" + i, board)).ToArray ();
+		bb.billboardItems = Enumerable.Range (1, 30).Select (i => Obj ("item_" + i, board)).ToArray ();
 		bb.lab_playerNames = bb.billboardItems.Select (g => Ui<UILabel> ("lab_playerName", g)).ToArray ();
 		bb.lab_kills = bb.billboardItems.Select (g => Ui<UILabel> ("lab_kills", g)).ToArray ();
 		bb.lab_deaths = bb.billboardItems.Select (g => Ui<UILabel> ("lab_deaths", g)).ToArray ();

@@ -121,7 +121,7 @@ public class WebServer : IDisposable
 				Save(a);
 				return Reply("result", "1", "playerLoginPwd", v);
 			case "/getBillboard.aspx":
-				return me == null ? Fail : Reply("result", "1", "billboard", string.Join("|", a.Select(f => f[3])), "rank", "" + a.IndexOf(me));
+				return me == null ? Fail : Reply("result", "1", "billboard", string.Join("|", a.Select(f => f[3] + ",0,0")), "rank", "" + a.IndexOf(me));
 		}
 		return null;
 	}
