@@ -110,16 +110,23 @@ public class MenuTests
 
 	[Fact]
 	public void Map_select_pages_unlocks_maps_with_coins_and_ignores_locked_maps () {
-		string map = Menu (Saved ("ann", "ann_your_money=1000", "ann_open_map_lv=5"), Car, "click Panel_chooseCar btn_new_startGame_01",
+		string map = Menu (Saved ("ann", "ann_your_money=1000", "ann_open_map_lv=5"), Car, "click Panel_chooseCar btn_new_startGame_01", "show");
+		Assert.Contains ("page_01_obj/map_open_sign_4", map);
+		Assert.Contains ("page_01_obj/map_locked_sign_5", map);
+		Assert.DoesNotContain ("unlock_map_", map);	// shown only once contrl_show_on_enter (not _02) sets them
+		Play.Run ("wait 1.2");
+		Assert.InRange (chooseMap02.instance.map_open_sign_just[0].transform.localPosition.y, 0.1f, 0.5f);	// the shown map's arrow goes up and back, between its marks
+		map = Play.Run ("click Panel_chooseMap btn_return", "click Panel_chooseCar btn_new_startGame_old",
 			"click Panel_chooseMap btn_unlock_map unlock_map_2", "click Panel_chooseMap btn_unlock_map unlock_map_3", "show", "prefs");
 		Assert.Contains ("ann_Map_has_Bought2 = 1", map);
 		Assert.DoesNotContain ("ann_Map_has_Bought3", map);
 		Assert.Contains ("Panel_auto_jifei/Content_type_01", map);
-		Assert.Contains ("page_01_obj/map_open_sign_4", map);
-		Assert.Contains ("page_01_obj/map_locked_sign_5", map);
+		Assert.Contains ("Panel_chooseMap/unlock_map_3", map);
+		Assert.DoesNotContain ("Panel_chooseMap/unlock_map_2", map);
 		string page2 = Play.Run ("click Panel_auto_jifei btn_cancel_Total", "click Panel_chooseMap btn_next_page", "click Panel_chooseMap btn_chooseMap map_05", "show");
 		Assert.Contains ("page_02_obj/map_locked_sign_Page_02_4", page2);
 		Assert.DoesNotContain ("Panel_before_StartGame", page2);
+		Assert.Contains ("Panel_Introduce_pics/introduce_pics_map_02_0", Play.Run ("click Panel_chooseMap btn_chooseCar_02", "wait 0.1", "show"));
 	}
 
 	[Fact]

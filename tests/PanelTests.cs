@@ -103,7 +103,7 @@ public class PanelTests
 		Menu (Saved ("ann", "ann_your_money=5000") + "string\tann_mapbestTimeString01\t01:05:20\n");
 		Post ("ann|01:05:20|0|0");
 		Shows (Play.Run (Car, Map, "show"), "Panel_chooseMap/label_best_time \"01:05:20\"", "Panel_chooseMap/label_your_rank \"1\"");
-		Shows (Play.Run ("click Panel_chooseMap btn_unlock_map unlock_map_2", "show"), "Panel_chooseMap/label_your_rank \"暂无\"",
+		Shows (Play.Run ("click Panel_chooseMap btn_return", "click Panel_chooseCar btn_new_startGame_old", "click Panel_chooseMap btn_unlock_map unlock_map_2", "show"), "Panel_chooseMap/label_your_rank \"暂无\"",
 			"Panel_chooseMap/label_money \"4500\"");	// 5000 - 800 for map 2 + 300 for the first unlock
 	}
 

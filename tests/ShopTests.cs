@@ -82,8 +82,9 @@ public class ShopTests
 			"click Panel_daoju_girl btn_up_line_02", "click Panel_daoju_girl btn_next_girl", "click Panel_daoju_girl btn_buy_girl", "prefs");
 		Has (s, "bob_danqi__CD_lv = 1", "bob_danqi__lv = 1", "bob_danqi__clip_Num = 0", "bob_has_girl2 = 1", "bob_your_money = 36");
 		s = Play.Run ("click Panel_daoju_girl btn_next_girl", "click Panel_daoju_girl btn_buy_girl", "show", "prefs");
-		Has (s, "Panel_auto_jifei/Label_get_gold_Num \"38888\"", "bob_your_money = 36");
+		Has (s, "Panel_auto_jifei/Label_get_gold_Num \"38888\"", "bob_your_money = 36", "btn_buy_girl_obj/label_price \"18888\"", "label_clips_danqi \"0\"", "line_01/label_price \"588\"");
 		Assert.DoesNotContain ("has_girl3", s);
+		Assert.Contains ("Panel_up_daoju/btn_up__missile/label_price \"18500\"", Menu (Coins (0), "click Panel_chooseCar btn_daoju_old", "show"));
 	}
 
 	[Fact]

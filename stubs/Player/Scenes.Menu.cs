@@ -73,7 +73,7 @@ public static partial class Scenes
 		items.total_about__hire_girl = Obj ("total_about__hire_girl", items.gameObject);
 		items.btn_buy_girl_obj = Obj ("btn_buy_girl_obj", items.total_about__hire_girl);
 		items.btn_buy_girl_RMB_obj = Obj ("btn_buy_girl_RMB_obj", items.total_about__hire_girl);
-		Panel (root, "Panel_up_daoju", false, typeof (Panel_up_daoju));
+		Panel_up_daoju up = Panel (root, "Panel_up_daoju", false, typeof (Panel_up_daoju)).GetComponent<Panel_up_daoju> ();
 		Panel (root, "Panel_girl_ctrl", false, typeof (Panel_girl_ctrl));
 		Panel_give_money give = Panel (root, "Panel_give_money", false, typeof (Panel_give_money)).GetComponent<Panel_give_money> ();
 		give.Each_Day__auto_scale = new auto_scale_pingPong[8];
@@ -98,7 +98,7 @@ public static partial class Scenes
 		Panel (root, "Panel_pause_game", false, typeof (pause_game_contrl));
 		Panel (root, "Panel_quitGameRace_Ask", false, typeof (quitGameRace_Ask));
 		Panel (root, "Panel_reStartGameRace_Ask", false, typeof (reStartGameRace_Ask));
-		Panel (root, "Panel_tutorial", false, typeof (Panel_tutorial));
+		Panel_tutorial tutorial = Panel (root, "Panel_tutorial", false, typeof (Panel_tutorial)).GetComponent<Panel_tutorial> ();
 		Panel (root, "Panel_game_tutorial", false, typeof (Panel_game_tutorial));
 
 		// The labels: what each shows is its type number (update_map_price, update_UiLabel_Text, update_label).
@@ -113,6 +113,17 @@ public static partial class Scenes
 		Label<update_UiLabel_Text> (map.gameObject, "label_challenge_fee").show_use_type = 301;
 		Label<update_map_price> (before, "label_money").show_use_type = 6;
 		for (int i = 0; i < 4; i++) Label<update_map_price> (before, "label_count_" + i).show_use_type = 11 + i;
+		// The item screen: the hire price on the coin hire button, each row's coins and chips for its next level, the chips held.
+		Label<update_map_price> (items.btn_buy_girl_obj, "label_price").show_use_type = 4001;
+		Label<update_map_price> (items.total_not_full_lv__line_01, "label_price").show_use_type = 5001;
+		Label<update_map_price> (items.total_not_full_lv__line_02, "label_price").show_use_type = 5002;
+		Label<update_map_price> (items.total_not_full_lv__line_01, "label_clips").show_use_type = 5003;
+		Label<update_map_price> (items.total_not_full_lv__line_02, "label_clips").show_use_type = 5004;
+		for (int i = 0; i < 5; i++) Label<update_UiLabel_Text> (items.gameObject, "label_clips_" + new[] { "danqi", "invincible", "spider", "missile", "all" }[i]).show_use_type = 21 + i;
+		// The older item panel: each upgrade button with its price.
+		Label<update_map_price> (up.btn_up__missile = Obj ("btn_up__missile", up.gameObject), "label_price").show_use_type = 21;
+		Label<update_map_price> (up.btn_up__danqi = Obj ("btn_up__danqi", up.gameObject), "label_price").show_use_type = 22;
+		Label<update_map_price> (up.btn_up__invincible = Obj ("btn_up__invincible", up.gameObject), "label_price").show_use_type = 23;
 		// The leaderboard's rows in its scroll view: name, time and car of each place (types 1-3); your place on the track.
 		rank.ScrollView_obj = Obj ("ScrollView_obj", rank.gameObject);
 		for (int i = 1; i <= Billboard.Rank_num; i++)
@@ -140,6 +151,16 @@ public static partial class Scenes
 		foreach (FieldInfo f in typeof (chooseMap02).GetFields ().Where (f => f.FieldType == typeof (GameObject[]) && (f.Name.StartsWith ("map_arrows") || f.Name.StartsWith ("map_open_sign") || f.Name.StartsWith ("map_current_just") || f.Name.StartsWith ("map_locked_sign"))))
 			foreach (GameObject g in (GameObject[])f.GetValue (map))
 				g.transform.parent = (f.Name.Contains ("03") ? map.page_03_obj : f.Name.Contains ("02") ? map.page_02_obj : map.page_01_obj).transform;
+		// The map pictures sit in their panel; the unlock signs start hidden; each map button pulses while its map is shown.
+		foreach (FieldInfo f in typeof (chooseMap02).GetFields ().Where (f => f.Name.StartsWith ("introduce_pics_map")))
+			foreach (GameObject g in (GameObject[])f.GetValue (map)) g.transform.parent = map.Panel_Introduce_pics.transform;
+		foreach (GameObject g in map.unlock_map.Concat (map.Money__unlock_map)) g.SetActive (false);
+		for (int i = 0; i < 10; i++) {
+			map.each_map_Trans[i].gameObject.AddComponent<auto_scale> ();
+			map.each_map_Trans[i].gameObject.AddComponent<auto_scale_pingPong> ().your_map_index = i + 1;
+		}
+		// The in-race tutorial starts on its first page, with no arrow and no finish button.
+		foreach (GameObject g in tutorial.label_page.Skip (1).Concat (tutorial.arrow_of_direct).Append (tutorial.btn_finish)) g.SetActive (false);
 		// Objects that the scripts ask for a component of: these fields get it, and it gets its own fields.
 		var needs = new Dictionary<string, Type> {
 			["map_open_sign_just"] = typeof (auto_move_arrow), ["map_open_sign_just_Page_02"] = typeof (auto_move_arrow),
@@ -164,6 +185,13 @@ public static partial class Scenes
 			sign.left_posi = cars.left_posi;
 		}
 		Inspector.Wire (added.ToArray ());
+		// The map arrows bob up from their place to the end mark and back; the marks stay where they are.
+		foreach (auto_move_arrow a in added.OfType<auto_move_arrow> ()) {
+			a.my_type = auto_move_arrow.move_TYPE.type_go_and_back;
+			a.move_type = a.limit_type = 5;
+			a.transform_begin.parent = a.transform_end.parent = a.transform.parent;
+			a.transform_end.localPosition = a.transform.localPosition + Vector3.up * 0.5f;
+		}
 		return root;
 	}
 
