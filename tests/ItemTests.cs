@@ -64,6 +64,7 @@ public class ItemTests
 	public void First_race_tutorials_go_step_by_step_and_their_end_pays_once_and_saves_the_flag () {
 		string old = Race ("", Go, "click Panel_gameBtn btn_pauseGame_new", "click Panel_pause_game btn_continue", "show");
 		Assert.Contains ("Panel_tutorial/label_page_0", old);
+		Assert.DoesNotContain ("Panel_tutorial/label_page_1", old);
 		string last = Play.Run (Enumerable.Repeat ("click Panel_tutorial btn_next_step", 12).Append ("show").ToArray ());
 		Assert.Contains ("Panel_tutorial/label_page_12", last);
 		Assert.DoesNotContain ("Panel_tutorial/label_page_11", last);
