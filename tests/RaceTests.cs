@@ -69,6 +69,24 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void Key_C_cycles_the_car_cameras_follow_orbit_and_still_views () {
+		Race ("", Go, "click Panel_gameBtn btn_forward_onPress", "wait 1");
+		Transform cam = ((CamManager)UnityEngine.Object.FindObjectOfType (typeof (CamManager))).transform;
+		float Off () => Vector3.Distance (cam.position, Car.transform.position);
+		Assert.Equal (10.5, Off (), 0.1);	// follow: 10 behind and a third of that above
+		Play.Run ("key C", "wait 0.5");
+		Assert.Equal (10, Off (), 0.01);	// orbit: 10 off, level, at the angles it started with
+		Assert.Equal (0, cam.position.y, 0.01);
+		Play.Run ("key C");
+		Vector3 still = cam.position;
+		Play.Run ("wait 1");
+		Assert.Equal (still, cam.position);
+		Assert.InRange (Off (), 20, 99);	// the car drove off
+		Play.Run ("key C", "wait 0.5");
+		Assert.InRange (Off (), 10, 11);
+	}
+
+	[Fact]
 	public void Checkpoints_raise_progress_and_rank_a_round_counts_a_lap_and_the_wrong_way_puts_the_car_back () {
 		string behind = Race ("", Go, "wait 5", "show");
 		Assert.Contains ("ui_label_lap \"圈数: 1/2\"", behind);
@@ -184,5 +202,24 @@ public class RaceTests
 		Assert.Contains ("incomeLabel_1 \"+100\"", second);
 		Assert.Contains ("gold_get__uiLabel \"100\"", second);
 		Assert.Equal (new[] { 200, 100, 50, 0, 0, 0 }, Enumerable.Range (1, 6).Select (place => finish_trigger.gold_get (place, 1)));
+	}
+
+	[Fact]
+	public void The_race_effects_run_coins_turn_item_boxes_bob_the_gauge_pulses_the_start_effects_go_the_trace_follows () {
+		Race ("", "wait 0.9");
+		Transform coin = GameObject.Find ("coin_0").transform, box = GameObject.Find ("daoju_box_0").transform;
+		UISprite gauge = GameObject.Find ("danqi_fore__obj").GetComponent<UISprite> ();
+		(float yaw, float y, float alpha) = (coin.eulerAngles.y, box.position.y, gauge.alpha);
+		Assert.Contains ("track/start_sparks/sparks", Play.Run ("wait 0.3", "show"));	// a second after the start
+		Assert.Equal (3, coin.eulerAngles.y - yaw, 0.01);	// 10 degrees a second
+		Assert.NotEqual (y, box.position.y);
+		Assert.InRange (box.position.y, 0, 1);
+		Assert.NotEqual (alpha, gauge.alpha);
+		Assert.InRange (gauge.alpha, 0.5f, 1);
+		Assert.DoesNotContain ("start_sparks", Play.Run ("wait 3", "show"));	// gone at 4 s
+		Play.Run ("wait 4.3", "click Panel_gameBtn btn_forward_onPress", "click Panel_gameBtn btn_turn_left_onPress", "wait 1");
+		Transform trace = GameObject.Find ("trace_02").transform;
+		Assert.Equal (0, Vector3.Distance (Car.transform.position, trace.position), 0.01);
+		Assert.Equal (0, Quaternion.Angle (Car.transform.rotation, trace.rotation), 0.1);
 	}
 }

@@ -61,6 +61,10 @@ public static class Commands
 		switch (w[0]) {
 		case "wait": Host.Run (float.Parse (w[1], CultureInfo.InvariantCulture)); break;
 		case "tap": Input.Tap (); Host.Frame (); break;
+		case "key":
+			if (w.Length > 1 && Enum.TryParse (w[1], out KeyCode key) && Enum.IsDefined (key)) { Input.Key (key); Host.Frame (); }
+			else Console.WriteLine ("[player] no key " + rest);
+			break;
 		case "gui": Host.PressGui (rest); Host.Frame (); break;
 		case "pause": Host.Broadcast ("OnApplicationPause", true); break;
 		case "resume": Host.Broadcast ("OnApplicationPause", false); break;

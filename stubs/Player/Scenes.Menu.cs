@@ -164,6 +164,7 @@ public static partial class Scenes
 			sign.left_posi = cars.left_posi;
 		}
 		Inspector.Wire (added.ToArray ());
+		UiEffects (root);
 		return root;
 	}
 

@@ -95,6 +95,7 @@ public static partial class Scenes
 			GameObject box = OnTrack ("daoju_box_" + k, 2 * arc, control.total_daoju_obj, 3, 4 * k - 4);
 			box.AddComponent<daoju_box> ().obj_to_hide = box;
 		}
+		TrackEffects (control, track);
 
 		// The grid, two abreast behind the start line: the player in front, the AI cars behind.
 		control.Player_car_bornPoints = Enumerable.Repeat (OnTrack ("born_point", -5, scene, 0, -3).transform, 11).ToArray ();
@@ -132,6 +133,7 @@ public static partial class Scenes
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Camera> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Skybox> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<AudioListener> ();
+		CarEffects (wrapper, car);
 		return wrapper;
 	}
 

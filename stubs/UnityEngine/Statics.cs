@@ -33,13 +33,16 @@ namespace UnityEngine
 	public static partial class Input
 	{
 		static int downFrames, heldFrames;
+		static KeyCode keyDown;
 		/// <summary>A screen tap: the button is down for one frame, then up.</summary>
 		public static void Tap () { downFrames = 1; heldFrames = 1; }
-		internal static void Reset () { downFrames = heldFrames = 0; }
-		internal static void EndFrame () { if (downFrames > 0) downFrames--; else if (heldFrames > 0) heldFrames--; }
+		/// <summary>A key press: GetKeyDown is true for the key in the next frame.</summary>
+		public static void Key (KeyCode key) { keyDown = key; }
+		internal static void Reset () { downFrames = heldFrames = 0; keyDown = KeyCode.None; }
+		internal static void EndFrame () { keyDown = KeyCode.None; if (downFrames > 0) downFrames--; else if (heldFrames > 0) heldFrames--; }
 		public static bool GetMouseButtonDown (int button) => button == 0 && downFrames > 0;
 		public static bool GetMouseButton (int button) => button == 0 && heldFrames > 0;
-		public static bool GetKeyDown (KeyCode key) => false;
+		public static bool GetKeyDown (KeyCode key) => key != KeyCode.None && key == keyDown;
 		public static Vector3 mousePosition => new Vector3 (Screen.width / 2, Screen.height / 2, 0);
 	}
 
