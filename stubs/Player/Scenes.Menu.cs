@@ -192,6 +192,7 @@ public static partial class Scenes
 			a.transform_begin.parent = a.transform_end.parent = a.transform.parent;
 			a.transform_end.localPosition = a.transform.localPosition + Vector3.up * 0.5f;
 		}
+		UiEffects (root);
 		return root;
 	}
 

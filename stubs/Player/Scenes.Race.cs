@@ -102,6 +102,7 @@ public static partial class Scenes
 			GameObject box = OnTrack ("daoju_box_" + k, 2 * arc, control.total_daoju_obj, 3, 4 * k - 4);
 			box.AddComponent<daoju_box> ().obj_to_hide = box;
 		}
+		TrackEffects (control, track);
 
 		// The grid, two abreast behind the start line: the player in front, the AI cars behind.
 		control.Player_car_bornPoints = Enumerable.Repeat (OnTrack ("born_point", -5, scene, 0, -3).transform, 11).ToArray ();
@@ -140,6 +141,7 @@ public static partial class Scenes
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Skybox> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<AudioListener> ();
 		foreach (Transform dust in new[] { car.GetComponent<Acceleration_net> ().start_DustL, car.GetComponent<Acceleration_net> ().start_DustR }) dust.gameObject.AddComponent<ParticleEmitter> ();
+		CarEffects (wrapper, car);
 		return wrapper;
 	}
 
