@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The player's car, on plain physics: its speed follows the throttle (NewDriving_net) up to maxSpeed,
-/// steering turns it, the brake and the hand brake slow it. The hand brake at speed is a drift: the gas
+/// steering (the buttons, or the phone's tilt) turns it, the brake and the hand brake slow it. The hand brake at speed is a drift: the gas
 /// still pulls, to four fifths of the speed; it turns harder, lays skid marks and fills the nitro gauge faster, and let go after a second it gives the short
 /// drift push of Acceleration_net. A nitro push may take the car over maxSpeed; it then slows back.
 /// </summary>
@@ -44,7 +44,8 @@ public class CarControllerV2 : MonoBehaviour {
 		if (speed > max_speed) rate = Mathf.Max(rate, 8);
 		speed = Mathf.Min(Mathf.MoveTowards(speed, target, rate * dt), max_speed * 1.6f);
 
-		float steer = (is_turn_right ? 1 : 0) - (is_turn_left ? 1 : 0);
+		// On tilt (manipulate_type 1) the phone's sideways tilt steers, by the settings' gravity sensitivity; else the buttons.
+		float steer = totalALL_net.manipulate_type == 1 ? Input.acceleration.x * totalALL_net.gravity_Rate : (is_turn_right ? 1 : 0) - (is_turn_left ? 1 : 0);
 		float turn = steer * turn_speed * Mathf.Clamp(speed / 8, -1, 1) * dt;
 		transform.Rotate(0, is_drifting ? turn * 1.6f : turn, 0);
 		rigidbody.velocity = transform.forward * speed + Vector3.up * rigidbody.velocity.y;

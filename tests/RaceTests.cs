@@ -69,6 +69,31 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void On_tilt_the_phones_sideways_tilt_steers_times_the_gravity_sensitivity_and_on_touch_it_does_not () {
+		Race ("int\t_manipulate_type\t1\n", Go, "click Panel_gameBtn btn_forward_onPress", "wait 1");
+		float Turn (params string[] first) {	// the heading's change in half a second after the lines
+			Play.Run (first);
+			float heading = Car.transform.eulerAngles.y;
+			Play.Run ("wait 0.5");
+			return (Car.transform.eulerAngles.y - heading + 540) % 360 - 180;
+		}
+		Assert.Equal (0, Turn ("click Panel_gameBtn btn_toggle_Manipulate", "tilt -0.5"), 3);	// touch: the buttons steer
+		float tilt = Turn ("click Panel_gameBtn btn_toggle_Manipulate");
+		Assert.InRange (tilt, -20, -10);
+		Assert.Equal (0, Turn ("tilt 0"), 3);
+		float gravity_2 = Turn ("click Panel_gameBtn btn_pauseGame_new", "click Panel_pause_game btn_setup", "drag Garvity_ScrollBar 1",
+			"click Panel_setup btn_return_total_all", "click Panel_pause_game btn_continue", "tilt -0.5");
+		Assert.InRange (gravity_2, 2 * tilt - 1, 2 * tilt + 1);
+	}
+
+	[Fact]
+	public void In_auto_mode_the_road_walls_keep_the_car_on_the_round_track_through_its_laps_to_the_results () {
+		string done = Race ("", Go, "click Panel_gameBtn btn_toggle_Game_manipulate", "wait 35", "show");
+		Assert.Contains ("Label_your_rank_only \"1\"", done);
+		Assert.Equal (3, Race_.player_Current_lap);
+	}
+
+	[Fact]
 	public void Checkpoints_raise_progress_and_rank_a_round_counts_a_lap_and_the_wrong_way_puts_the_car_back () {
 		string behind = Race ("", Go, "wait 5", "show");
 		Assert.Contains ("ui_label_lap \"圈数: 1/2\"", behind);

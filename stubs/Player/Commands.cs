@@ -64,6 +64,7 @@ public static class Commands
 		case "gui": Host.PressGui (rest); Host.Frame (); break;
 		case "pause": Host.Broadcast ("OnApplicationPause", true); break;
 		case "resume": Host.Broadcast ("OnApplicationPause", false); break;
+		case "tilt": Input.Tilt (Mathf.Clamp (F (w[1]), -1, 1)); break;	// the device held so until the next tilt
 		case "click":
 			GameObject button = w.Length > 3 ? Find (w[3]) ?? new GameObject (w[3]) : target;
 			if (w.Length > 3 && !button.activeInHierarchy) { Console.WriteLine ("[player] " + w[3] + " is hidden: no click"); break; }

@@ -80,6 +80,7 @@ public static partial class Scenes
 			box.check_lap_add = k == 0;
 			box.transform_for_reposition = box.transform;
 		}
+		RaceWalls (track);
 		control.finish_trigger__obj = OnTrack ("finish_trigger", arc / 4, track, 10);
 		control.finish_trigger__obj.AddComponent<finish_trigger> ();
 		GameObject waypoints = Obj ("waypoints");
@@ -120,6 +121,17 @@ public static partial class Scenes
 		control.Player_car = null;
 	}
 
+	/// <summary>Auto mode's guides: the road's walls, trigger squares on the layers road_wall_Left (inside) and road_wall_Right
+	/// (outside), laid round it clear of the road and 16 deep; and the road boxes over the road, facing the way the cars go.</summary>
+	static void RaceWalls (GameObject track) {
+		GameObject walls = Obj ("road_walls", track);
+		for (int k = 0; k < 36; k++) {
+			OnTrack ("road_wall_Left_" + k, k * 10, walls, 16, -16.3f).layer = 8;
+			OnTrack ("road_wall_Right_" + k, k * 10, walls, 16, 16.3f).layer = 9;
+		}
+		for (int k = 0; k < 8; k++) Cover (OnTrack ("road_box_" + k, k * 45, walls), 45).AddComponent<Auto_manipulate_BoxCollider> ();
+	}
+
 	/// <summary>Player car prefab number i: a wrapper (total_new_car) round the car tagged carPlayer.</summary>
 	static GameObject PlayerCar (int i) {
 		GameObject wrapper = Host.Prefab ("player_car_" + i.ToString ("00"));
@@ -128,7 +140,9 @@ public static partial class Scenes
 		car.tag = "carPlayer";
 		wrapper.AddComponent<total_new_car> ().Player_car_obj = car;
 		CarBody (car, typeof (CarControllerV2), typeof (NewDriving_net), typeof (Acceleration_net), typeof (handle_other_things),
-			typeof (camera_distance_gradient), typeof (reposition_Control_net), typeof (PlayerCar_boxCollider_trigger));
+			typeof (camera_distance_gradient), typeof (reposition_Control_net), typeof (PlayerCar_boxCollider_trigger), typeof (auto_mani_trigger_ctrl));
+		auto_rotate_on_RunintoWall wall_turn = car.AddComponent<auto_rotate_on_RunintoWall> ();
+		(wall_turn.playerCar_obj, wall_turn.turn_speed) = (car, 50);	// turns the car it is on by its walls, fast enough for the round track
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Camera> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Skybox> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<AudioListener> ();

@@ -120,7 +120,8 @@ namespace UnityEngine
 
 	public static partial class LayerMask
 	{
-		public static string LayerToName (int layer) => layer == 0 ? "Default" : "Layer" + layer;
+		// The layer names the game asks for: auto mode's road walls, on 8 and 9 (the explosions test 10, 11, 12 and 14).
+		public static string LayerToName (int layer) => layer == 0 ? "Default" : layer == 8 ? "road_wall_Left" : layer == 9 ? "road_wall_Right" : "Layer" + layer;
 	}
 
 	public static partial class Physics

@@ -48,6 +48,13 @@ namespace UnityEngine
 		public static int width = 1280, height = 720;
 	}
 
+	public static partial class Input
+	{
+		/// <summary>The device's tilt as its accelerometer reads it: x sideways (-1..1, right side down positive); level at a new start.</summary>
+		public static Vector3 acceleration { get; private set; }
+		public static void Tilt (float x) { acceleration = new Vector3 (x, 0, 0); }
+	}
+
 	/// <summary>Kept in a text file (setting PLAYERPREFS_FILE, default PlayerPrefs.txt) so values last from run to run.</summary>
 	public static partial class PlayerPrefs
 	{
