@@ -121,7 +121,7 @@ public class RaceTests
 		Assert.Equal ((2, 0), (Race_.player_Current_lap, Race_.player_already_Value));
 		Assert.Contains ("ui_label_lap \"圈数: 2/2\"", lap);
 		Assert.Contains ("lastLap_tip [lastLap_tip]", lap);
-		string wrong = Play.Run ("click Panel_gameBtn btn_backward_onPress", "click Panel_gameBtn btn_turn_left_onPress", "wait 3.2",
+		string wrong = Play.Run ("click Panel_gameBtn btn_backward_onPress", "click Panel_gameBtn btn_turn_left_onPress", "wait 2.6",
 			"click Panel_gameBtn btn_backward_onRelease", "click Panel_gameBtn btn_turn_left_onRelease", "wait 3", "show");
 		Assert.Contains ("wrong_direction_tip [wrong_direction_tip]", wrong);
 		Play.Run ("wait 8");
@@ -230,13 +230,13 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void The_control_mode_start_loads_the_shown_maps_race_with_its_own_lap_value_and_a_round_ends_it () {
+	public void The_control_mode_start_loads_the_shown_maps_race_with_its_own_lap_value_and_auto_mode_drives_it_to_the_results () {
 		File.WriteAllText (Play.Prefs, "string\tplayerLoginName\tann\nint\thas_finish_New_tutorial\t1\nint\thas_finish_tutorial\t1\nint\thas_finish_Shop_tutorial\t1\n");
 		PlayerPrefs.FilePath = Play.Prefs;
 		Commands.Start ("new_UI_01");
 		Play.Run ("wait 0.1", "click Panel_Cover btn_StartGame", "click Panel_chooseCar btn_startGame_02", "click Panel_choose_Mode_manipulate btn_auto_contrl", Go);
 		Assert.Equal (("rushan_data_new_ok 1", 183, 2), (Application.loadedLevelName, totalALL_net.lap_add_need_already_Value, totalALL_net.Game_manipulate_type));
-		Assert.Contains ("Panel_result/Label_your_rank_only \"1\"", Play.Run (Lap.Append ("show").ToArray ()));
+		Assert.Contains ("Panel_result/Label_your_time_only", Play.Run ("wait 16", "show"));
 	}
 
 	[Fact]

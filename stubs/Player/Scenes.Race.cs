@@ -32,11 +32,11 @@ public static partial class Scenes
 		return g;
 	}
 
-	/// <summary>Makes the object a trigger box round the road (10 wide) from half the arc before it to half after.</summary>
-	static GameObject Cover (GameObject g, float arc) {
+	/// <summary>Makes the object a trigger box round the road (half 5: the road; 21: with its walls) from half the arc before it to half after.</summary>
+	static GameObject Cover (GameObject g, float arc, float half = 5) {
 		float at = -g.transform.eulerAngles.y, x0 = 1e9f, x1 = -1e9f, z0 = 1e9f, z1 = -1e9f;
 		for (float a = at - arc / 2; a <= at + arc / 2 + 0.01f; a += 1)
-			for (float r = R - 5; r <= R + 5; r += 10) {
+			for (float r = R - half; r <= R + half; r += 2 * half) {
 				float x = r * Mathf.Cos (a * Mathf.Deg2Rad), z = r * Mathf.Sin (a * Mathf.Deg2Rad);
 				x0 = Mathf.Min (x0, x); x1 = Mathf.Max (x1, x); z0 = Mathf.Min (z0, z); z1 = Mathf.Max (z1, z);
 			}
@@ -86,7 +86,7 @@ public static partial class Scenes
 			box.transform_for_reposition = box.transform;
 		}
 		RaceWalls (track);
-		control.finish_trigger__obj = OnTrack ("finish_trigger", arc / 4, track, 10);
+		control.finish_trigger__obj = Cover (OnTrack ("finish_trigger", arc / 4, track), 2, 21);	// from wall to wall
 		control.finish_trigger__obj.AddComponent<finish_trigger> ();
 		// newComer_trigger's boxes: the newcomer's a little way on, then a tunnel's entry and exit, where the camera switches.
 		for (int t = 1; t <= 3; t++) OnTrack ("newComer_trigger_" + t, new[] { 67.5f, 215, 240 }[t - 1], track, 10).AddComponent<newComer_trigger> ().Box_type = t;
@@ -150,7 +150,7 @@ public static partial class Scenes
 		CarBody (car, typeof (CarControllerV2), typeof (NewDriving_net), typeof (Acceleration_net), typeof (handle_other_things),
 			typeof (camera_distance_gradient), typeof (reposition_Control_net), typeof (PlayerCar_boxCollider_trigger), typeof (auto_mani_trigger_ctrl));
 		auto_rotate_on_RunintoWall wall_turn = car.AddComponent<auto_rotate_on_RunintoWall> ();
-		(wall_turn.playerCar_obj, wall_turn.turn_speed) = (car, 50);	// turns the car it is on by its walls, fast enough for the round track
+		(wall_turn.playerCar_obj, wall_turn.turn_speed) = (car, 100);	// turns the car it is on by its walls, fast enough for the round track
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Camera> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Skybox> ();
 		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<AudioListener> ();
