@@ -191,12 +191,8 @@ public class RaceTests
 
 	[Fact]
 	public void A_lap_counts_at_the_start_line_once_progress_has_reached_the_maps_lap_value () {
-		File.WriteAllText (Play.Prefs, "string\tplayerLoginName\tann\nstring\tann_last_GiveMoney_Date\t" + DateTime.Now.ToString ("yyyy-MM-dd")
-			+ "\nint\thas_finish_New_tutorial\t1\nint\thas_finish_tutorial\t1\nint\thas_finish_Shop_tutorial\t1\nint\tann_open_map_lv\t2\nint\tann_Map_has_Bought2\t1\n");
-		PlayerPrefs.FilePath = Play.Prefs;
-		Commands.Start ("new_UI_01");
-		Play.Run ("wait 0.1", "click Panel_Cover btn_StartGame", "click Panel_chooseCar btn_new_startGame_01", "click Panel_chooseMap btn_chooseMap map_02",
-			"click Panel_before_StartGame btn_startGame", Go);
+		MenuTests.Menu (MenuTests.Saved ("ann", "has_finish_tutorial=1", "has_finish_Shop_tutorial=1", "ann_open_map_lv=2", "ann_Map_has_Bought2=1"), "click Panel_Cover btn_StartGame",
+			"click Panel_chooseCar btn_new_startGame_01", "click Panel_chooseMap btn_chooseMap map_02", "click Panel_before_StartGame btn_startGame", Go);
 		Assert.Equal (("scene_Map_data__map 8_R", 200), (Application.loadedLevelName, totalALL_net.lap_add_need_already_Value));
 		Play.Run (Lap.Take (20).Concat (Lap.Skip (24)).ToArray ());	// checkpoints 33 to 166, then the start line
 		Assert.Equal ((1, 0), (Race_.player_Current_lap, Race_.player_already_Value));
@@ -231,10 +227,8 @@ public class RaceTests
 
 	[Fact]
 	public void The_control_mode_start_loads_the_shown_maps_race_with_its_own_lap_value_and_auto_mode_drives_it_to_the_results () {
-		File.WriteAllText (Play.Prefs, "string\tplayerLoginName\tann\nint\thas_finish_New_tutorial\t1\nint\thas_finish_tutorial\t1\nint\thas_finish_Shop_tutorial\t1\n");
-		PlayerPrefs.FilePath = Play.Prefs;
-		Commands.Start ("new_UI_01");
-		Play.Run ("wait 0.1", "click Panel_Cover btn_StartGame", "click Panel_chooseCar btn_startGame_02", "click Panel_choose_Mode_manipulate btn_auto_contrl", Go);
+		MenuTests.Menu (MenuTests.Saved ("ann", "has_finish_tutorial=1", "has_finish_Shop_tutorial=1"), "click Panel_Cover btn_StartGame",
+			"click Panel_chooseCar btn_startGame_02", "click Panel_choose_Mode_manipulate btn_auto_contrl", Go);
 		Assert.Equal (("rushan_data_new_ok 1", 183, 2), (Application.loadedLevelName, totalALL_net.lap_add_need_already_Value, totalALL_net.Game_manipulate_type));
 		Assert.Contains ("Panel_result/Label_your_time_only", Play.Run ("wait 16", "show"));
 	}

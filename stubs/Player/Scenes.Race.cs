@@ -151,10 +151,11 @@ public static partial class Scenes
 			typeof (camera_distance_gradient), typeof (reposition_Control_net), typeof (PlayerCar_boxCollider_trigger), typeof (auto_mani_trigger_ctrl));
 		auto_rotate_on_RunintoWall wall_turn = car.AddComponent<auto_rotate_on_RunintoWall> ();
 		(wall_turn.playerCar_obj, wall_turn.turn_speed) = (car, 100);	// turns the car it is on by its walls, fast enough for the round track
-		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Camera> ();
-		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<Skybox> ();
-		car.GetComponent<Acceleration_net> ().toggle_Camera.AddComponent<AudioListener> ();
-		foreach (Transform dust in new[] { car.GetComponent<Acceleration_net> ().start_DustL, car.GetComponent<Acceleration_net> ().start_DustR }) dust.gameObject.AddComponent<ParticleEmitter> ();
+		Acceleration_net accel = car.GetComponent<Acceleration_net> ();
+		accel.toggle_Camera.AddComponent<Camera> ();
+		accel.toggle_Camera.AddComponent<Skybox> ();
+		accel.toggle_Camera.AddComponent<AudioListener> ();
+		foreach (Transform dust in new[] { accel.start_DustL, accel.start_DustR }) dust.gameObject.AddComponent<ParticleEmitter> ();
 		CarEffects (wrapper, car);
 		return wrapper;
 	}

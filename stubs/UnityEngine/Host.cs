@@ -29,7 +29,7 @@ namespace UnityEngine
 		public static void Reset () {
 			objects.Clear (); coroutines.Clear (); invokes.Clear (); doomed.Clear (); touching.Clear ();
 			pendingLevel = null; guiPressed = null; fixedDebt = 0;
-			Time.Reset (); Input.Reset (); Input.Tilt (0);
+			Time.Reset (); Input.Reset ();
 			Application.loadedLevelName = "";
 		}
 

@@ -38,7 +38,10 @@ namespace UnityEngine
 		public static void Tap () { downFrames = 1; heldFrames = 1; }
 		/// <summary>A key press: GetKeyDown is true for the key in the next frame.</summary>
 		public static void Key (KeyCode key) { keyDown = key; }
-		internal static void Reset () { downFrames = heldFrames = 0; keyDown = KeyCode.None; }
+		/// <summary>The device's tilt as its accelerometer reads it: x sideways (-1..1, right side down positive); level at a new start.</summary>
+		public static Vector3 acceleration { get; private set; }
+		public static void Tilt (float x) { acceleration = new Vector3 (x, 0, 0); }
+		internal static void Reset () { downFrames = heldFrames = 0; keyDown = KeyCode.None; acceleration = Vector3.zero; }
 		internal static void EndFrame () { keyDown = KeyCode.None; if (downFrames > 0) downFrames--; else if (heldFrames > 0) heldFrames--; }
 		public static bool GetMouseButtonDown (int button) => button == 0 && downFrames > 0;
 		public static bool GetMouseButton (int button) => button == 0 && heldFrames > 0;
@@ -49,13 +52,6 @@ namespace UnityEngine
 	public static partial class Screen
 	{
 		public static int width = 1280, height = 720;
-	}
-
-	public static partial class Input
-	{
-		/// <summary>The device's tilt as its accelerometer reads it: x sideways (-1..1, right side down positive); level at a new start.</summary>
-		public static Vector3 acceleration { get; private set; }
-		public static void Tilt (float x) { acceleration = new Vector3 (x, 0, 0); }
 	}
 
 	/// <summary>Kept in a text file (setting PLAYERPREFS_FILE, default PlayerPrefs.txt) so values last from run to run.</summary>
