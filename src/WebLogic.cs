@@ -233,7 +233,7 @@ public class WebLogic : MonoBehaviour {
 			ServerConfigData._Instance.channelsName = tmpStr[6].Trim();
 			ServerConfigData._Instance.channelsURL = tmpStr[7].Trim();
 
-			ServerConfigData._Instance.version = Convert.ToSingle(tmpStr[8].Trim());
+			ServerConfigData._Instance.version = Convert.ToSingle(tmpStr[8].Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
 			if (tmpStr[9].Trim().Equals("1"))
 			{
@@ -244,8 +244,8 @@ public class WebLogic : MonoBehaviour {
 				ServerConfigData._Instance.isNeedForceUpdateClient = false;
 				
 			}
-			ServerConfigData._Instance.checkPlayerNotPlayTimeNormal = Convert.ToSingle(tmpStr[10].Trim());
-			ServerConfigData._Instance.checkPlayerNotPlayTimeGold = Convert.ToSingle(tmpStr[11].Trim());
+			ServerConfigData._Instance.checkPlayerNotPlayTimeNormal = Convert.ToSingle(tmpStr[10].Trim(), System.Globalization.CultureInfo.InvariantCulture);
+			ServerConfigData._Instance.checkPlayerNotPlayTimeGold = Convert.ToSingle(tmpStr[11].Trim(), System.Globalization.CultureInfo.InvariantCulture);
 			ServerConfigData._Instance.roomsNum = tmpStr[12].Trim();
 			isReadGSConfigSuccess = true;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -29,6 +30,10 @@ public class LoginTests : IDisposable
 		Assert.DoesNotContain ("Panel_mask", s);
 		Assert.Contains ("loginBox/input_loginName", s);
 		Assert.Contains ("lab_notice \"欢迎来到本机测试服务器\"", s);
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("fr-FR");	// a comma for the decimal point: the config's version 3.3 still reads
+		try { Assert.Contains ("loginBox/input_loginName", Play.Start ("LoginScene", "wait 0.1", "show")); }
+		finally { CultureInfo.CurrentCulture = culture; }
 	}
 
 	[Fact]
