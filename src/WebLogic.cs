@@ -162,6 +162,7 @@ public class WebLogic : MonoBehaviour {
 			
 			isReadNoticeSuccess = false;
 			isReadGSConfigSuccess = false;
+			isDismissMask = false;
 			
 			startReadGameServerConfig(true);
 			maskUIControl.showMask("服务器基础数据加载中", true);

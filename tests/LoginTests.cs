@@ -109,6 +109,10 @@ public class LoginTests : IDisposable
 		Assert.Contains ("lab_content \"加载数据失败\"", Play.Start ("LoginScene", "wait 0.1", "show"));
 		server = WebServer.Start (new Uri (server.Url).Port);
 		Assert.Contains ("loginBox/input_loginName", Play.Run ("click UIControl clickDialogConfirm", "wait 0.1", "show"));
+		server.Dispose ();
+		Assert.Contains ("lab_content \"加载数据失败\"", Play.Run ("wait 1201", "show"));	// the notice is read again every 20 minutes
+		server = WebServer.Start (new Uri (server.Url).Port);
+		Assert.DoesNotContain ("Panel_mask", Play.Run ("click UIControl clickDialogConfirm", "wait 0.1", "show"));
 	}
 
 	[Fact]
