@@ -33,7 +33,7 @@ public class BillboardUIControl : MonoBehaviour {
 		{
 			if (i < 30)
 			{
-				string[] tmpStr02 = tmpStrs[i].Split(',');
+				string[] tmpStr02 = (tmpStrs[i] + ",,").Split(',');
 				lab_playerNames[i].text = tmpStr02[0].Trim();
 				
 				lab_kills[i].text = tmpStr02[1].Trim();

@@ -93,7 +93,7 @@ public class LoginTests : IDisposable
 
 	[Fact]
 	public void The_leaderboard_lists_the_accounts_and_the_rank_of_the_saved_login () {
-		File.AppendAllText (accounts, "2 bob pw2 Bo 0\n");
+		File.AppendAllText (accounts, "2 bob pw2 Bo 0\n3 cy pw3 Cy%7C 0\n");	// "Cy|": a short entry
 		Play.Start ("LoginScene", "wait 0.1");
 		Play.Run (Login ("bob", "pw2"));
 		Commands.Start ("LoginScene");
