@@ -17,7 +17,7 @@ public class CheckInput : MonoBehaviour {
 		TextAsset _res = (TextAsset)Resources.Load("forbidenKey", typeof(TextAsset));
 		// Splitting on '\r' alone leaves a '\n' at the start of each entry after the first. Trim
 		// removes it before matching.
-		forbidenKeys = _res.text.Split('\r');
+		forbidenKeys = _res.text.Trim().Split('\r');
 		totalAll = gameObject.GetComponent<totalALL_net>();
 		//*********讀取外部文檔到array [end]**********
 	}

@@ -41,7 +41,7 @@ public class LoginUIControl : MonoBehaviour
     {
         //读取屏蔽词列表
         TextAsset binAsset=Resources.Load("forbidenKey",typeof(TextAsset))as TextAsset;
-        forbidenKeys = binAsset.text.Split('\r');
+        forbidenKeys = binAsset.text.Trim().Split('\r');
 
         //告诉Unity切换场景的时候不能摧毁有脚本的物体
         DontDestroyOnLoad(ui_root);

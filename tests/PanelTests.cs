@@ -77,7 +77,10 @@ public class PanelTests
 		string accounts = Path.GetTempFileName ();
 		File.WriteAllText (server.AccountsFile = accounts, "1 alice pw1 Ali 0\n");
 		Environment.SetEnvironmentVariable ("GAME_WEB_SERVER", server.Url);
-		Play.Start ("LoginScene", "wait 0.1", "type input_loginName alice", "type input_loginPwd pw1", "click UIControl clickLoginGame", "wait 0.1", Car);
+		string keys = Path.Combine (AppContext.BaseDirectory, "Resources", "forbidenKey.txt"), list = File.ReadAllText (keys);
+		File.WriteAllText (keys, list + "\r\n");	// the word list ending with a line break
+		try { Play.Start ("LoginScene", "wait 0.1", "type input_loginName alice", "type input_loginPwd pw1", "click UIControl clickLoginGame", "wait 0.1", Car); }
+		finally { File.WriteAllText (keys, list); }
 		Assert.Contains ("input_playerName <* me, *>", Play.Run ("type input_playerName fuck me, shit", "submit input_playerName", "show"));
 		Shows (Play.Run ("wait 0.3", "click Panel_New_tutorial btn_on_ChooseCar", "show", "click notice btn_notice", "prefs"),
 			"notice \"欢迎来到本机测试服务器\"", "Application.OpenURL " + server.Url, "alice_player_name = * me, *");
