@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class UmengManager : MonoBehaviour {
 
-	bool isPause = true;
-	
 	void Start () {
         // Kept alive across scene loads so pause, resume and quit keep being reported.
         DontDestroyOnLoad(this.transform.gameObject);
@@ -14,18 +12,15 @@ public class UmengManager : MonoBehaviour {
 	
     //该方法在安卓手机上点击home或运行其他应用时会被调用，
     //该方法在ios版本上不会被调用。
-	void OnApplicationPause()
+	void OnApplicationPause(bool pauseStatus)
     {
-		// isPause starts true, so calls alternate pause, resume, pause; one missed call would swap
-		// them from then on.
-		if (isPause) {
+		if (pauseStatus) {
 			//切换到后台
 			Umeng.Analytics.onPause();
 		} else {
 			//从后台切换到app
 			Umeng.Analytics.onResume(Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
 		}
-		isPause = !isPause;
     }
 
 	void OnApplicationQuit()

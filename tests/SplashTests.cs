@@ -23,6 +23,7 @@ public class SplashTests
 	[Fact]
 	public void Analytics_session_reports_resume_pause_and_kill () {
 		Assert.Contains ("onResume", Play.Start ("Splash", "wait 0.1"));
+		Assert.DoesNotContain ("onPause", Play.Run ("resume"));	// Unity's OnApplicationPause(false) as the app starts
 		Assert.Contains ("onPause", Play.Run ("pause"));
 		Assert.Contains ("onResume", Play.Run ("resume"));
 		Assert.Contains ("GA.StartLevel", Play.Run ("gui StartLevel"));
