@@ -290,7 +290,7 @@ public class DialogControl : MonoBehaviour
     public void showBuyItemResultDialogFailed()
     {
         lab_content.text =
-            "购买"+ "成功";
+            "购买"+ "失败";
 
         panel_Dialog.SetActive(true);
     }
