@@ -539,6 +539,7 @@ public class WebLogic : MonoBehaviour {
         {
         	Debug.Log("err = " + www.error);
 			DialogControl.dialogST = 14;
+			dialogControl.showModifyPwdErrDialog();
 		}
 		else
 		{
