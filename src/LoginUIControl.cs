@@ -350,7 +350,7 @@ public class LoginUIControl : MonoBehaviour
         {
             if (msg.Contains(forbidenKeys[i].Trim()))
             {
-                return msg.Replace(forbidenKeys[i].Trim(), "#");       //替换后还返回了字符串msg
+                msg = msg.Replace(forbidenKeys[i].Trim(), "#");
             }
         }
         
