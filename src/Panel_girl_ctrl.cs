@@ -26,7 +26,7 @@ public class Panel_girl_ctrl : MonoBehaviour {
 	public void ctrl_show_on_enter(int _type){
 		gameObject.SetActive(true);
 		ctrl_show_label(  _type  );
-		// Repeated calls stack Invokes, and the earliest one hides the panel.
+		CancelInvoke("hide_obj");
 		Invoke("hide_obj",3.0f);
 	}
 	
