@@ -29,11 +29,11 @@ public class BillboardUIControl : MonoBehaviour {
 	public void setBillboardData(string billboardData, int myRank)
 	{
 		string[] tmpStrs = billboardData.Split('|');
-		for (int i = 0; i < tmpStrs.Length; i ++)
+		for (int i = 0; i < billboardItems.Length; i ++)
 		{
 			if (i < 30)
 			{
-				string[] tmpStr02 = (tmpStrs[i] + ",,").Split(',');
+				string[] tmpStr02 = ((i < tmpStrs.Length ? tmpStrs[i] : string.Empty) + ",,").Split(',');
 				lab_playerNames[i].text = tmpStr02[0].Trim();
 				
 				lab_kills[i].text = tmpStr02[1].Trim();
