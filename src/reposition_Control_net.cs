@@ -23,7 +23,7 @@ public class reposition_Control_net : MonoBehaviour
 	
 	private float start__out_boxCollider_Temp_time=0.0f;
 	private float already_pause_Duration_for_outBoxCollider=0.0f;
-	private bool Start_counting_out_boxCollider=false;
+	private bool Start_counting_out_boxCollider=true;
 	private bool is_counting_out_boxCollider=false;
 	
 	void Start()
@@ -39,9 +39,8 @@ public class reposition_Control_net : MonoBehaviour
 		if(!is_in_BoxCollider)
 		{
 			is_counting_out_boxCollider=true;
-			// The start time and pause snapshot are taken once, on the first frame out of a box.
-			// Before the car has ever been inside, both stay 0, so the count runs from scene
-			// start.
+			// The start time and pause snapshot are taken on the car's first frame and on the
+			// first frame out of a box.
 			if(Start_counting_out_boxCollider)
 			{
 				Start_counting_out_boxCollider=false;

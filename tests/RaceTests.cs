@@ -146,7 +146,10 @@ public class RaceTests
 		string slower = Play.Run (Lap.Concat (Lap).Prepend ("wait 8").Append ("show").Append ("prefs").ToArray ());
 		Assert.Contains ("Label_your_time_only \"00\"07\"", slower);
 		Assert.Contains ("_mapbestTimeString01 = 00:04:25", slower);
-		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", Go));
+		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", "wait 0.1"));
+		Vector3 born = GameObject.Find ("born_point").transform.position;
+		Assert.All (Enumerable.Range (0, 15), f => { Play.Run ("wait 0.034"); Assert.Equal (born, Car.transform.position); });	// a map loaded late: no reposition at once
+		Play.Run ("wait 7.9");
 		Assert.Equal (2, chooseMap02.current_showMap);
 		string back = Play.Run (Lap.Concat (Lap).Append ("click Panel_result btn_return_01_directly").Append ("wait 0.1").Append ("show").ToArray ());
 		Assert.Contains ("scene \"nullForSecne\" loaded", back);
