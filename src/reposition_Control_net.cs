@@ -39,8 +39,8 @@ public class reposition_Control_net : MonoBehaviour
 		if(!is_in_BoxCollider)
 		{
 			is_counting_out_boxCollider=true;
-			// The start time and pause snapshot are taken on the car's first frame and on the
-			// first frame out of a box.
+			// The start time and pause snapshot are taken on the car's first frame, on the first
+			// frame out of a box and again after each reposition request.
 			if(Start_counting_out_boxCollider)
 			{
 				Start_counting_out_boxCollider=false;
@@ -63,6 +63,7 @@ public class reposition_Control_net : MonoBehaviour
 			{
 				
 				test_box_collider_trigger_net.is_resetCarPosition=true;
+				Start_counting_out_boxCollider=true;
 			}
 		}
 		//add out_BoxCollider_check for AI and Local_car -end

@@ -126,6 +126,8 @@ public class RaceTests
 		Assert.Contains ("wrong_direction_tip [wrong_direction_tip]", wrong);
 		Play.Run ("wait 8");
 		Assert.Equal ((new Vector3 (60, 3, 0), 0f), (Car.transform.position, Car.transform.eulerAngles.y));
+		Play.Run ("move Player_car 0 0 0", "wait 3.4", "move Player_car 0 0 60", "wait 0.5");	// put back once after 3 s off the road, then driven on
+		Assert.Equal (new Vector3 (0, 0, 60), Car.transform.position);
 	}
 
 	[Fact]
