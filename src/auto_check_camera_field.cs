@@ -11,7 +11,7 @@ private Camera camera_Component;
 
 private int rotate_X_axis_value;
 private int camera_field_gradient_type;
-private int current_field_of_view = 60 ;
+private float current_field_of_view = 60 ;
 
 public float itween_speed = 1.8f;
 
@@ -55,48 +55,46 @@ void Update () {
 	switch( camera_field_gradient_type )
 	{
 	       case 1:
-		   // The result is cast to int every frame, so a step smaller than one degree is
-		   // truncated. When narrowing, the value can then stop short of the target.
 		   if( current_field_of_view > 60 )
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 60 , itween_speed * 0.75f ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 60 , itween_speed * 0.75f ) );
 		   else
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 60 , itween_speed ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 60 , itween_speed ) );
 	           break;
 	       case 2:
 		   if( current_field_of_view > 64 )
-	               	   current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 64 , itween_speed * 0.75f ) );
+	               	   current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 64 , itween_speed * 0.75f ) );
 		   else
-	               	   current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 64 , itween_speed ) );
+	               	   current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 64 , itween_speed ) );
 	           break;
 	       case 3:
 		   if( current_field_of_view > 68 )
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 68 , itween_speed * 0.75f ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 68 , itween_speed * 0.75f ) );
 		   else
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 68 , itween_speed ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 68 , itween_speed ) );
 	           break;
 	       case 4:
 		   if( current_field_of_view > 72 )
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 72 , itween_speed * 0.75f ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 72 , itween_speed * 0.75f ) );
 		   else
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 72 , itween_speed ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 72 , itween_speed ) );
 	           break;
 	       case 5:
 		   if( current_field_of_view > 76 )
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 76 , itween_speed * 0.75f ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 76 , itween_speed * 0.75f ) );
 		   else	
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 76 , itween_speed ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 76 , itween_speed ) );
 	           break;
 	       case 6:
 		   if( current_field_of_view > 80 )
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 80 , itween_speed * 0.75f ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 80 , itween_speed * 0.75f ) );
 		   else
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 80 , itween_speed ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 80 , itween_speed ) );
 	           break;
 	       case 7:
 		   if( current_field_of_view > 84 )
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 84 , itween_speed * 0.75f ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 84 , itween_speed * 0.75f ) );
 		   else
-	               	current_field_of_view = (int)( iTween.FloatUpdate( current_field_of_view , 84 , itween_speed ) );
+	               	current_field_of_view = ( iTween.FloatUpdate( current_field_of_view , 84 , itween_speed ) );
 	           break;
 	}
 	

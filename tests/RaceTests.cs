@@ -264,5 +264,9 @@ public class RaceTests
 		Transform trace = GameObject.Find ("trace_02").transform;
 		Assert.Equal (0, Vector3.Distance (Car.transform.position, trace.position), 0.01);
 		Assert.Equal (0, Quaternion.Angle (Car.transform.rotation, trace.rotation), 0.1);
+		Play.Run ("click Panel_gameBtn btn_turn_left_onRelease");
+		Car.transform.eulerAngles = new Vector3 (13, Car.transform.eulerAngles.y, 0);
+		Play.Run ("wait 1");
+		Assert.InRange (totalALL_net.instance.MainCamera.GetComponent<Camera> ().fieldOfView, 69, 72);	// a tilt of 13 widens the view toward 72
 	}
 }
