@@ -33,6 +33,10 @@ public class need_alive_for_script : MonoBehaviour {
 		
 		playerCar = GameObject.FindWithTag("PlayerCar");
 		
+		for(int i = 1; i <= 5; i++) {
+			AiCar[i -1] = GameObject.FindWithTag("AI_car" + i);
+		}
+		
 	}
 	
 	void FixedUpdate() { // applies the stored oil force once per trigger..
@@ -52,8 +56,7 @@ public class need_alive_for_script : MonoBehaviour {
 			if(is_oil_trigger_ed[i] && can_addForce[i]) {
 				can_addForce[i] = false;
 				
-				 // AiCar is never filled in here, so AI pushes are skipped while the slots stay
-				 // null.
+				 // A slot whose car was not found at Start is skipped.
 				 if(AiCar[i -1] != null) {
 					
 					AiCar[i -1].rigidbody.AddForce(inertance_speed[i], ForceMode.VelocityChange);
