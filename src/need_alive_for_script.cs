@@ -31,7 +31,7 @@ public class need_alive_for_script : MonoBehaviour {
 	
 	void decide_car_from_tag() {
 		
-		playerCar = GameObject.FindWithTag("PlayerCar");
+		playerCar = GameObject.FindWithTag("carPlayer");
 		
 		for(int i = 1; i <= 5; i++) {
 			AiCar[i -1] = GameObject.FindWithTag("AI_car" + i);
@@ -88,7 +88,7 @@ public class need_alive_for_script : MonoBehaviour {
 	
 	public void excute_for_oil(Collider other) {
 		
-		if(other.transform.root.tag == "PlayerCar" && !is_oil_trigger_ed[0]) {
+		if(other.transform.root.tag == "carPlayer" && !is_oil_trigger_ed[0]) {
 			
 			is_oil_trigger_ed[0] = true;
 			
