@@ -2075,6 +2075,11 @@ public class Car_btn_contrl_net : MonoBehaviour {
 	
 	private void btn_fire_daoju_up___New()
 	{
+		if(!check_button_can_Response())
+		{
+			return;
+		}
+		
 		switch(ctrl_show_things.daoju_up_index)
 		{
 			case 1:
