@@ -126,6 +126,8 @@ public class RaceTests
 		Assert.Contains ("wrong_direction_tip [wrong_direction_tip]", wrong);
 		Play.Run ("wait 8");
 		Assert.Equal ((new Vector3 (60, 3, 0), 0f), (Car.transform.position, Car.transform.eulerAngles.y));
+		Play.Run ("move Player_car 0 0 0", "wait 3.4", "move Player_car 0 0 60", "wait 0.5");	// put back once after 3 s off the road, then driven on
+		Assert.Equal (new Vector3 (0, 0, 60), Car.transform.position);
 	}
 
 	[Fact]
@@ -146,7 +148,10 @@ public class RaceTests
 		string slower = Play.Run (Lap.Concat (Lap).Prepend ("wait 8").Append ("show").Append ("prefs").ToArray ());
 		Assert.Contains ("Label_your_time_only \"00\"07\"", slower);
 		Assert.Contains ("_mapbestTimeString01 = 00:04:25", slower);
-		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", Go));
+		Assert.Contains ("scene \"scene_Map_data__map 8_R\" loaded", Play.Run ("click Panel_result btn_next_lv", "wait 0.1"));
+		Vector3 born = GameObject.Find ("born_point").transform.position;
+		Assert.All (Enumerable.Range (0, 15), f => { Play.Run ("wait 0.034"); Assert.Equal (born, Car.transform.position); });	// a map loaded late: no reposition at once
+		Play.Run ("wait 7.9");
 		Assert.Equal (2, chooseMap02.current_showMap);
 		string back = Play.Run (Lap.Concat (Lap).Append ("click Panel_result btn_return_01_directly").Append ("wait 0.1").Append ("show").ToArray ());
 		Assert.Contains ("scene \"nullForSecne\" loaded", back);
@@ -259,5 +264,9 @@ public class RaceTests
 		Transform trace = GameObject.Find ("trace_02").transform;
 		Assert.Equal (0, Vector3.Distance (Car.transform.position, trace.position), 0.01);
 		Assert.Equal (0, Quaternion.Angle (Car.transform.rotation, trace.rotation), 0.1);
+		Play.Run ("click Panel_gameBtn btn_turn_left_onRelease");
+		Car.transform.eulerAngles = new Vector3 (13, Car.transform.eulerAngles.y, 0);
+		Play.Run ("wait 1");
+		Assert.InRange (totalALL_net.instance.MainCamera.GetComponent<Camera> ().fieldOfView, 69, 72);	// a tilt of 13 widens the view toward 72
 	}
 }
