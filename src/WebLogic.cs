@@ -501,6 +501,7 @@ public class WebLogic : MonoBehaviour {
         if (www.error != null)
         {
         	DialogControl.dialogST = 13;
+			dialogControl.showDialogModifyResult(false);
 		}
 		else  
 		{

@@ -883,13 +883,13 @@ public class scene01_control_net : MonoBehaviour
     }
 
     /// <summary>
-    /// Finished AI cars stay frozen when the race resumes.
+    /// Finished AI cars stay frozen when the race resumes; the ones the tutorial destroyed are skipped.
     /// </summary>
     public void unfreeze_AIcars()
     {
         for (int i = 0; i <= 4; i++)
         {
-            if (AI_car_hasFinish[i] == true)
+            if (AI_car_hasFinish[i] == true || AI_car[i] == null)
             { continue; }
 
             AI_car[i].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
