@@ -15,8 +15,6 @@ public class auto_animation_show : MonoBehaviour
 	float last_timepoint = 0f ;
 	int current_index = 1 ;
 	
-	public auto_animation_show() {}
-
 	void Start ()
 	{
 		reset_02();

@@ -11,8 +11,6 @@ public class auto_particle_show : MonoBehaviour
 	
 	float last_timepoint = 0f ;
 	
-	public auto_particle_show(){}
-	
 	void Start ()
 	{
 		GameObject.Destroy(gameObject, destroy_time );

@@ -7,8 +7,6 @@ public class auto_scale_01 : MonoBehaviour
 	public float speed = 2.0f ;
 	public float time = 1 ;
 	
-	public auto_scale_01(){}
-
 	void Start (){
 		Destroy(gameObject, showTime );
 		// Scales by speed on every axis over time seconds and then back, ping-ponging after delay

@@ -5,8 +5,6 @@ public class daoju_box : MonoBehaviour
 	public GameObject obj_to_hide;
 	private scene01_control_net scene01_ctrl ;
 	
-	public daoju_box() {}
-
 	void Start (){
 		scene01_ctrl = GameObject.FindWithTag("sceneControl").GetComponent<scene01_control_net>();
 	}
