@@ -12,7 +12,7 @@ public class animation_ctrl : MonoBehaviour {
 	
 	private float time_01_interval = 14.5f;
 	
-	public int /*use_type*/ use_type = (int) SXType.USE_TYPE.CONFUSE;
+	public int use_type = (int) SXType.USE_TYPE.CONFUSE;
 	
 	// Use this for initialization
 	void Start () {

@@ -13,7 +13,7 @@ public class confuse_destroy : MonoBehaviour {
 	
 	private float time_01_interval = 10f;
 	
-	public int /*use_type*/ use_type = (int) SXType.USE_TYPE.CONFUSE;
+	public int use_type = (int) SXType.USE_TYPE.CONFUSE;
 	
 	// Use this for initialization
 	void Start () {
