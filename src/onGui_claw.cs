@@ -43,13 +43,12 @@ public class onGui_claw : MonoBehaviour {
 		
 		yield return new WaitForSeconds(0.5f);
 		
-		GameObject bibo_obj =  obj_claw_from;
-		bibo_obj.rigidbody.velocity = new Vector3(0, 0, 0);
-		bibo_obj.rigidbody.angularVelocity = new Vector3(0, 0, 0);
+		obj_claw_from.rigidbody.velocity = new Vector3(0, 0, 0);
+		obj_claw_from.rigidbody.angularVelocity = new Vector3(0, 0, 0);
 		
-		bibo_obj.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+		obj_claw_from.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		
-		Instantiate(claw_prefab, bibo_obj.transform.position + Vector3.up* 3f, Quaternion.Euler(0, 0, 0));
+		Instantiate(claw_prefab, obj_claw_from.transform.position + Vector3.up* 3f, Quaternion.Euler(0, 0, 0));
 		
 	}
 }
