@@ -26,16 +26,16 @@ public class onGui_claw : MonoBehaviour {
 		
   		yield return new WaitForSeconds(0.5f);
 		
-		GameObject bibo_obj = GameObject.FindWithTag("claw_from");;
+		GameObject obj_claw_from = GameObject.FindWithTag("claw_from");
 		// Velocity is zeroed as well as frozen, so the car does not keep drifting.
-		bibo_obj.rigidbody.velocity = new Vector3(0, 0, 0);
-		bibo_obj.rigidbody.angularVelocity = new Vector3(0, 0, 0);
+		obj_claw_from.rigidbody.velocity = new Vector3(0, 0, 0);
+		obj_claw_from.rigidbody.angularVelocity = new Vector3(0, 0, 0);
 		
 		// FreezeAll stays until trigger_of_claw sets the constraints back to None when the car is
 		// dropped.
-		bibo_obj.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+		obj_claw_from.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		
-		Instantiate(claw_prefab, bibo_obj.transform.position + Vector3.up* 3f, Quaternion.Euler(0, 0, 0));
+		Instantiate(claw_prefab, obj_claw_from.transform.position + Vector3.up* 3f, Quaternion.Euler(0, 0, 0));
 		
 	}
 	
