@@ -3,7 +3,7 @@ using System.Collections;
 
 public class trigger_spider : MonoBehaviour {
 
-	need_alive_for_script need_alive_for_SCRipt;
+	need_alive_for_script need_alive_script;
 	public GameObject need_Alive_For_Script;
 	public GameObject spider_surround_prefab;
 	/// <summary>
@@ -14,7 +14,7 @@ public class trigger_spider : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		need_Alive_For_Script = GameObject.FindWithTag ("need_alive_for_script");
-		need_alive_for_SCRipt=need_Alive_For_Script.GetComponent<need_alive_for_script>();
+		need_alive_script=need_Alive_For_Script.GetComponent<need_alive_for_script>();
 	}
 	
 	// Update is called once per frame
@@ -28,7 +28,7 @@ public class trigger_spider : MonoBehaviour {
 			other.transform.root.gameObject.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezeAll;
 
 			Instantiate (spider_surround_prefab,other.transform.root.position,Quaternion.Euler(0,0,0));
-			need_alive_for_SCRipt.excute_for_spider(other);
+			need_alive_script.excute_for_spider(other);
 			StartCoroutine(reset_Parameter(0));
 		}
 		// Tags are built as "AI_car" plus 1 to 5, so loop index i matches do_once[i].
@@ -36,7 +36,7 @@ public class trigger_spider : MonoBehaviour {
 			if( other.transform.root.tag == ("AI_car"+i) && !do_once[i] ){
 				do_once[i]=true;
 				other.transform.root.gameObject.GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezeAll;
-				need_alive_for_SCRipt.excute_for_spider(other);
+				need_alive_script.excute_for_spider(other);
 				Instantiate (spider_surround_prefab,other.transform.root.position,Quaternion.Euler(0,0,0));
 				StartCoroutine(reset_Parameter(i));
 			}
