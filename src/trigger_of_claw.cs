@@ -24,7 +24,7 @@ public class trigger_of_claw : MonoBehaviour {
 	
 	public GameObject claw_obj;
 	
-	private GameObject PlayerCar;
+	private GameObject car_claw_from;
 	
 	private bool do_once;
 	
@@ -288,9 +288,9 @@ public class trigger_of_claw : MonoBehaviour {
 
 	public void assign_targets_objects(GameObject obj_claw_from, GameObject obj_claw_to) {
 		
-		PlayerCar = obj_claw_from;
+		car_claw_from = obj_claw_from;
 		
-		Born_position_for_transfer = PlayerCar.transform;
+		Born_position_for_transfer = car_claw_from.transform;
 		
 		Target_position_for_drop_car = obj_claw_to.transform;
 		
