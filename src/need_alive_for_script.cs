@@ -92,7 +92,7 @@ public class need_alive_for_script : MonoBehaviour {
 			
 			is_oil_trigger_ed[0] = true;
 			
-			inertance_speed[0] = (Vector3) other.transform.root.rigidbody.velocity  * inertance_rate;
+			inertance_speed[0] = other.transform.root.rigidbody.velocity  * inertance_rate;
 			
 			StartCoroutine(reset_oil_trigger(0));
 			
@@ -106,7 +106,7 @@ public class need_alive_for_script : MonoBehaviour {
 				
 				is_oil_trigger_ed[i] = true;
 				
-				inertance_speed[i] =  (Vector3) other.transform.root.rigidbody.velocity  * inertance_rate; 
+				inertance_speed[i] =  other.transform.root.rigidbody.velocity  * inertance_rate; 
 				
 				StartCoroutine(reset_oil_trigger(i));
 				
