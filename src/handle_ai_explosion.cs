@@ -24,13 +24,11 @@ public class handle_ai_explosion : MonoBehaviour
 		if (collision.contacts[0].otherCollider.gameObject.layer == 10 ) {			
 			ContactPoint contact = collision.contacts[0];
 			Quaternion rotation = Quaternion.FromToRotation(Vector3.up , contact.normal);
-			Vector3 incom_Postion= contact.point ;
-			Instantiate(explosionPrefab_big, incom_Postion , rotation);
+			Instantiate(explosionPrefab_big, contact.point , rotation);
 		}else if (collision.contacts[0].otherCollider.gameObject.layer == 14 ) {
 			ContactPoint contact = collision.contacts[0];
 			Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contact.normal);
-			Vector3 incom_Postion = contact.point ;
-			Instantiate(explosionPrefab, incom_Postion , rotation);
+			Instantiate(explosionPrefab, contact.point , rotation);
 		}
 	}
 }
