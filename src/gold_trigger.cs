@@ -16,8 +16,7 @@ public class gold_trigger: MonoBehaviour
 		
 		// Random.Range with ints excludes the upper bound, so the yaw is one of six steps of 30°,
 		// 0 to 150.
-		int Rd = Random.Range( 0 , 6 );
-		switch( Rd )
+		switch( Random.Range( 0 , 6 ) )
 		{
 		case 0:		
 			transform.eulerAngles = new Vector3( transform.eulerAngles.x , 0.0f , transform.eulerAngles.z );
