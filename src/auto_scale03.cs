@@ -38,8 +38,7 @@ public class auto_scale03 : MonoBehaviour
 		ui_texture = gameObject.GetComponent<UITexture>();
 		// The integer Random.Range excludes its upper bound, so this gives 1 to 4 and the default
 		// case is not reached.
-		int random = UnityEngine.Random.Range(1, 5);
-		switch(random){
+		switch(UnityEngine.Random.Range(1, 5)){
 		case 1:
 			ui_texture.mainTexture = random1;
 			ui_texture.color = Color.red ;
