@@ -20,9 +20,9 @@ public class WebLogic : MonoBehaviour {
 
 
 	public static float lastCheckDownloadIPTime;
-	public static bool isDowloadBaseIPOK;
+	public static bool isDownloadBaseIPOK;
 
-	public static bool isDowloadSConfigOK;
+	public static bool isDownloadSConfigOK;
  
 	
 	//======================
@@ -71,7 +71,7 @@ public class WebLogic : MonoBehaviour {
 			startReadNotice(false);
 		}
 
-		if (isDowloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == true && isDismissMask == false)
+		if (isDownloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == true && isDismissMask == false)
 		{                                     
 			maskUIControl.dismissMask();
 			panel_login.SetActive(true);
@@ -79,7 +79,7 @@ public class WebLogic : MonoBehaviour {
 		}
 
 
-		if (isDowloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == false)
+		if (isDownloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == false)
 		{
 		} 
 
@@ -90,7 +90,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startDownloadBaseIP(bool quickCheck)
 	{
-		if (isDowloadBaseIPOK == false)
+		if (isDownloadBaseIPOK == false)
 		{
             if (Time.time - lastCheckDownloadIPTime >= 6f || quickCheck)
             {
@@ -107,7 +107,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void resetDownloadBaseIP()
 	{
-		isDowloadBaseIPOK = false;
+		isDownloadBaseIPOK = false;
 		tryDownloadIPCount = 0;
 		lastCheckDownloadIPTime = Time.time - 10f;
 		DialogControl.dialogST = 0;
@@ -123,7 +123,7 @@ public class WebLogic : MonoBehaviour {
 		if (www.error != null)
 		{
 			startDownloadBaseIP(false);
-			isDowloadBaseIPOK = false;
+			isDownloadBaseIPOK = false;
 			if (tryDownloadIPCount >= baseWebServerForIP.Length)
 			{
 				DialogControl.dialogST = 1;
@@ -133,7 +133,7 @@ public class WebLogic : MonoBehaviour {
 		}
 		else
 		{
-			isDowloadBaseIPOK = true;
+			isDownloadBaseIPOK = true;
 			tryDownloadIPCount = 0;
            
 			baseConfigSIP = WWW.UnEscapeURL(www.text.Trim());
@@ -151,7 +151,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void resetReadGameServerConfig()
 	{
-		if (isDowloadBaseIPOK == false)
+		if (isDownloadBaseIPOK == false)
 		{
 			resetDownloadBaseIP();
 		}

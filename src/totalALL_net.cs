@@ -310,7 +310,7 @@ public class totalALL_net : MonoBehaviour {
 		if (WebLogic.noticeContent != string.Empty) {
 			notice_01 = WebLogic.noticeContent;
 		}
-		if (notice_03_URL == string.Empty && WebLogic.isDowloadBaseIPOK) {
+		if (notice_03_URL == string.Empty && WebLogic.isDownloadBaseIPOK) {
 			notice_03_URL = WebLogic.baseConfigSIP;
 		}
 		Billboard.Notice_Length = notice_01.Length;
