@@ -149,7 +149,7 @@ public class LoginUIControl : MonoBehaviour
     public  void  btn_Name_your__nickName( string new_nickName)
     {
            //修改昵称 playerLoginName    playerLoginPwd   new_nickName
-        webLogic.startModifyName( GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd, new_nickName);
+        webLogic.startModifyName( GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd, new_nickName);
     }
 
 

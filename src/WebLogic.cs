@@ -55,9 +55,9 @@ public class WebLogic : MonoBehaviour {
 
 		panel_login.SetActive(false);
 
-		GamePlayerInfo.myBaiscInfo.playerLoginName = PlayerPrefs.GetString("ttbcd_PlayerLoginName", string.Empty); 
-		GamePlayerInfo.myBaiscInfo.playerLoginPwd = PlayerPrefs.GetString("ttbcd_PlayerLoginPwd", string.Empty);
-		loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+		GamePlayerInfo.myBasicInfo.playerLoginName = PlayerPrefs.GetString("ttbcd_PlayerLoginName", string.Empty); 
+		GamePlayerInfo.myBasicInfo.playerLoginPwd = PlayerPrefs.GetString("ttbcd_PlayerLoginPwd", string.Empty);
+		loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 		              
 	}
 
@@ -293,24 +293,24 @@ public class WebLogic : MonoBehaviour {
 			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd);  
+				GamePlayerInfo.myBasicInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd);  
 				PlayerPrefs.Save();
 				
 				if (Tools.getLineValue(tmpStrs[7].Trim()).Trim().Equals("1"))
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = true;
+					GamePlayerInfo.myBasicInfo.isQuickReg = true;
 				}
 				else
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = false;
+					GamePlayerInfo.myBasicInfo.isQuickReg = false;
 				}
 				
 				
@@ -322,7 +322,7 @@ public class WebLogic : MonoBehaviour {
 				GamePlayerInfo.myChildGameInfo.score = Convert.ToInt32(Tools.getLineValue(tmpStrs[13].Trim()));
 				GamePlayerInfo.myChildGameInfo.killPoint = Convert.ToInt32(Tools.getLineValue(tmpStrs[14].Trim()));
 
-                PlayerPrefs.SetString("playerLoginName",GamePlayerInfo.myBaiscInfo.playerLoginName);
+                PlayerPrefs.SetString("playerLoginName",GamePlayerInfo.myBasicInfo.playerLoginName);
 				PlayerPrefs.Save();
 
 				isLoginSuccess = true;
@@ -360,27 +360,27 @@ public class WebLogic : MonoBehaviour {
 			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
 				
-				GamePlayerInfo.myBaiscInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();		
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				GamePlayerInfo.myBasicInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();		
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd); 
 				PlayerPrefs.Save();
 				
-				Debug.Log("GamePlayerInfo.myBaiscInfo.playerName " + GamePlayerInfo.myBaiscInfo.playerName);
+				Debug.Log("GamePlayerInfo.myBasicInfo.playerName " + GamePlayerInfo.myBasicInfo.playerName);
 				
 				if (Tools.getLineValue(tmpStrs[7].Trim()).Trim().Equals("1"))
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = true;
+					GamePlayerInfo.myBasicInfo.isQuickReg = true;
 				}
 				else
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = false;
+					GamePlayerInfo.myBasicInfo.isQuickReg = false;
 				}
 				
 				GamePlayerInfo.myChildGameInfo.goldenMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[8].Trim()));
@@ -422,15 +422,15 @@ public class WebLogic : MonoBehaviour {
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
 				loginUIControl.setPlayerLoginNameAndLoginPwd(Tools.getLineValue(tmpStrs[1].Trim()), Tools.getLineValue(tmpStrs[2].Trim()));
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[1].Trim());
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[2].Trim());
-				GamePlayerInfo.myBaiscInfo.playerName = loginUIControl.input_regNickName.value.Trim();
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[1].Trim());
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[2].Trim());
+				GamePlayerInfo.myBasicInfo.playerName = loginUIControl.input_regNickName.value.Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd); 
 				PlayerPrefs.Save();
 				DialogControl.dialogST = 60;
-				dialogControl.showQuickRegOKDialog(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd, GamePlayerInfo.myBaiscInfo.playerName);
+				dialogControl.showQuickRegOKDialog(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd, GamePlayerInfo.myBasicInfo.playerName);
 			}
 			else
 			{
@@ -461,21 +461,21 @@ public class WebLogic : MonoBehaviour {
 		    string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerName = WWW.UnEscapeURL(Tools.getLineValue(tmpStrs[4].Trim()).Trim());
+				GamePlayerInfo.myBasicInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerName = WWW.UnEscapeURL(Tools.getLineValue(tmpStrs[4].Trim()).Trim());
 				GamePlayerInfo.myChildGameInfo.goldenMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[5].Trim()).Trim());
 				GamePlayerInfo.myChildGameInfo.silverMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[6].Trim()).Trim());
 				
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd); 
 				PlayerPrefs.Save();
-				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 				 
 				DialogControl.dialogST = 61;
-				dialogControl.showQuickRegOKDialog_02___no_Name(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd, GamePlayerInfo.myBaiscInfo.playerName);
+				dialogControl.showQuickRegOKDialog_02___no_Name(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd, GamePlayerInfo.myBasicInfo.playerName);
 				
 			}
 			else
@@ -509,10 +509,10 @@ public class WebLogic : MonoBehaviour {
 			
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1")) 
 			{
-				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
+				GamePlayerInfo.myBasicInfo.playerName = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
 				PlayerPrefs.Save();
-				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
                
 				dialogControl.handle_after_suc___Name_nickname();
 
@@ -548,8 +548,8 @@ public class WebLogic : MonoBehaviour {
 			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 				dialogControl.showModifyPwdOKDialog();
 				DialogControl.dialogST = 63;
 			}

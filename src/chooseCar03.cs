@@ -359,7 +359,7 @@ public class chooseCar03 : MonoBehaviour {
 	{
 		if( totalALL_net.Version_is_Danji_or_Net == 1 )  // Danji
 		{
-			input_playerName.value = string.Empty + GamePlayerInfo.myBaiscInfo.playerName;
+			input_playerName.value = string.Empty + GamePlayerInfo.myBasicInfo.playerName;
 		}
 		else
 		{

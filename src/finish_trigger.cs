@@ -202,7 +202,7 @@ public class finish_trigger : MonoBehaviour {
 			
 			
 			int gold_this_time = gold_get( totalALL_net.playerCar_current_PaiMing , chooseMap02.current_showMap );
-			string _playerName = GamePlayerInfo.myBaiscInfo.playerName;
+			string _playerName = GamePlayerInfo.myBasicInfo.playerName;
 			// Version 1 takes the name from the player info; any other value uses the stored name.
 			if( totalALL_net.Version_is_Danji_or_Net == 1 )
 			{
@@ -509,15 +509,15 @@ public class finish_trigger : MonoBehaviour {
 					case 1:
 						if( chooseMap02.current_showMap <= 10 )
 						{
-							str = "" + GamePlayerInfo.myBaiscInfo.playerName + "" + "|" + finishtimeString + "" + "|" + "" + ( chooseMap02.current_showMap - 1 ) + "" + "|" + "" + (chooseCar03.current_showCar - 1  );
+							str = "" + GamePlayerInfo.myBasicInfo.playerName + "" + "|" + finishtimeString + "" + "|" + "" + ( chooseMap02.current_showMap - 1 ) + "" + "|" + "" + (chooseCar03.current_showCar - 1  );
 						}
 						else if( chooseMap02.current_showMap <= 20 )
 						{
-							str = "" + GamePlayerInfo.myBaiscInfo.playerName + "" + "|" + finishtimeString + "" + "|" + "" + ( chooseMap02.current_showMap - 1 - 10) + "" + "|" + "" + (chooseCar03.current_showCar - 1  );
+							str = "" + GamePlayerInfo.myBasicInfo.playerName + "" + "|" + finishtimeString + "" + "|" + "" + ( chooseMap02.current_showMap - 1 - 10) + "" + "|" + "" + (chooseCar03.current_showCar - 1  );
 						}
 						else if( chooseMap02.current_showMap <= 30 )
 						{
-							str = "" + GamePlayerInfo.myBaiscInfo.playerName + "" + "|" + finishtimeString + "" + "|" + "" + ( chooseMap02.current_showMap - 1 - 20) + "" + "|" + "" + (chooseCar03.current_showCar - 1  );
+							str = "" + GamePlayerInfo.myBasicInfo.playerName + "" + "|" + finishtimeString + "" + "|" + "" + ( chooseMap02.current_showMap - 1 - 20) + "" + "|" + "" + (chooseCar03.current_showCar - 1  );
 						}
 						break;
 					}
