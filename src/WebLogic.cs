@@ -110,7 +110,7 @@ public class WebLogic : MonoBehaviour {
 		isDownloadBaseIPOK = false;
 		tryDownloadIPCount = 0;
 		lastCheckDownloadIPTime = Time.time - 10f;
-		DialogControl.dialogST = 0;
+		DialogControl.dialogST = DialogControl.DIALOG_ST_NONE;
 		isDismissMask = false;
 		isReadGSConfigSuccess = false;
 		startDownloadBaseIP(true);	
@@ -126,7 +126,7 @@ public class WebLogic : MonoBehaviour {
 			isDownloadBaseIPOK = false;
 			if (tryDownloadIPCount >= baseWebServerForIP.Length)
 			{
-				DialogControl.dialogST = 1;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_BASEIP;
 				dialogControl.showReadBaseIPErrDialog();
 				maskUIControl.dismissMask();		
 			}	
@@ -157,7 +157,7 @@ public class WebLogic : MonoBehaviour {
 		}
 		else
 		{
-			DialogControl.dialogST = 0;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_NONE;
 			maskUIControl.dismissMask();
 			
 			isReadNoticeSuccess = false;
@@ -195,7 +195,7 @@ public class WebLogic : MonoBehaviour {
 		
         if (www.error != null)
         {
-        	DialogControl.dialogST = 3;	
+        	DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_NOTICE;	
 			dialogControl.showReadServerConfigErrDialog();		
 			isReadNoticeSuccess = false;
 			maskUIControl.dismissMask();
@@ -214,7 +214,7 @@ public class WebLogic : MonoBehaviour {
         yield return www;
 		if (www.error != null)
         {
-			DialogControl.dialogST = 2;		
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_SCONFIG;		
 			dialogControl.showReadServerConfigErrDialog();		
 			isReadGSConfigSuccess = false;
 			maskUIControl.dismissMask();
@@ -266,7 +266,7 @@ public class WebLogic : MonoBehaviour {
 			//================检查是否有新的客户端版本
             if (ServerConfigData._Instance.version != 3.3f
             	&& ServerConfigData._Instance.isNeedForceUpdateClient) {
-                DialogControl.dialogST = 110;
+                DialogControl.dialogST = DialogControl.DIALOG_VERSION_OLD;
                 dialogControl.showNewVersionNeedForceUpdate();
             } 
         }		
@@ -285,7 +285,7 @@ public class WebLogic : MonoBehaviour {
         if (www.error != null)
         {
 			maskUIControl.dismissMask(); 
-			DialogControl.dialogST = 10;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_LOGIN;
 			dialogControl.showLoginErrDialog();
 		}
 		else
@@ -333,7 +333,7 @@ public class WebLogic : MonoBehaviour {
 			else
 			{
 				isLoginSuccess = false;
-				DialogControl.dialogST = 10;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_LOGIN;
 				dialogControl.showLoginErrDialog();
 				maskUIControl.dismissMask();
 			}
@@ -413,7 +413,7 @@ public class WebLogic : MonoBehaviour {
 		yield return www;
         if (www.error != null)
         {
-			DialogControl.dialogST = 11;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_REG;
 			dialogControl.showQuickRegErrDialog();
 		}
 		else
@@ -429,12 +429,12 @@ public class WebLogic : MonoBehaviour {
 				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
 				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd); 
 				PlayerPrefs.Save();
-				DialogControl.dialogST = 60;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_REG;
 				dialogControl.showQuickRegOKDialog(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd, GamePlayerInfo.myBasicInfo.playerName);
 			}
 			else
 			{
-				DialogControl.dialogST = 11;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_REG;
 				dialogControl.showQuickRegErrDialog();
 			}		
 		}		
@@ -451,7 +451,7 @@ public class WebLogic : MonoBehaviour {
 		yield return www;
         if (www.error != null)
         {
-        	DialogControl.dialogST = 12;
+        	DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_QUICK_REG;
 			dialogControl.showQuickRegErrDialog();
         }
         else
@@ -474,13 +474,13 @@ public class WebLogic : MonoBehaviour {
 				PlayerPrefs.Save();
 				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 				 
-				DialogControl.dialogST = 61;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_QUICKREG;
 				dialogControl.showQuickRegOKDialog_02___no_Name(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd, GamePlayerInfo.myBasicInfo.playerName);
 				
 			}
 			else
 			{
-				DialogControl.dialogST = 12;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_QUICK_REG;
 				dialogControl.showQuickRegErrDialog();
 			}
 
@@ -500,7 +500,7 @@ public class WebLogic : MonoBehaviour {
 		yield return www;
         if (www.error != null)
         {
-        	DialogControl.dialogST = 13;
+        	DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_NAME;
 			dialogControl.showDialogModifyResult(false);
 		}
 		else  
@@ -539,7 +539,7 @@ public class WebLogic : MonoBehaviour {
         if (www.error != null)
         {
         	Debug.Log("err = " + www.error);
-			DialogControl.dialogST = 14;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_PWD;
 			dialogControl.showModifyPwdErrDialog();
 		}
 		else
@@ -551,11 +551,11 @@ public class WebLogic : MonoBehaviour {
 				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
 				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 				dialogControl.showModifyPwdOKDialog();
-				DialogControl.dialogST = 63;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_MODIFY_PWD;
 			}
 			else
 			{
-				DialogControl.dialogST = 14;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_PWD;
 				dialogControl.showModifyPwdErrDialog();
 			}
 
