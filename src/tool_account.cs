@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class tool_account : MonoBehaviour
 {
-	public tool_account() {}
-
 	void Start ()
 	{
 	
