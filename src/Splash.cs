@@ -40,8 +40,7 @@ public class Splash : MonoBehaviour {
 	int decide___phone_type( int Screen_width , int Screen_height )
 	{
 		int _phone_type = 999;
-		float scale = 0.0f;
-		scale = ( float )Screen_width / ( float )Screen_height;
+		float scale = ( float )Screen_width / ( float )Screen_height;
 		if( scale >= 1.77f && scale <= 1.78f )
 		{
 			_phone_type = 1;
