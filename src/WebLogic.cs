@@ -20,9 +20,9 @@ public class WebLogic : MonoBehaviour {
 
 
 	public static float lastCheckDownloadIPTime;
-	public static bool isDowloadBaseIPOK;
+	public static bool isDownloadBaseIPOK;
 
-	public static bool isDowloadSConfigOK;
+	public static bool isDownloadSConfigOK;
  
 	
 	//======================
@@ -55,9 +55,9 @@ public class WebLogic : MonoBehaviour {
 
 		panel_login.SetActive(false);
 
-		GamePlayerInfo.myBaiscInfo.playerLoginName = PlayerPrefs.GetString("ttbcd_PlayerLoginName", string.Empty); 
-		GamePlayerInfo.myBaiscInfo.playerLoginPwd = PlayerPrefs.GetString("ttbcd_PlayerLoginPwd", string.Empty);
-		loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+		GamePlayerInfo.myBasicInfo.playerLoginName = PlayerPrefs.GetString("ttbcd_PlayerLoginName", string.Empty); 
+		GamePlayerInfo.myBasicInfo.playerLoginPwd = PlayerPrefs.GetString("ttbcd_PlayerLoginPwd", string.Empty);
+		loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 		              
 	}
 
@@ -71,7 +71,7 @@ public class WebLogic : MonoBehaviour {
 			startReadNotice(false);
 		}
 
-		if (isDowloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == true && isDismissMask == false)
+		if (isDownloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == true && isDismissMask == false)
 		{                                     
 			maskUIControl.dismissMask();
 			panel_login.SetActive(true);
@@ -79,7 +79,7 @@ public class WebLogic : MonoBehaviour {
 		}
 
 
-		if (isDowloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == false)
+		if (isDownloadBaseIPOK == true && isReadNoticeSuccess == true && isReadGSConfigSuccess == false)
 		{
 		} 
 
@@ -90,7 +90,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startDownloadBaseIP(bool quickCheck)
 	{
-		if (isDowloadBaseIPOK == false)
+		if (isDownloadBaseIPOK == false)
 		{
             if (Time.time - lastCheckDownloadIPTime >= 6f || quickCheck)
             {
@@ -107,10 +107,10 @@ public class WebLogic : MonoBehaviour {
 	
 	public void resetDownloadBaseIP()
 	{
-		isDowloadBaseIPOK = false;
+		isDownloadBaseIPOK = false;
 		tryDownloadIPCount = 0;
 		lastCheckDownloadIPTime = Time.time - 10f;
-		DialogControl.dialogST = 0;
+		DialogControl.dialogST = DialogControl.DIALOG_ST_NONE;
 		isDismissMask = false;
 		isReadGSConfigSuccess = false;
 		startDownloadBaseIP(true);	
@@ -123,17 +123,17 @@ public class WebLogic : MonoBehaviour {
 		if (www.error != null)
 		{
 			startDownloadBaseIP(false);
-			isDowloadBaseIPOK = false;
+			isDownloadBaseIPOK = false;
 			if (tryDownloadIPCount >= baseWebServerForIP.Length)
 			{
-				DialogControl.dialogST = 1;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_BASEIP;
 				dialogControl.showReadBaseIPErrDialog();
 				maskUIControl.dismissMask();		
 			}	
 		}
 		else
 		{
-			isDowloadBaseIPOK = true;
+			isDownloadBaseIPOK = true;
 			tryDownloadIPCount = 0;
            
 			baseConfigSIP = WWW.UnEscapeURL(www.text.Trim());
@@ -151,13 +151,13 @@ public class WebLogic : MonoBehaviour {
 	
 	public void resetReadGameServerConfig()
 	{
-		if (isDowloadBaseIPOK == false)
+		if (isDownloadBaseIPOK == false)
 		{
 			resetDownloadBaseIP();
 		}
 		else
 		{
-			DialogControl.dialogST = 0;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_NONE;
 			maskUIControl.dismissMask();
 			
 			isReadNoticeSuccess = false;
@@ -195,7 +195,7 @@ public class WebLogic : MonoBehaviour {
 		
         if (www.error != null)
         {
-        	DialogControl.dialogST = 3;	
+        	DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_NOTICE;	
 			dialogControl.showReadServerConfigErrDialog();		
 			isReadNoticeSuccess = false;
 			maskUIControl.dismissMask();
@@ -214,7 +214,7 @@ public class WebLogic : MonoBehaviour {
         yield return www;
 		if (www.error != null)
         {
-			DialogControl.dialogST = 2;		
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_SCONFIG;		
 			dialogControl.showReadServerConfigErrDialog();		
 			isReadGSConfigSuccess = false;
 			maskUIControl.dismissMask();
@@ -266,7 +266,7 @@ public class WebLogic : MonoBehaviour {
 			//================检查是否有新的客户端版本
             if (ServerConfigData._Instance.version != 3.3f
             	&& ServerConfigData._Instance.isNeedForceUpdateClient) {
-                DialogControl.dialogST = 110;
+                DialogControl.dialogST = DialogControl.DIALOG_VERSION_OLD;
                 dialogControl.showNewVersionNeedForceUpdate();
             } 
         }		
@@ -285,7 +285,7 @@ public class WebLogic : MonoBehaviour {
         if (www.error != null)
         {
 			maskUIControl.dismissMask(); 
-			DialogControl.dialogST = 10;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_LOGIN;
 			dialogControl.showLoginErrDialog();
 		}
 		else
@@ -293,24 +293,24 @@ public class WebLogic : MonoBehaviour {
 			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd);  
+				GamePlayerInfo.myBasicInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd);  
 				PlayerPrefs.Save();
 				
 				if (Tools.getLineValue(tmpStrs[7].Trim()).Trim().Equals("1"))
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = true;
+					GamePlayerInfo.myBasicInfo.isQuickReg = true;
 				}
 				else
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = false;
+					GamePlayerInfo.myBasicInfo.isQuickReg = false;
 				}
 				
 				
@@ -322,7 +322,7 @@ public class WebLogic : MonoBehaviour {
 				GamePlayerInfo.myChildGameInfo.score = Convert.ToInt32(Tools.getLineValue(tmpStrs[13].Trim()));
 				GamePlayerInfo.myChildGameInfo.killPoint = Convert.ToInt32(Tools.getLineValue(tmpStrs[14].Trim()));
 
-                PlayerPrefs.SetString("playerLoginName",GamePlayerInfo.myBaiscInfo.playerLoginName);
+                PlayerPrefs.SetString("playerLoginName",GamePlayerInfo.myBasicInfo.playerLoginName);
 				PlayerPrefs.Save();
 
 				isLoginSuccess = true;
@@ -333,7 +333,7 @@ public class WebLogic : MonoBehaviour {
 			else
 			{
 				isLoginSuccess = false;
-				DialogControl.dialogST = 10;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_LOGIN;
 				dialogControl.showLoginErrDialog();
 				maskUIControl.dismissMask();
 			}
@@ -360,27 +360,27 @@ public class WebLogic : MonoBehaviour {
 			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerName = Tools.getLineValue(tmpStrs[4].Trim()).Trim();
 				
-				GamePlayerInfo.myBaiscInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();		
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				GamePlayerInfo.myBasicInfo.Email = Tools.getLineValue(tmpStrs[5].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.Tel = Tools.getLineValue(tmpStrs[6].Trim()).Trim();		
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd); 
 				PlayerPrefs.Save();
 				
-				Debug.Log("GamePlayerInfo.myBaiscInfo.playerName " + GamePlayerInfo.myBaiscInfo.playerName);
+				Debug.Log("GamePlayerInfo.myBasicInfo.playerName " + GamePlayerInfo.myBasicInfo.playerName);
 				
 				if (Tools.getLineValue(tmpStrs[7].Trim()).Trim().Equals("1"))
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = true;
+					GamePlayerInfo.myBasicInfo.isQuickReg = true;
 				}
 				else
 				{
-					GamePlayerInfo.myBaiscInfo.isQuickReg = false;
+					GamePlayerInfo.myBasicInfo.isQuickReg = false;
 				}
 				
 				GamePlayerInfo.myChildGameInfo.goldenMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[8].Trim()));
@@ -413,7 +413,7 @@ public class WebLogic : MonoBehaviour {
 		yield return www;
         if (www.error != null)
         {
-			DialogControl.dialogST = 11;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_REG;
 			dialogControl.showQuickRegErrDialog();
 		}
 		else
@@ -422,19 +422,19 @@ public class WebLogic : MonoBehaviour {
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
 				loginUIControl.setPlayerLoginNameAndLoginPwd(Tools.getLineValue(tmpStrs[1].Trim()), Tools.getLineValue(tmpStrs[2].Trim()));
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[1].Trim());
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[2].Trim());
-				GamePlayerInfo.myBaiscInfo.playerName = loginUIControl.input_regNickName.value.Trim();
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[1].Trim());
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[2].Trim());
+				GamePlayerInfo.myBasicInfo.playerName = loginUIControl.input_regNickName.value.Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd); 
 				PlayerPrefs.Save();
-				DialogControl.dialogST = 60;
-				dialogControl.showQuickRegOKDialog(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd, GamePlayerInfo.myBaiscInfo.playerName);
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_REG;
+				dialogControl.showQuickRegOKDialog(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd, GamePlayerInfo.myBasicInfo.playerName);
 			}
 			else
 			{
-				DialogControl.dialogST = 11;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_REG;
 				dialogControl.showQuickRegErrDialog();
 			}		
 		}		
@@ -451,7 +451,7 @@ public class WebLogic : MonoBehaviour {
 		yield return www;
         if (www.error != null)
         {
-        	DialogControl.dialogST = 12;
+        	DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_QUICK_REG;
 			dialogControl.showQuickRegErrDialog();
         }
         else
@@ -461,26 +461,26 @@ public class WebLogic : MonoBehaviour {
 		    string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
-				GamePlayerInfo.myBaiscInfo.playerName = WWW.UnEscapeURL(Tools.getLineValue(tmpStrs[4].Trim()).Trim());
+				GamePlayerInfo.myBasicInfo.playerID = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginName = Tools.getLineValue(tmpStrs[2].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[3].Trim()).Trim();
+				GamePlayerInfo.myBasicInfo.playerName = WWW.UnEscapeURL(Tools.getLineValue(tmpStrs[4].Trim()).Trim());
 				GamePlayerInfo.myChildGameInfo.goldenMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[5].Trim()).Trim());
 				GamePlayerInfo.myChildGameInfo.silverMoney = Convert.ToInt32(Tools.getLineValue(tmpStrs[6].Trim()).Trim());
 				
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
-				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBaiscInfo.playerLoginName); 
-				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBaiscInfo.playerLoginPwd); 
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
+				PlayerPrefs.SetString("ttbcd_PlayerLoginName", GamePlayerInfo.myBasicInfo.playerLoginName); 
+				PlayerPrefs.SetString("ttbcd_PlayerLoginPwd", GamePlayerInfo.myBasicInfo.playerLoginPwd); 
 				PlayerPrefs.Save();
-				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 				 
-				DialogControl.dialogST = 61;
-				dialogControl.showQuickRegOKDialog_02___no_Name(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd, GamePlayerInfo.myBaiscInfo.playerName);
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_QUICKREG;
+				dialogControl.showQuickRegOKDialog_02___no_Name(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd, GamePlayerInfo.myBasicInfo.playerName);
 				
 			}
 			else
 			{
-				DialogControl.dialogST = 12;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_QUICK_REG;
 				dialogControl.showQuickRegErrDialog();
 			}
 
@@ -500,7 +500,7 @@ public class WebLogic : MonoBehaviour {
 		yield return www;
         if (www.error != null)
         {
-        	DialogControl.dialogST = 13;
+        	DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_NAME;
 			dialogControl.showDialogModifyResult(false);
 		}
 		else  
@@ -509,10 +509,10 @@ public class WebLogic : MonoBehaviour {
 			
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1")) 
 			{
-				GamePlayerInfo.myBaiscInfo.playerName = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
+				GamePlayerInfo.myBasicInfo.playerName = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBasicInfo.playerName);
 				PlayerPrefs.Save();
-				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
                
 				dialogControl.handle_after_suc___Name_nickname();
 
@@ -539,7 +539,7 @@ public class WebLogic : MonoBehaviour {
         if (www.error != null)
         {
         	Debug.Log("err = " + www.error);
-			DialogControl.dialogST = 14;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_PWD;
 			dialogControl.showModifyPwdErrDialog();
 		}
 		else
@@ -548,14 +548,14 @@ public class WebLogic : MonoBehaviour {
 			string[] tmpStrs = Tools.splitStrByLine(WWW.UnEscapeURL(www.text));
 			if (Tools.getLineValue(tmpStrs[0].Trim()).Equals("1"))
 			{
-				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
-				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+				GamePlayerInfo.myBasicInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBasicInfo.playerLoginName, GamePlayerInfo.myBasicInfo.playerLoginPwd);
 				dialogControl.showModifyPwdOKDialog();
-				DialogControl.dialogST = 63;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_MODIFY_PWD;
 			}
 			else
 			{
-				DialogControl.dialogST = 14;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_PWD;
 				dialogControl.showModifyPwdErrDialog();
 			}
 
