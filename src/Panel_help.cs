@@ -42,10 +42,7 @@ public class Panel_help : MonoBehaviour {
 		int return_num=999;
 		
 		// Converts to float so the ratio is not worked out by integer division.
-		float fakewidth=(float)System.Convert.ToDouble(Screen_width);
-		float fakeheight=(float)System.Convert.ToDouble(Screen_height);
-		
-		float ratio=fakewidth/fakeheight;
+		float ratio=(float)Screen_width/(float)Screen_height;
 		if(ratio>=1.77f && ratio<=1.78f){
 			return_num=1;
 		}else if(ratio>=1.7f && ratio<=1.71f){
