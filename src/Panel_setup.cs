@@ -453,21 +453,21 @@ public class Panel_setup : MonoBehaviour {
 	#region 用于判断 手机的类型
 	int decide___phone_type(int Screen_width,int  Screen_height){
 		int type=999;
-		float top_corner_radio;
+		float aspect_ratio;
 		
 		//既然屏幕的原始分辨率不会改变，那就使用 Width / Height 的比值作为检测特定机型的根据
 		
-		top_corner_radio=(float)Screen_width / (float)Screen_height;
+		aspect_ratio=(float)Screen_width / (float)Screen_height;
 		
-		if(top_corner_radio >= 1.77f && top_corner_radio <= 1.78f){
+		if(aspect_ratio >= 1.77f && aspect_ratio <= 1.78f){
 			type=1;//4inch   1136*640 type=1
-		}else if(top_corner_radio >= 1.7f && top_corner_radio <= 1.71f){
+		}else if(aspect_ratio >= 1.7f && aspect_ratio <= 1.71f){
 			type=2;
-		}else if( top_corner_radio >= 1.66f && top_corner_radio <= 1.67f){
+		}else if( aspect_ratio >= 1.66f && aspect_ratio <= 1.67f){
 			type= 3;
-		}else if(top_corner_radio >= 1.49f && top_corner_radio <= 1.51f){
+		}else if(aspect_ratio >= 1.49f && aspect_ratio <= 1.51f){
 			type= 4;
-		}else if(top_corner_radio >= 1.59f && top_corner_radio <= 1.61f){
+		}else if(aspect_ratio >= 1.59f && aspect_ratio <= 1.61f){
 			type=5;
 		}
 		
