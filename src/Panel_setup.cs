@@ -282,30 +282,30 @@ public class Panel_setup : MonoBehaviour {
 			return;
 		}
 		
-		if(totalALL_net.manipulate_type==1){
-			totalALL_net.manipulate_type=0;
+		if(totalALL_net.manipulate_type==SXType.MANIPULATE_TYPE.HAND){
+			totalALL_net.manipulate_type=SXType.MANIPULATE_TYPE.BUTTON;
 		}else{
-			totalALL_net.manipulate_type=1;
+			totalALL_net.manipulate_type=SXType.MANIPULATE_TYPE.HAND;
 		}
 		decide_show_manipulate_type(totalALL_net.manipulate_type);
 		Car_btn_contrl_net_script.btn_toggle_Manipulate_from_Setup();
 	}
 
 	public void set_touch_contrl(){
-		totalALL_net.manipulate_type=0;
+		totalALL_net.manipulate_type=SXType.MANIPULATE_TYPE.BUTTON;
 		decide_show_manipulate_type(totalALL_net.manipulate_type);
 		Car_btn_contrl_net_script.btn_toggle_Manipulate_from_Setup();
 	}
 
 	void decide_show_manipulate_type(int _type){
 		switch(_type){
-		case 1:
+		case SXType.MANIPULATE_TYPE.HAND:
 		
 			manipulate_gravity.SetActiveRecursively(true);
 			manipulate_touch_contrl.SetActiveRecursively(false);
 		
 			break;
-		case 0:
+		case SXType.MANIPULATE_TYPE.BUTTON:
 		
 			manipulate_gravity.SetActiveRecursively(false);
 			manipulate_touch_contrl.SetActiveRecursively(true);
