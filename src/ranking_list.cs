@@ -144,7 +144,7 @@ public class ranking_list : MonoBehaviour
 		//按钮切换 图标... 需要切换 车..标题... 
 		show_only_one_title (current_map);
 		
-		decide_1st_bacth_from_Map_lv (current_map);
+		decide_1st_batch_from_Map_lv (current_map);
 	}
 	
 	//---------------------------------------------------------------------
@@ -166,7 +166,7 @@ public class ranking_list : MonoBehaviour
 		ALL_game_SOUND.GetComponent<Billboard>().getBillboard_Record(current_map-1);
 		show_only_one_title (current_map);
 		
-		decide_1st_bacth_from_Map_lv (current_map);
+		decide_1st_batch_from_Map_lv (current_map);
 	}
 	
 	
@@ -246,7 +246,7 @@ public class ranking_list : MonoBehaviour
 	
 	
 	//------------------------------------------------------
-	private void decide_1st_bacth_from_Map_lv( int _map_lv ) 	// _map_lv = 1,2,3.... 和... 0,1,2...
+	private void decide_1st_batch_from_Map_lv( int _map_lv ) 	// _map_lv = 1,2,3.... 和... 0,1,2...
 	{
 		// It indexes with the 1-based track number, unlike the 0-based Billboard index.
 		map_name_Label.text = "" + total_second.map_name[_map_lv];
