@@ -69,10 +69,10 @@ public class ranking_list : MonoBehaviour
 		}
 
 		//----------------------------------------------
-		int W = Screen.width;
-		int H = Screen.height;
+		int Screen_width = Screen.width;
+		int Screen_height = Screen.height;
 		
-		phone_type = decide___phone_type(W , H);
+		phone_type = decide___phone_type(Screen_width , Screen_height);
 		
 		if (totalALL_net.is_check_iPhone_resolution) {
 			// A forced check type overrides the measured one.
