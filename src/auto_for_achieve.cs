@@ -42,10 +42,10 @@ public class auto_for_achieve : MonoBehaviour
 	{
 		// Resets the scale after a 0.02 second delay. Until then, Update keeps shrinking the
 		// object from whatever scale it was spawned with.
-		StartCoroutine(do_after_inistaniated());
+		StartCoroutine(do_after_instantiated());
 	}
 
-	IEnumerator do_after_inistaniated()
+	IEnumerator do_after_instantiated()
 	{
 		yield return new WaitForSeconds(0.02f);
 
