@@ -161,7 +161,7 @@ public class Panel_New_tutorial : MonoBehaviour {
 		
 		// SetActiveRecursively turns on every child. The batch calls below must come after it so
 		// they can switch off what this step does not use.
-		base.gameObject.SetActiveRecursively(true);
+		gameObject.SetActiveRecursively(true);
 		
 		decide_1st_batch_from_step(_current_step);
 		decide_2nd_batch_from_step(_current_step);
@@ -178,7 +178,7 @@ public class Panel_New_tutorial : MonoBehaviour {
 	/// </summary>
 	public void decide_show_from_step(int _current_step)
 	{
-		base.gameObject.SetActiveRecursively(true);
+		gameObject.SetActiveRecursively(true);
 		
 		decide_1st_batch_from_step(_current_step);
 		decide_2nd_batch_from_step(_current_step);
@@ -394,7 +394,7 @@ public class Panel_New_tutorial : MonoBehaviour {
 	{
 		// Only the root is deactivated. The children keep their own active flags for the next
 		// show.
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}//end handle_hide_itself
 //===============	
 }

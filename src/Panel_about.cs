@@ -160,12 +160,12 @@ phone_type = 9999;
 	
 	void handle___btn_return__new()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 	
 	void handle_btn_return()
 	{
-		base.gameObject.SetActiveRecursively(false);
+		gameObject.SetActiveRecursively(false);
 		
 		// 代金券和带支拿的关闭
 		chooseCar03.is_showing_2rd_screen = false;

@@ -162,7 +162,7 @@ phone_type = 9999;
 		Panel_chooseCar.SetActive(true);
 		
 		// The list stays up for 0.03 seconds after the car screen is shown, then hides.
-		base.StartCoroutine(handle_hide_achieve_list());
+		StartCoroutine(handle_hide_achieve_list());
 		
 		// 代金券和带支拿的关闭
 		chooseCar03.is_showing_2rd_screen = false;
@@ -178,7 +178,7 @@ phone_type = 9999;
 	IEnumerator handle_hide_achieve_list()
 	{
 		yield return new WaitForSeconds(0.03f);
-		base.gameObject.SetActiveRecursively(false);
+		gameObject.SetActiveRecursively(false);
 	}//end
 //=================
 	public void contrl_show_on_enter()

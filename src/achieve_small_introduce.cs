@@ -19,7 +19,7 @@ public class achieve_small_introduce : MonoBehaviour {
 //======================
 	public void contrl_show_on_open(int index)
 	{
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 		
 		for(int i=0; i<other_thing_for_show.Length; i++)
 		{
@@ -43,7 +43,7 @@ public class achieve_small_introduce : MonoBehaviour {
 		}//end if
 		
 		
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		
 		// Clearing this flag re-enables the buttons on the achievements list.
 		achieve_list.is_showing_introduce = false;

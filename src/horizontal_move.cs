@@ -12,10 +12,10 @@ public class horizontal_move : MonoBehaviour {
 	void Update () {
 		// Moves left at speed units per second, whatever the frame rate. With speed 10, half a
 		// second moves it 5 units.
-		base.transform.localPosition = new Vector3( 
-			base.transform.localPosition.x + Time.deltaTime * (-1) * speed,
-			base.transform.localPosition.y,
-			base.transform.localPosition.z
+		transform.localPosition = new Vector3( 
+			transform.localPosition.x + Time.deltaTime * (-1) * speed,
+			transform.localPosition.y,
+			transform.localPosition.z
 			);
 	}
 }

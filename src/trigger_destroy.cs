@@ -11,7 +11,7 @@ public class trigger_destroy : MonoBehaviour {
 	void Update () 
 	{
 		// The limit grows with the notice length. Notice_Length 100 gives -(220 + 540) = -760.
-		if(base.transform.localPosition.x < (-(220 + Billboard.Notice_Length*5.4)))
+		if(transform.localPosition.x < (-(220 + Billboard.Notice_Length*5.4)))
 		{
 			Object.Destroy(obj_to_destroy);
 		}

@@ -8,7 +8,7 @@ public class update_Notice_text : MonoBehaviour {
 	void Start () 
 	{
 		// A UILabel is required on this same object.
-		uilabel = base.gameObject.GetComponent<UILabel>();
+		uilabel = gameObject.GetComponent<UILabel>();
 	}
 
 	// Update is called once per frame
