@@ -380,8 +380,7 @@ public class Panel_setup : MonoBehaviour {
 			return;
 		}
 
-		string obj_name=obj.name;
-		int index=int.Parse(obj_name.Substring(17));
+		int index=int.Parse(obj.name.Substring(17));
 		
 		switch(index){
 		case 1:

@@ -135,10 +135,9 @@ phone_type = 9999;
 		{
 			return;
 		}
-		string name = obj.name;
 		// The button name must hold an integer starting at character 25. It is 1-based, and
 		// int.Parse throws on anything else.
-		int achieve_index = int.Parse(name.Substring(25));
+		int achieve_index = int.Parse(obj.name.Substring(25));
 		
 		Panel_achieve_small_introduce.GetComponent<achieve_small_introduce>().contrl_show_on_open(achieve_index);
 		
