@@ -135,10 +135,9 @@ phone_type = 9999;
 		{
 			return;
 		}
-		string name = obj.name;
 		// The button name must hold an integer starting at character 25. It is 1-based, and
 		// int.Parse throws on anything else.
-		int achieve_index = int.Parse(name.Substring(25));
+		int achieve_index = int.Parse(obj.name.Substring(25));
 		
 		Panel_achieve_small_introduce.GetComponent<achieve_small_introduce>().contrl_show_on_open(achieve_index);
 		
@@ -162,7 +161,7 @@ phone_type = 9999;
 		Panel_chooseCar.SetActive(true);
 		
 		// The list stays up for 0.03 seconds after the car screen is shown, then hides.
-		base.StartCoroutine(handle_hide_achieve_list());
+		StartCoroutine(handle_hide_achieve_list());
 		
 		// 代金券和带支拿的关闭
 		chooseCar03.is_showing_2rd_screen = false;
@@ -178,7 +177,7 @@ phone_type = 9999;
 	IEnumerator handle_hide_achieve_list()
 	{
 		yield return new WaitForSeconds(0.03f);
-		base.gameObject.SetActiveRecursively(false);
+		gameObject.SetActiveRecursively(false);
 	}//end
 //=================
 	public void contrl_show_on_enter()
