@@ -28,7 +28,7 @@ public class CheckInput : MonoBehaviour {
 	
 	public void OnSubmitInputName() {
 		text_content = forbidenWordTest(inputField.text);
-		totalAll.afer_check_inputName_02( text_content );
+		totalAll.after_check_inputName_02( text_content );
 	}
 	
 	/// <summary>

@@ -205,7 +205,7 @@ public class Panel_result : MonoBehaviour {
 		Panel_before_StartGame.instance.btn_startGame_for_Panel_result();
 		
 		StartCoroutine( handle_hide_Panel_result() );
-		totalALL_net.instance.disable_MainCamra();
+		totalALL_net.instance.disable_MainCamera();
 	}
 	
 
@@ -256,7 +256,7 @@ public class Panel_result : MonoBehaviour {
 		
 		StartCoroutine( handle_hide_Panel_result() );
 		
-		totalALL_net.instance.disable_MainCamra();
+		totalALL_net.instance.disable_MainCamera();
 	}
 	
 	

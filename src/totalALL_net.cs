@@ -296,7 +296,7 @@ public class totalALL_net : MonoBehaviour {
 
 	#region name and notice
 	// CheckInput passes the typed name with its forbidden words masked.
-	public void afer_check_inputName_02 (string _name) {
+	public void after_check_inputName_02 (string _name) {
 		player_name = _name;
 		PlayerPrefs.SetString(login_name + "_player_name", player_name);
 		PlayerPrefs.Save();
@@ -416,7 +416,7 @@ public class totalALL_net : MonoBehaviour {
 		MainCamera.GetComponent<SmoothFollow>().enabled = true;
 	}
 
-	public void disable_MainCamra () {
+	public void disable_MainCamera () {
 		MainCamera.SetActive(false);
 	}
 
