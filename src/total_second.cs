@@ -55,7 +55,7 @@ public class total_second : MonoBehaviour {
     /// current_show_index as it stands then, not at creation. The caller has already incremented
     /// the counter, so the first popup reads 1 and goes to the high slot.
     /// </summary>
-    private IEnumerator set_position_afer_instantiate(GameObject game_obj) {
+    private IEnumerator set_position_after_instantiate(GameObject game_obj) {
 
         yield return new WaitForSeconds(0.001f);
 
@@ -251,7 +251,7 @@ public class total_second : MonoBehaviour {
 
     /// <summary>
     /// Number of popups counted as showing. Each show adds 1 and a coroutine removes it 6 seconds
-    /// later, and set_position_afer_instantiate reads it to pick the slot.
+    /// later, and set_position_after_instantiate reads it to pick the slot.
     /// </summary>
     private int current_show_index = 0;
 
@@ -422,7 +422,7 @@ public class total_second : MonoBehaviour {
 
         if (_need_reset_Posi) {
 
-            StartCoroutine(set_position_afer_instantiate(Fute___er_out));
+            StartCoroutine(set_position_after_instantiate(Fute___er_out));
 
         }
 
