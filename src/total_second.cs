@@ -281,135 +281,135 @@ public class total_second : MonoBehaviour {
     /// </summary>
     public void show_achieve_Sign_02(int showType, bool _need_reset_Posi) {
 
-        GameObject Fute___er_out = null;
+        GameObject achieve_sign_obj = null;
 
         current_show_type = showType;
 
         switch (showType) {
 
             case 1:
-                Fute___er_out = (GameObject)Instantiate(T1___achieve_newComer_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T1___achieve_newComer_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 2:
-                Fute___er_out = (GameObject)Instantiate(T2___achieve_first_horse_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T2___achieve_first_horse_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 3:
-                Fute___er_out = (GameObject)Instantiate(T3___achieve_man_of_man_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T3___achieve_man_of_man_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 4:
-                Fute___er_out = (GameObject)Instantiate(T4___achieve_reposition_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T4___achieve_reposition_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 5:
-                Fute___er_out = (GameObject)Instantiate(T5___achieve_NO2_use_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T5___achieve_NO2_use_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 6:
-                Fute___er_out = (GameObject)Instantiate(T6___achieve_First_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T6___achieve_First_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 7:
-                Fute___er_out = (GameObject)Instantiate(T7___achieve_Second_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T7___achieve_Second_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 8:
-                Fute___er_out = (GameObject)Instantiate(T8___achieve_Third_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T8___achieve_Third_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 9:
-                Fute___er_out = (GameObject)Instantiate(T9___achieve_Last_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T9___achieve_Last_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 10:
-                Fute___er_out = (GameObject)Instantiate(T10___achieve_Knife_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T10___achieve_Knife_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 11:
-                Fute___er_out = (GameObject)Instantiate(T11___achieve_Modifier_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T11___achieve_Modifier_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 12:
-                Fute___er_out = (GameObject)Instantiate(T12___achieve_crazy_landowner_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T12___achieve_crazy_landowner_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 13:
-                Fute___er_out = (GameObject)Instantiate(T13___achieve_new_trip_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T13___achieve_new_trip_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 14:
-                Fute___er_out = (GameObject)Instantiate(T14___achieve_travel_ALL_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T14___achieve_travel_ALL_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 15:
-                Fute___er_out = (GameObject)Instantiate(T15___achieve_Respect_King_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T15___achieve_Respect_King_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 16:
-                Fute___er_out = (GameObject)Instantiate(T16___achieve_always_Second_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T16___achieve_always_Second_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 17:
-                Fute___er_out = (GameObject)Instantiate(T17___achieve_Car_god_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T17___achieve_Car_god_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 18:
-                Fute___er_out = (GameObject)Instantiate(T18___achieve_Undie_xiaoqiang_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T18___achieve_Undie_xiaoqiang_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 19:
-                Fute___er_out = (GameObject)Instantiate(T19___achieve_friend_of_HaLi_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T19___achieve_friend_of_HaLi_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 20:
-                Fute___er_out = (GameObject)Instantiate(T20___achieve_Top_3_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T20___achieve_Top_3_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 21:
-                Fute___er_out = (GameObject)Instantiate(T21___achieve_Top_10_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T21___achieve_Top_10_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 22:
-                Fute___er_out = (GameObject)Instantiate(T22___achieve_Top_30_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T22___achieve_Top_30_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 23:
-                Fute___er_out = (GameObject)Instantiate(T23___achieve_challenge_yourself_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T23___achieve_challenge_yourself_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 24:
-                Fute___er_out = (GameObject)Instantiate(T24___achieve_new_car_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T24___achieve_new_car_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 25:
-                Fute___er_out = (GameObject)Instantiate(T25___achieve_landowner_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T25___achieve_landowner_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 26:
-                Fute___er_out = (GameObject)Instantiate(T26___achieve_rich_boy_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T26___achieve_rich_boy_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 27:
-                Fute___er_out = (GameObject)Instantiate(T27___achieve_time_forward_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T27___achieve_time_forward_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 28:
-                Fute___er_out = (GameObject)Instantiate(T28___achieve_velocity_forward_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T28___achieve_velocity_forward_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 29:
-                Fute___er_out = (GameObject)Instantiate(T29___achieve_cross_time_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T29___achieve_cross_time_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 30:
-                Fute___er_out = (GameObject)Instantiate(T30___achieve_Fute___er_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T30___achieve_Fute___er_prefab, position_middle.position, position_middle.rotation);
                 break;
             
             case 31:
-                Fute___er_out = (GameObject)Instantiate(T31___achieve_Fute___er_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T31___achieve_Fute___er_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
 
 
             case 41:
-                Fute___er_out = (GameObject)Instantiate(T41___up_Level___success, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T41___up_Level___success, position_middle.position, position_middle.rotation);
                 break;
             case 42:
-                Fute___er_out = (GameObject)Instantiate(T42___up_Level___success, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T42___up_Level___success, position_middle.position, position_middle.rotation);
                 break;
 
         }
 
         // Type 10 is pinned to the middle anchor.
         if (current_show_type == 10) {
-            Fute___er_out.transform.position = new Vector3(position_middle.position.x, position_middle.position.y, position_middle.position.z);
+            achieve_sign_obj.transform.position = new Vector3(position_middle.position.x, position_middle.position.y, position_middle.position.z);
         }
 
         // Type 19 is pinned to the middle anchor, like type 10.
         if (current_show_type == 19) {
-            Fute___er_out.transform.position = new Vector3(position_middle.position.x, position_middle.position.y, position_middle.position.z);
+            achieve_sign_obj.transform.position = new Vector3(position_middle.position.x, position_middle.position.y, position_middle.position.z);
         }
 
 
@@ -418,19 +418,19 @@ public class total_second : MonoBehaviour {
         current_show_index++;
         // Setting transform.parent keeps the world position, so the popup stays where it was
         // placed and only its hierarchy changes.
-        Fute___er_out.transform.parent = Panel_achieve_for_parent;
+        achieve_sign_obj.transform.parent = Panel_achieve_for_parent;
 
         if (_need_reset_Posi) {
 
-            StartCoroutine(set_position_after_instantiate(Fute___er_out));
+            StartCoroutine(set_position_after_instantiate(achieve_sign_obj));
 
         }
 
         // Level-up popups are placed in the panel's local space after parenting: 240 units above
         // the panel origin at unit scale. This ignores the slot system.
         if (current_show_type == 41 || current_show_type == 42) {
-            Fute___er_out.transform.localPosition = new Vector3(0f, 240f, 0f);
-            Fute___er_out.transform.localScale = new Vector3(1f, 1f, 1f);
+            achieve_sign_obj.transform.localPosition = new Vector3(0f, 240f, 0f);
+            achieve_sign_obj.transform.localScale = new Vector3(1f, 1f, 1f);
         }
 
         // Every popup holds its place in the count for 6 seconds, whether or not it was
@@ -446,130 +446,130 @@ public class total_second : MonoBehaviour {
     /// </summary>
     public void show_achieve_Sign(int showType) {
 
-        GameObject Fute___er_out = null;
+        GameObject achieve_sign_obj = null;
 
         current_show_type = showType;
 
         switch (showType) {
 
             case 1:
-                Fute___er_out = (GameObject)Instantiate(T1___achieve_newComer_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T1___achieve_newComer_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 2:
-                Fute___er_out = (GameObject)Instantiate(T2___achieve_first_horse_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T2___achieve_first_horse_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 3:
-                Fute___er_out = (GameObject)Instantiate(T3___achieve_man_of_man_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T3___achieve_man_of_man_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 4:
-                Fute___er_out = (GameObject)Instantiate(T4___achieve_reposition_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T4___achieve_reposition_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 5:
-                Fute___er_out = (GameObject)Instantiate(T5___achieve_NO2_use_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T5___achieve_NO2_use_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 6:
-                Fute___er_out = (GameObject)Instantiate(T6___achieve_First_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T6___achieve_First_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 7:
-                Fute___er_out = (GameObject)Instantiate(T7___achieve_Second_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T7___achieve_Second_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 8:
-                Fute___er_out = (GameObject)Instantiate(T8___achieve_Third_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T8___achieve_Third_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 9:
-                Fute___er_out = (GameObject)Instantiate(T9___achieve_Last_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T9___achieve_Last_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 10:
-                Fute___er_out = (GameObject)Instantiate(T10___achieve_Knife_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T10___achieve_Knife_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 11:
-                Fute___er_out = (GameObject)Instantiate(T11___achieve_Modifier_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T11___achieve_Modifier_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 12:
-                Fute___er_out = (GameObject)Instantiate(T12___achieve_crazy_landowner_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T12___achieve_crazy_landowner_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 13:
-                Fute___er_out = (GameObject)Instantiate(T13___achieve_new_trip_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T13___achieve_new_trip_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 14:
-                Fute___er_out = (GameObject)Instantiate(T14___achieve_travel_ALL_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T14___achieve_travel_ALL_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 15:
-                Fute___er_out = (GameObject)Instantiate(T15___achieve_Respect_King_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T15___achieve_Respect_King_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 16:
-                Fute___er_out = (GameObject)Instantiate(T16___achieve_always_Second_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T16___achieve_always_Second_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 17:
-                Fute___er_out = (GameObject)Instantiate(T17___achieve_Car_god_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T17___achieve_Car_god_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 18:
-                Fute___er_out = (GameObject)Instantiate(T18___achieve_Undie_xiaoqiang_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T18___achieve_Undie_xiaoqiang_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 19:
-                Fute___er_out = (GameObject)Instantiate(T19___achieve_friend_of_HaLi_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T19___achieve_friend_of_HaLi_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 20:
-                Fute___er_out = (GameObject)Instantiate(T20___achieve_Top_3_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T20___achieve_Top_3_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 21:
-                Fute___er_out = (GameObject)Instantiate(T21___achieve_Top_10_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T21___achieve_Top_10_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 22:
-                Fute___er_out = (GameObject)Instantiate(T22___achieve_Top_30_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T22___achieve_Top_30_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 23:
-                Fute___er_out = (GameObject)Instantiate(T23___achieve_challenge_yourself_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T23___achieve_challenge_yourself_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 24:
-                Fute___er_out = (GameObject)Instantiate(T24___achieve_new_car_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T24___achieve_new_car_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
             case 25:
-                Fute___er_out = (GameObject)Instantiate(T25___achieve_landowner_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T25___achieve_landowner_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 26:
-                Fute___er_out = (GameObject)Instantiate(T26___achieve_rich_boy_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T26___achieve_rich_boy_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 27:
-                Fute___er_out = (GameObject)Instantiate(T27___achieve_time_forward_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T27___achieve_time_forward_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 28:
-                Fute___er_out = (GameObject)Instantiate(T28___achieve_velocity_forward_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T28___achieve_velocity_forward_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 29:
-                Fute___er_out = (GameObject)Instantiate(T29___achieve_cross_time_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T29___achieve_cross_time_prefab, position_middle.position, position_middle.rotation);
                 break;
             case 30:
-                Fute___er_out = (GameObject)Instantiate(T30___achieve_Fute___er_prefab, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T30___achieve_Fute___er_prefab, position_middle.position, position_middle.rotation);
                 break;
 
 
 
 
             case 41:
-                Fute___er_out = (GameObject)Instantiate(T41___up_Level___success, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T41___up_Level___success, position_middle.position, position_middle.rotation);
                 break;
             case 42:
-                Fute___er_out = (GameObject)Instantiate(T42___up_Level___success, position_middle.position, position_middle.rotation);
+                achieve_sign_obj = (GameObject)Instantiate(T42___up_Level___success, position_middle.position, position_middle.rotation);
                 break;
             
         }
 
         if (current_show_type == 10) {
-            Fute___er_out.transform.position = new Vector3(position_middle.position.x, position_middle.position.y, position_middle.position.z);
+            achieve_sign_obj.transform.position = new Vector3(position_middle.position.x, position_middle.position.y, position_middle.position.z);
         }
 
         // This counts the popup so that later slot-based popups stack below it.
         current_show_index++;
-        Fute___er_out.transform.parent = Panel_achieve_for_parent;
+        achieve_sign_obj.transform.parent = Panel_achieve_for_parent;
 
         StartCoroutine(reset_current_show_index());
 
