@@ -123,25 +123,25 @@ public class chooseCar03 : MonoBehaviour {
 	{
 		int type = 999; 
 
-		float tmp_value = ( (float)Screen_width / (float)Screen_height );  // 注意之前这里是 int 型， 440/320 这里 = 1 , 而 计算器计算结果 = 1.3750
+		float screen_rate = ( (float)Screen_width / (float)Screen_height );  // 注意之前这里是 int 型， 440/320 这里 = 1 , 而 计算器计算结果 = 1.3750
 
-		if ( tmp_value >= 1.77f && tmp_value <= 1.78f )
+		if ( screen_rate >= 1.77f && screen_rate <= 1.78f )
 		{
 			type = 1;		// 如果是 iPhone 5/5s/5c
 		}
-		else if ( tmp_value >= 1.70f && tmp_value <= 1.71f )
+		else if ( screen_rate >= 1.70f && screen_rate <= 1.71f )
 		{
 			type = 2;
 		}
-		else if ( tmp_value >= 1.66f && tmp_value <= 1.67f )
+		else if ( screen_rate >= 1.66f && screen_rate <= 1.67f )
 		{
 			type = 3;		// 如果是 iPhone 4/4s / ipad 1/2/3/4  320/480 =  1.6666666666666666666666666666667
 		}
-		else if( tmp_value >= 1.49f && tmp_value <= 1.51f ) 
+		else if( screen_rate >= 1.49f && screen_rate <= 1.51f ) 
 		{
 			type = 4;
 		}
-		else if( tmp_value >= 1.59f && tmp_value <= 1.61f )
+		else if( screen_rate >= 1.59f && screen_rate <= 1.61f )
 		{
 			type = 5;
 		}
