@@ -1402,9 +1402,7 @@ public class chooseCar03 : MonoBehaviour {
 		
 		this.gameObject.SetActive( false );
 		
-		int temp_00 = decide_enter_type();		// 决定 从老家 进入到 Shop_02 Car里面
-		
-		Panel_shop.enter_from_type = temp_00;
+		Panel_shop.enter_from_type = decide_enter_type();		// 决定 从老家 进入到 Shop_02 Car里面
 		
 		make_girl_Face___to_Shop();
 		
@@ -1426,9 +1424,7 @@ public class chooseCar03 : MonoBehaviour {
 		
 		this.gameObject.SetActive( false );
 		
-		int temp_00 = decide_enter_type();		// 决定 从老家 进入到 Shop_02 Car里面
-		
-		Panel_shop.enter_from_type = temp_00;
+		Panel_shop.enter_from_type = decide_enter_type();		// 决定 从老家 进入到 Shop_02 Car里面
 		
 		make_girl_Face___to_Shop();
 		
