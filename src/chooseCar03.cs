@@ -594,7 +594,7 @@ public class chooseCar03 : MonoBehaviour {
 	{
 		yield return new WaitForSeconds( 1.5f );
 
-		total_second.instance.handle_total__show_achieve_Sign( 19 );
+		total_second.instance.handle_total__show_achieve_Sign( total_achieve_Name.enter_about_Us );
 	}
 	
 

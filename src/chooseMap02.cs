@@ -1802,7 +1802,7 @@ public class chooseMap02 : MonoBehaviour {
 		// The achievement sign appears one second later, giving the about panel time to open
 		// first.
 		yield return new WaitForSeconds(1f);
-		total_second.instance.handle_total__show_achieve_Sign(19);
+		total_second.instance.handle_total__show_achieve_Sign(total_achieve_Name.enter_about_Us);
 	}
 	
 	
