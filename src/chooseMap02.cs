@@ -1194,8 +1194,7 @@ public class chooseMap02 : MonoBehaviour {
 	
 	void decide__is_Camera_ANI_end_L(string _map_Name){
 		
-		string _last_strr=_map_Name.Substring((_map_Name.Length-1));
-		if(_last_strr.StartsWith("L")){
+		if(_map_Name.Substring(_map_Name.Length-1).StartsWith("L")){
 			is_Camera_ANI_end_L=true;
 		}else{
 			is_Camera_ANI_end_L=false;
