@@ -626,9 +626,7 @@ public class modify_Car_02 : MonoBehaviour {
 	/// </summary>
 	public void decide_add_sign(int _current_showCar){
 		//是指 车型 当前 增强了多少 级别
-		int temp_total_lv = totalALL_net.car_total_lv[_current_showCar];
-		
-		switch(temp_total_lv){
+		switch(totalALL_net.car_total_lv[_current_showCar]){
 		case 0:
 		case 1:
 			sign_for_torque.transform.localScale = new Vector3(0f,sign_for_torque.transform.localScale.y,sign_for_torque.transform.localScale.z);
@@ -865,14 +863,9 @@ public class modify_Car_02 : MonoBehaviour {
 	//第二 波 实现 车型 UI  自动改变后的时候 的 退出设定的 上下文中所有变量赋值操作<只要配在鼠标放在右下 小孩抓车上面的时候 只配调用一个函数就可以啦>
 	public chooseCar03 chooseCar03_script;
 	public void decide_UI_current__ChooseCar(){
-		float temp_danqi_2nd_part = danqi_value_New[chooseCar03.current_showCar] + (totalALL_net.car_total_lv[chooseCar03.current_showCar] - 1) * Each_Car_add_lv_value[chooseCar03.current_showCar];
-		float temp_sudu_2nd_part = sudu_value_New[chooseCar03.current_showCar] + (totalALL_net.car_total_lv[chooseCar03.current_showCar] - 1) * Each_Car_add_lv_value[chooseCar03.current_showCar]	;
-		float temp_torque_2nd_part = torque_value_New[chooseCar03.current_showCar] + (totalALL_net.car_total_lv[chooseCar03.current_showCar] - 1) * Each_Car_add_lv_value[chooseCar03.current_showCar]	;
-		
-		
-		chooseCar03_script.Target_value__Panel_danqi_New = temp_danqi_2nd_part;
-		chooseCar03_script.Target_value__Panel_sudu_New = temp_sudu_2nd_part;
-		chooseCar03_script.Target_value__Panel_torque_New = temp_torque_2nd_part;
+		chooseCar03_script.Target_value__Panel_danqi_New = danqi_value_New[chooseCar03.current_showCar] + (totalALL_net.car_total_lv[chooseCar03.current_showCar] - 1) * Each_Car_add_lv_value[chooseCar03.current_showCar];
+		chooseCar03_script.Target_value__Panel_sudu_New = sudu_value_New[chooseCar03.current_showCar] + (totalALL_net.car_total_lv[chooseCar03.current_showCar] - 1) * Each_Car_add_lv_value[chooseCar03.current_showCar];
+		chooseCar03_script.Target_value__Panel_torque_New = torque_value_New[chooseCar03.current_showCar] + (totalALL_net.car_total_lv[chooseCar03.current_showCar] - 1) * Each_Car_add_lv_value[chooseCar03.current_showCar];
 	}
 	
 	
@@ -923,8 +916,7 @@ public class modify_Car_02 : MonoBehaviour {
 		return icurrent_car_lv_up;
 	}
 	private void decide_price_label(){
-		int icurrent_car_lv_up = car_lv_price();
-		price_label.text = "" + icurrent_car_lv_up;
+		price_label.text = "" + car_lv_price();
 	}
 	
 }
