@@ -201,9 +201,7 @@ public class Panel_Cover : MonoBehaviour {
 	}
 	public void start_iTween()
 	{
-		Vector3 target_scale_value ;
-		target_scale_value =  end_localScale;
-			iTween.ScaleTo(total_itween_obj, target_scale_value , do_iTween_time);
+		iTween.ScaleTo(total_itween_obj, end_localScale , do_iTween_time);
 	}
 	private void decide_danji_or_net()
 	{
