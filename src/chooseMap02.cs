@@ -1194,8 +1194,7 @@ public class chooseMap02 : MonoBehaviour {
 	
 	void decide__is_Camera_ANI_end_L(string _map_Name){
 		
-		string _last_strr=_map_Name.Substring((_map_Name.Length-1));
-		if(_last_strr.StartsWith("L")){
+		if(_map_Name.Substring(_map_Name.Length-1).StartsWith("L")){
 			is_Camera_ANI_end_L=true;
 		}else{
 			is_Camera_ANI_end_L=false;
@@ -1802,7 +1801,7 @@ public class chooseMap02 : MonoBehaviour {
 		// The achievement sign appears one second later, giving the about panel time to open
 		// first.
 		yield return new WaitForSeconds(1f);
-		total_second.instance.handle_total__show_achieve_Sign(19);
+		total_second.instance.handle_total__show_achieve_Sign(total_achieve_Name.enter_about_Us);
 	}
 	
 	
