@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class tool_type01 : MonoBehaviour
 {
-	public tool_type01() {}
-
 	void Start ()
 	{
 	}	
