@@ -14,30 +14,30 @@ public class tool_type01 : MonoBehaviour
 	/// prints as "01.15.30". Minutes of 100 or more print with three digits.
 	/// </summary>
 	public static string GameTime_from_float_to_string(float gameDuration) {
-		string str_temp_whole;
-		string str_temp_part;
-		int whole_temp = 0;
-		int part_temp = 0 ;
+		string str_minutes;
+		string str_seconds;
+		int minutes = 0;
+		int seconds = 0 ;
 		int show_Whole = (int)gameDuration;
 		int show_Part = (int)(gameDuration * 100) - show_Whole * 100;
 		show_Part = (int)(show_Part * 0.6f);
-		whole_temp = show_Whole / 60;
-		part_temp = show_Whole - whole_temp * 60;
-		if (whole_temp < 10) {
-			str_temp_whole = "0" + whole_temp;
+		minutes = show_Whole / 60;
+		seconds = show_Whole - minutes * 60;
+		if (minutes < 10) {
+			str_minutes = "0" + minutes;
 		}else{
-			str_temp_whole =  string.Empty + whole_temp;
+			str_minutes =  string.Empty + minutes;
 		}
-		if (part_temp < 10) {
-			str_temp_part = "0" + part_temp;
+		if (seconds < 10) {
+			str_seconds = "0" + seconds;
 		}else{
-			str_temp_part =  string.Empty + part_temp;
+			str_seconds =  string.Empty + seconds;
 		}
 		// The scaled fraction is padded to two digits, so 0.05 s gives 3 and prints as "03".
 		if (show_Part < 10) {
-			return str_temp_whole + "." + str_temp_part + ".0" + show_Part;
+			return str_minutes + "." + str_seconds + ".0" + show_Part;
 		} else {
-			return str_temp_whole + "." + str_temp_part + "." + show_Part;
+			return str_minutes + "." + str_seconds + "." + show_Part;
 		}
 	}
 	/// <summary>
@@ -45,58 +45,58 @@ public class tool_type01 : MonoBehaviour
 	/// 01"15"30.
 	/// </summary>
 	public static string GameTime_from_float_to_string_03(float gameDuration) {
-		string str_temp_whole;
-		string str_temp_part;
-		int whole_temp = 0;
-		int part_temp = 0 ;
+		string str_minutes;
+		string str_seconds;
+		int minutes = 0;
+		int seconds = 0 ;
 		int show_Whole = (int)gameDuration;
 		int show_Part = (int)(gameDuration * 100) - show_Whole * 100;
 		show_Part = (int)(show_Part * 0.6f);
-		whole_temp = show_Whole / 60;
-		part_temp = show_Whole - whole_temp * 60;
-		if (whole_temp < 10) {
-			str_temp_whole = "0" + whole_temp;
+		minutes = show_Whole / 60;
+		seconds = show_Whole - minutes * 60;
+		if (minutes < 10) {
+			str_minutes = "0" + minutes;
 		}else{
-			str_temp_whole =  string.Empty + whole_temp;
+			str_minutes =  string.Empty + minutes;
 		}
-		if (part_temp < 10) {
-			str_temp_part = "0" + part_temp;
+		if (seconds < 10) {
+			str_seconds = "0" + seconds;
 		}else{
-			str_temp_part =  string.Empty + part_temp;
+			str_seconds =  string.Empty + seconds;
 		}
 		if (show_Part < 10) {
-			return str_temp_whole + "\"" + str_temp_part + "\"0" + show_Part;
+			return str_minutes + "\"" + str_seconds + "\"0" + show_Part;
 		} else {
-			return str_temp_whole + "\"" + str_temp_part + "\"" + show_Part;
+			return str_minutes + "\"" + str_seconds + "\"" + show_Part;
 		}
 	}
 	/// <summary>
 	/// Same computation again, joined by colons, for example 01:15:30.
 	/// </summary>
 	public static string GameTime_from_float_to_string_02(float gameDuration) {
-		string str_temp_whole;
-		string str_temp_part;
-		int whole_temp = 0;
-		int part_temp = 0 ;
+		string str_minutes;
+		string str_seconds;
+		int minutes = 0;
+		int seconds = 0 ;
 		int show_Whole = (int)gameDuration;
 		int show_Part = (int)(gameDuration * 100) - show_Whole * 100;
 		show_Part = (int)(show_Part * 0.6f);
-		whole_temp = show_Whole / 60;
-		part_temp = show_Whole - whole_temp * 60;
-		if (whole_temp < 10) {
-			str_temp_whole = "0" + whole_temp;
+		minutes = show_Whole / 60;
+		seconds = show_Whole - minutes * 60;
+		if (minutes < 10) {
+			str_minutes = "0" + minutes;
 		}else{
-			str_temp_whole =  string.Empty + whole_temp;
+			str_minutes =  string.Empty + minutes;
 		}
-		if (part_temp < 10) {
-			str_temp_part = "0" + part_temp;
+		if (seconds < 10) {
+			str_seconds = "0" + seconds;
 		}else{
-			str_temp_part =  string.Empty + part_temp;
+			str_seconds =  string.Empty + seconds;
 		}
 		if (show_Part < 10) {
-			return str_temp_whole + ":" + str_temp_part + ":0" + show_Part;
+			return str_minutes + ":" + str_seconds + ":0" + show_Part;
 		} else {
-			return str_temp_whole + ":" + str_temp_part + ":" + show_Part;
+			return str_minutes + ":" + str_seconds + ":" + show_Part;
 		}
 	}
 }
