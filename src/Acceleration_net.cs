@@ -880,8 +880,8 @@ public class Acceleration_net : MonoBehaviour {
 		
 	}
 	public float gradient_mask_value_speed = 0.04f;
-	private float auto_add_qanqi_speed = 2.23f;
-	private float auto_add_qanqi_speed_drift = 6f;
+	private float auto_add_danqi_speed = 2.23f;
+	private float auto_add_danqi_speed_drift = 6f;
 	public void auto_add_danqi ()
 	{
 		if (is_gradient_mask_value) {
@@ -907,7 +907,7 @@ public class Acceleration_net : MonoBehaviour {
 		// At 2.23 per second the gauge fills from 0 to 100 in about 45 s. The drift fill below
 		// adds another 6 per second, so while drifting the total is about 8.23 per second, which
 		// is roughly 12 s.
-		danqi_progress += Time.deltaTime * auto_add_qanqi_speed;
+		danqi_progress += Time.deltaTime * auto_add_danqi_speed;
 		if (danqi_progress >= 100) {
 			danqi_progress = 100;
 			danqi_num_from_drift ++;
@@ -942,7 +942,7 @@ public class Acceleration_net : MonoBehaviour {
 			return;
 		}
 		
-		danqi_progress += Time.deltaTime * auto_add_qanqi_speed_drift;
+		danqi_progress += Time.deltaTime * auto_add_danqi_speed_drift;
 		if (danqi_progress >= 100) {
 			danqi_progress = 100;
 			danqi_num_from_drift ++;
