@@ -75,7 +75,7 @@ public class Acceleration_net : MonoBehaviour {
 		progress = 0;
 		air_num = 0;
 		can_do_accelerate = false;
-		temp_time_accleration = 0f;
+		time_on_start_Acceleration = 0f;
 		start_Accelerat_Time = false;
 		is_counting_time = false;
 		can_Accelerate = false;
@@ -787,7 +787,7 @@ public class Acceleration_net : MonoBehaviour {
 	
 	// danqi control
 	public bool can_do_accelerate;
-	private float temp_time_accleration;
+	private float time_on_start_Acceleration;
 	private bool start_Accelerat_Time;
 	public bool is_counting_time;
 	private bool can_Accelerate;
@@ -1115,7 +1115,7 @@ public class Acceleration_net : MonoBehaviour {
 				
 				// Time.time is in seconds, so with time_Acceleration 3.6 a boost that starts at
 				// 12.0 ends on the first frame after 15.6.
-				temp_time_accleration = Time.time;
+				time_on_start_Acceleration = Time.time;
 
 				start_Accelerat_Time = false;
 				can_Accelerate = true;
@@ -1125,7 +1125,7 @@ public class Acceleration_net : MonoBehaviour {
 			// The timed boost ends once time_Acceleration seconds have passed since the frame that
 			// consumed start_Accelerat_Time; FixedUpdate stops pushing as soon as can_Accelerate
 			// goes false here.
-			if (Time.time - temp_time_accleration > time_Acceleration) {
+			if (Time.time - time_on_start_Acceleration > time_Acceleration) {
 				can_Accelerate = false;
 				is_counting_time = false;
 				emit_obj.SetActiveRecursively (false);
