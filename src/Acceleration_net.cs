@@ -713,12 +713,10 @@ public class Acceleration_net : MonoBehaviour {
 				mainCamera.SetActive (true);
 				smo_follow.distance = 10;
 				smo_follow.height = 5;
-			Transform tran2 = gameObject.transform;
-				float tempDistance = Vector3.Distance (tran2.position, mainCamera.transform.position);
 				// If the follow camera is more than 20 units away, it jumps behind and above the
 				// car so it does not have to sweep across the track.
-				if (tempDistance > 20) {
-					mainCamera.transform.position = tran2.position + new Vector3 (0f, 10f, 0f) - 5f * tran2.TransformDirection (Vector3.forward);
+				if (Vector3.Distance (transform.position, mainCamera.transform.position) > 20) {
+					mainCamera.transform.position = transform.position + new Vector3 (0f, 10f, 0f) - 5f * transform.TransformDirection (Vector3.forward);
 				}
 				Car_btn_contrl_net.camera_type = 1;
 				break;
@@ -1420,10 +1418,7 @@ public class Acceleration_net : MonoBehaviour {
 	/// </summary>
 	public void add_Car_Speed (float speed_add_num)
 	{
-		Transform tran = gameObject.transform;
-		
-		Vector3 tempSpeed = speed_add_num * tran.TransformDirection (Vector3.forward);
-		rigidbody.velocity += tempSpeed;	
+		rigidbody.velocity += speed_add_num * transform.TransformDirection (Vector3.forward);
 	}
 	/// <summary>
 	/// Every listed car gets 10, so the switch changes nothing for now.
