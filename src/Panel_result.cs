@@ -958,20 +958,20 @@ public class Panel_result : MonoBehaviour {
 	/// </summary>
 	public static int gold_get(int _PaiMing,int stage)
 	{
-		int return_goal = 0 ;
+		int return_gold = 0 ;
 		
 		switch(_PaiMing)
 		{
 			case 1:
-				return_goal = total_second.Map_1st__money[ stage ];
+				return_gold = total_second.Map_1st__money[ stage ];
 				break;
 			
 			case 2:
-				return_goal = total_second.Map_2nd__money[ stage ];
+				return_gold = total_second.Map_2nd__money[ stage ];
 				break;
 				
 			case 3:
-				return_goal = total_second.Map_3rd__money[ stage ];
+				return_gold = total_second.Map_3rd__money[ stage ];
 				break;
 				
 			case 4:
@@ -986,10 +986,10 @@ public class Panel_result : MonoBehaviour {
 		
 		if( totalALL_net.game_Match_type == 2 )
 		{
-			return_goal *= 10 ;
+			return_gold *= 10 ;
 		}
 		
-		return return_goal ;
+		return return_gold ;
 	}
 	
 	
