@@ -615,15 +615,15 @@ public class Panel_result : MonoBehaviour {
 		
 		decide_1st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_2st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
+		decide_2nd_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_3st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
+		decide_3rd_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_4st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
+		decide_4th_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_5st_batch_from__stage( chooseMap02.current_showMap );
+		decide_5th_batch_from__stage( chooseMap02.current_showMap );
 		
-		decide_6h_batch();
+		decide_6th_batch();
 		
 		
 		decide_clip_sign_from__stage( chooseMap02.current_showMap );
@@ -731,7 +731,7 @@ public class Panel_result : MonoBehaviour {
 		}
 	}
 	
-	private void decide_2st_batch_from__PaiMing(int _PaiMing)
+	private void decide_2nd_batch_from__PaiMing(int _PaiMing)
 	{
 		if( _PaiMing == 1 )
 		{
@@ -762,7 +762,7 @@ public class Panel_result : MonoBehaviour {
 	
 	
 	
-	private void decide_3st_batch_from__PaiMing(int _PaiMing)
+	private void decide_3rd_batch_from__PaiMing(int _PaiMing)
 	{
 		int get_gold_Num = gold_get( totalALL_net.playerCar_current_PaiMing , chooseMap02.current_showMap );
 		
@@ -790,7 +790,7 @@ public class Panel_result : MonoBehaviour {
 	}
 	
 	
-	private void decide_4st_batch_from__PaiMing(int _PaiMing)
+	private void decide_4th_batch_from__PaiMing(int _PaiMing)
 	{
 		int get__clip_Num = 0 ;
 		
@@ -863,7 +863,7 @@ public class Panel_result : MonoBehaviour {
 	/// Each stage range maps to a fixed goal text, for example stages 4 to 6 show "5 - 7". Above
 	/// stage 30 the label keeps its previous text.
 	/// </summary>
-	private void decide_5st_batch_from__stage(int _Map_stage)
+	private void decide_5th_batch_from__stage(int _Map_stage)
 	{
 		if( _Map_stage <= 3 )
 		{
@@ -1057,7 +1057,7 @@ public class Panel_result : MonoBehaviour {
 			{
 				// The counter is written to PlayerPrefs here without Save; it reaches disk with
 				// the next PlayerPrefs.Save, such as the one after the fragment is credited in
-				// decide_4st_batch_from__PaiMing.
+				// decide_4th_batch_from__PaiMing.
 				totalALL_net.your_bad_luck ++ ;
 				PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName", string.Empty) + "_your_bad_luck", totalALL_net.your_bad_luck) ;
 			}
@@ -1260,7 +1260,7 @@ public class Panel_result : MonoBehaviour {
 	}
 	
 	
-	private void decide_6h_batch()
+	private void decide_6th_batch()
 	{
 		btn_next_lv_obj.SetActive(false);
 		btn_challege_next_lv_obj.SetActive(false);
