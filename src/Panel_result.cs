@@ -792,11 +792,9 @@ public class Panel_result : MonoBehaviour {
 	
 	private void decide_4th_batch_from__PaiMing(int _PaiMing)
 	{
-		int get__clip_Num = 0 ;
-		
 		// The roll always runs, so the bad-luck counter changes even when the place check below
 		// then zeroes the reward.
-		get__clip_Num = skill_clip_Num___get( chooseMap02.current_showMap );
+		int get__clip_Num = skill_clip_Num___get( chooseMap02.current_showMap );
 		
 		// Only places 1 to 3 keep a fragment; this also overrides a fragment forced by the pity
 		// counter, which only fires for those places anyway.
