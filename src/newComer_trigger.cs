@@ -59,7 +59,7 @@ public class newComer_trigger : MonoBehaviour {
 				do_once_for_type_02 = true;
 				// Ignores repeat entries from the car's several colliders for 1 s.
 				StartCoroutine( reset_do_once_for_type_02 ( 1.0f ) );
-				handle_for_tyep_02();
+				handle_for_type_02();
 			}
 		}
 		if( Box_type == 3 )
@@ -68,12 +68,12 @@ public class newComer_trigger : MonoBehaviour {
 			{
 				do_once_for_type_03 = true;
 				StartCoroutine( reset_do_once_for_type_03 ( 1.0f ) );
-				handle_for_tyep_03();
+				handle_for_type_03();
 			}
 		}
 	}
 	
-	private void handle_for_tyep_02()
+	private void handle_for_type_02()
 	{
 		// Saved even when no switch happens, so the exit restores exactly what was active before.
 		Car_btn_contrl_net.Camera_type_before_tunnel = Car_btn_contrl_net.camera_type;
@@ -84,7 +84,7 @@ public class newComer_trigger : MonoBehaviour {
 		}
 	}
 	
-	private void handle_for_tyep_03()
+	private void handle_for_type_03()
 	{
 		switch( Car_btn_contrl_net.Camera_type_before_tunnel )
 		{
