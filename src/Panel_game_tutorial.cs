@@ -64,28 +64,28 @@ public class Panel_game_tutorial : MonoBehaviour {//可以加入新的指引。
 	/// </summary>
 	int decide___phone_type(int Screen_width,int Screen_height)
 	{
-		int abcd = 999;
+		int current_phone_type = 999;
 		
 		// Float casts are required; integer division would turn 1136/640 into 1 and match no band.
 		float this_whole_ratio = (float)Screen_width / (float)Screen_height;
 		
 		if ( this_whole_ratio >= 1.77f && this_whole_ratio <= 1.78f ) {
-			abcd = 1;//iPhone 5s
+			current_phone_type = 1;//iPhone 5s
 		}
 		else if ( this_whole_ratio >= 1.7f && this_whole_ratio <= 1.71f ) {
-			abcd = 2;//iPhone 5
+			current_phone_type = 2;//iPhone 5
 		}
 		else if ( this_whole_ratio >= 1.66f && this_whole_ratio <= 1.67f ) {
-			abcd = 3;//nexus 5
+			current_phone_type = 3;//nexus 5
 		}
 		else if ( this_whole_ratio >= 1.49f && this_whole_ratio <= 1.51f ) {
-			abcd = 4;//iPhone4s
+			current_phone_type = 4;//iPhone4s
 		}
 		else if ( this_whole_ratio >= 1.59f && this_whole_ratio <= 1.61f ) {
-			abcd = 5;//iPhone6 5
+			current_phone_type = 5;//iPhone6 5
 		}
 		
-		return abcd;
+		return current_phone_type;
 	}
 	
 	void Awake()
