@@ -98,7 +98,7 @@ void Update () {
 	           break;
 	}
 	
-	camera_Component.fieldOfView = (float)current_field_of_view;
+	camera_Component.fieldOfView = current_field_of_view;
 	
 }
 }

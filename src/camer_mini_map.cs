@@ -53,7 +53,7 @@ public class camer_mini_map : MonoBehaviour {
 	void LateUpdate()
 	{
 		// Unity's bool conversion is also false for a destroyed target, so following stops then.
-		if((bool)target)
+		if(target)
 		{
 			// -----01--------------------------:位置
 			// 就是  x,z方向车的位置
