@@ -86,9 +86,8 @@ public class totalALL_as_btn : MonoBehaviour {
 	//-----------------------------------------------------------------
 	public  void   show__Missile_explode_Effect( Vector3 _position )
 	{
-		GameObject clone;
 		// The clone is not kept or destroyed here; its lifetime is left to the prefab.
-		clone = (GameObject)Instantiate( Missile_explode_Effect__prefab, _position, Quaternion.identity );
+		Instantiate( Missile_explode_Effect__prefab, _position, Quaternion.identity );
 	}
 	//-----------------------------------------------------------------
 	
