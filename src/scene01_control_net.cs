@@ -226,7 +226,6 @@ public class scene01_control_net : MonoBehaviour
 
         temp_Panel_gameBtn.SetActive(true);
 
-        //added
         handle__gametime_label();
     }
 
