@@ -243,8 +243,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void handle__gametime_label()
     {
-        GameObject temp = car_btn_contrl.game_time_label;
-        game_time_UILabel = temp.GetComponent<UILabel>();
+        game_time_UILabel = car_btn_contrl.game_time_label.GetComponent<UILabel>();
     }
 
     void handle_challege_rate()
@@ -1042,8 +1041,7 @@ public class scene01_control_net : MonoBehaviour
     {
         GameObject[] WheelSlip_obj = GameObject.FindGameObjectsWithTag("WheelSlip");
 
-        bool bool_value = true;
-        _active = bool_value;
+        _active = true;
 
         if (_active == true)
         {
@@ -1228,8 +1226,7 @@ public class scene01_control_net : MonoBehaviour
     {
         //第一个AI赛车
         GameObject temp_ai = null;
-        int value_for_position;
-        value_for_position = UnityEngine.Random.Range(1, 10);
+        int value_for_position = UnityEngine.Random.Range(1, 10);
 
         if (value_for_position <= 3)
         {
@@ -1268,7 +1265,6 @@ public class scene01_control_net : MonoBehaviour
 
 
         //第二个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_03_prefab,
                                           position_03[3].position, position_03[3].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1291,7 +1287,6 @@ public class scene01_control_net : MonoBehaviour
         AI_car[1] = temp_ai;
 
         //第三个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_02_prefab,
                                           position_05[2].position, position_05[2].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1314,7 +1309,6 @@ public class scene01_control_net : MonoBehaviour
         AI_car[2] = temp_ai;
 
         //第四个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_01_prefab,
                                           position_01[1].position, position_01[1].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1337,7 +1331,6 @@ public class scene01_control_net : MonoBehaviour
         AI_car[3] = temp_ai;
 
         //第五个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_01_prefab,
                                           position_06[1].position, position_06[1].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1862,8 +1855,7 @@ public class scene01_control_net : MonoBehaviour
 
         AI_car[temp].GetComponent<ctrl_AI_speed_property>().handle__slow_down(2);
 
-        string ai_Name = String.Empty;
-        ai_Name = AI_car[temp].GetComponent<handle_AI_car_name>().car_Name;
+        string ai_Name = AI_car[temp].GetComponent<handle_AI_car_name>().car_Name;
 
         String temp_Info = "您向[ffff00] " + ai_Name + " [-]投掷了油漆桶.";
         Car_btn_contrl_net.instance.handle_show_CarName_on_ink_Hit(temp_Info);
