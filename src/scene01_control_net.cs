@@ -2383,11 +2383,9 @@ public class scene01_control_net : MonoBehaviour
         {
             temp = UnityEngine.Random.Range(0, 5);
 
-            GameObject temp_1 = Player_car;
-            Transform Transform_player = temp_1.transform;
+            Transform Transform_player = Player_car.transform;
 
-            GameObject temp_2 = AI_car[temp];
-            Transform Transform_AI = temp_2.transform;
+            Transform Transform_AI = AI_car[temp].transform;
 
             // Missile settings go onto the prefab before Instantiate, so the spawned missile
             // copies this target and launch point.
@@ -2404,13 +2402,11 @@ public class scene01_control_net : MonoBehaviour
         }
         else
         {
-            GameObject temp_1 = Player_car;
-            Transform Transform_player = temp_1.transform;
+            Transform Transform_player = Player_car.transform;
 
-            GameObject temp_2 = AI_car[temp];
-            Transform Transform_AI = temp_2.transform;
+            Transform Transform_AI = AI_car[temp].transform;
 
-            missile_prefab.GetComponent<missile_trace_net>().target_property_id = temp; ;
+            missile_prefab.GetComponent<missile_trace_net>().target_property_id = temp;
             missile_prefab.GetComponent<missile_trace_net>().target = Transform_AI;
             missile_prefab.GetComponent<missile_auto_Move>().lauch_point = Transform_player;
 
@@ -2464,9 +2460,8 @@ public class scene01_control_net : MonoBehaviour
 
             AI_car[i].GetComponent<ctrl_AI_speed_property>().handle__slow_down(1);
 
-            GameObject temp_obj = AI_car[i];
-            GameObject obj = (GameObject)Instantiate(confuse_prefab, temp_obj.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-            obj.transform.parent = temp_obj.transform;
+            GameObject obj = (GameObject)Instantiate(confuse_prefab, AI_car[i].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+            obj.transform.parent = AI_car[i].transform;
             obj.transform.localPosition = new Vector3(0.04744f, 1.61f, -0.1381f);
             obj.transform.localEulerAngles = new Vector3(270, 190, 0);
             obj.transform.localScale = new Vector3(15.8046f, 15.8046f, 15.8046f);
@@ -2539,8 +2534,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_09_obstacle___danji()
     {
-        GameObject temp_1 = Player_car;
-        StartCoroutine("lauch_obstacle_sss", temp_1);
+        StartCoroutine("lauch_obstacle_sss", Player_car);
     }
 
     public void Btn_fire_daoju_09_obstacle___for_AI_to_player()
@@ -2551,8 +2545,7 @@ public class scene01_control_net : MonoBehaviour
             return;
         }
 
-        GameObject temp_2 = AI_car[temp];
-        StartCoroutine("lauch_obstacle_sss", temp_2);
+        StartCoroutine("lauch_obstacle_sss", AI_car[temp]);
 
         daoju_09_obstacle___suc_Num++;
     }
@@ -3150,11 +3143,9 @@ public class scene01_control_net : MonoBehaviour
 
     void handle_create_missile_to_player(int _from_index)
     {
-        GameObject temp_1 = AI_car[_from_index];
-        Transform Transform_AI = temp_1.transform;
+        Transform Transform_AI = AI_car[_from_index].transform;
 
-        GameObject temp_2 = Player_car;
-        Transform Transform_player = temp_2.transform;
+        Transform Transform_player = Player_car.transform;
 
         // Target id 999 marks the player as the missile's target.
         missile_prefab.GetComponent<missile_trace_net>().target_property_id = 999;
@@ -3163,7 +3154,7 @@ public class scene01_control_net : MonoBehaviour
 
         Vector3 born_position = new Vector3(Transform_AI.position.x,
                                            Transform_AI.position.y + born_position_Y_offset, Transform_AI.position.z);
-        GameObject _obj = (GameObject)Instantiate(missile_prefab, born_position, Transform_AI.rotation);
+        Instantiate(missile_prefab, born_position, Transform_AI.rotation);
     }
 
     public void Btn_fire_daoju_03_missile___for_AI_to_sky()
@@ -3174,12 +3165,11 @@ public class scene01_control_net : MonoBehaviour
             return;
         }
 
-        GameObject temp_1 = AI_car[car_id];
-        Transform Target_for_lauch = temp_1.transform;
+        Transform Target_for_lauch = AI_car[car_id].transform;
         Vector3 born_position = new Vector3(Target_for_lauch.position.x,
                                             Target_for_lauch.position.y + born_position_Y_offset, Target_for_lauch.position.z);
 
-        GameObject _obj = (GameObject)Instantiate(missile_prefab_to_sky, born_position, Target_for_lauch.rotation);
+        Instantiate(missile_prefab_to_sky, born_position, Target_for_lauch.rotation);
 
         daoju_03_missile_to_sky___suc_Num++;
     }
@@ -3192,11 +3182,9 @@ public class scene01_control_net : MonoBehaviour
             return;
         }
 
-        GameObject temp_1 = AI_car[temp];
-
         // The AI index is passed as the creator value, so an AI spider carries the id of the car
         // that fired it.
-        StartCoroutine(lauch_spider(temp_1, temp));
+        StartCoroutine(lauch_spider(AI_car[temp], temp));
 
         daoju_05_spider___suc_Num++;
     }
@@ -3243,9 +3231,8 @@ public class scene01_control_net : MonoBehaviour
             if (AI_is_invincible[i])
             { continue; }
 
-            GameObject temp_1 = AI_car[i];
-            GameObject obj = (GameObject)Instantiate(confuse_prefab, temp_1.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-            obj.transform.parent = temp_1.transform;
+            GameObject obj = (GameObject)Instantiate(confuse_prefab, AI_car[i].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+            obj.transform.parent = AI_car[i].transform;
             obj.transform.localPosition = new Vector3(0.04744f, 1.61f, -0.1381f);
             obj.transform.localEulerAngles = new Vector3(270, 190, 0);
             obj.transform.localScale = new Vector3(15.8046f, 15.8046f, 15.8046f);
@@ -3254,9 +3241,8 @@ public class scene01_control_net : MonoBehaviour
         //player is_hit
         if (yourself_is_invincible == false)
         {
-            GameObject temp_2 = Player_car;
-            GameObject obj = (GameObject)Instantiate(confuse_prefab, temp_2.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-            obj.transform.parent = temp_2.transform;
+            GameObject obj = (GameObject)Instantiate(confuse_prefab, Player_car.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+            obj.transform.parent = Player_car.transform;
             obj.transform.localPosition = new Vector3(0.04744f, 1.61f, -0.1381f);
             obj.transform.localEulerAngles = new Vector3(270, 190, 0);
             obj.transform.localScale = new Vector3(15.8046f, 15.8046f, 15.8046f);
