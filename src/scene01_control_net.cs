@@ -1846,16 +1846,16 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_01_ink()
     {
-        int temp = decide_target_car_for_missile___danji();
+        int car_id = decide_target_car_for_missile___danji();
 
-        if (temp == 9999)
+        if (car_id == 9999)
         {
             return;
         }
 
-        AI_car[temp].GetComponent<ctrl_AI_speed_property>().handle__slow_down(2);
+        AI_car[car_id].GetComponent<ctrl_AI_speed_property>().handle__slow_down(2);
 
-        string ai_Name = AI_car[temp].GetComponent<handle_AI_car_name>().car_Name;
+        string ai_Name = AI_car[car_id].GetComponent<handle_AI_car_name>().car_Name;
 
         String temp_Info = "您向[ffff00] " + ai_Name + " [-]投掷了油漆桶.";
         Car_btn_contrl_net.instance.handle_show_CarName_on_ink_Hit(temp_Info);
@@ -1971,17 +1971,17 @@ public class scene01_control_net : MonoBehaviour
     /// </summary>
     public void Btn_fire_daoju_02_invincible___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
-        AI_is_invincible[temp] = true;
-        StartCoroutine(reset___AI_is_invincible(temp));
+        AI_is_invincible[car_id] = true;
+        StartCoroutine(reset___AI_is_invincible(car_id));
 
-        GameObject temp_invincible = (GameObject)Instantiate(invincible_prefab, AI_car[temp].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-        temp_invincible.transform.parent = AI_car[temp].transform;
+        GameObject temp_invincible = (GameObject)Instantiate(invincible_prefab, AI_car[car_id].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+        temp_invincible.transform.parent = AI_car[car_id].transform;
         temp_invincible.transform.localPosition = new Vector3(0.021f, 0.772f, -0.1843f);
         temp_invincible.transform.localScale = new Vector3(2.34f, 2.34f, 2.34f);
         temp_invincible.GetComponent<auto_disappear_in_game>().use_type = 0;    // its own 10 s, not the spider level's
@@ -1998,24 +1998,24 @@ public class scene01_control_net : MonoBehaviour
     public void Btn_fire_daoju_06_claw____for_danji()
     {
         //fire center: 999
-        int temp = decide_target_car_for_claw___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_claw___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
         // A claw is not fired at a car that is invincible, has finished, is frozen (for example
         // before the start or while paused), or after the race is over.
-        if (AI_is_invincible[temp] == true)
+        if (AI_is_invincible[car_id] == true)
         { return; }
 
-        if (AI_car_hasFinish[temp] == true)
+        if (AI_car_hasFinish[car_id] == true)
         { return; }
 
         if (totalALL_net.has_finish_game)
         { return; }
 
-        if (AI_car[temp].GetComponent<Rigidbody>().constraints == RigidbodyConstraints.FreezeAll)
+        if (AI_car[car_id].GetComponent<Rigidbody>().constraints == RigidbodyConstraints.FreezeAll)
         { return; }
 
         // Key 999 stands for the player's car in both claw maps. While the player is already
@@ -2027,21 +2027,21 @@ public class scene01_control_net : MonoBehaviour
         { return; }
 
         //limit center: 999, car_id : temp
-        if (dictionary_to_drop_claw.ContainsKey(temp) && dictionary_to_drop_claw[temp] == true)
+        if (dictionary_to_drop_claw.ContainsKey(car_id) && dictionary_to_drop_claw[car_id] == true)
         { return; }
 
-        if (dictionary_from_drop_claw.ContainsKey(temp) && dictionary_from_drop_claw[temp] == true)
+        if (dictionary_from_drop_claw.ContainsKey(car_id) && dictionary_from_drop_claw[car_id] == true)
         { return; }
 
         // Both maps are filled on first use, so indexing with [] must wait until ContainsKey or
         // Add has run.
-        if (!dictionary_from_drop_claw.ContainsKey(temp))
+        if (!dictionary_from_drop_claw.ContainsKey(car_id))
         {
-            dictionary_from_drop_claw.Add(temp, true);
+            dictionary_from_drop_claw.Add(car_id, true);
         }
         else
         {
-            dictionary_from_drop_claw[temp] = true;
+            dictionary_from_drop_claw[car_id] = true;
         }
 
         if (!dictionary_to_drop_claw.ContainsKey(999))
@@ -2055,9 +2055,9 @@ public class scene01_control_net : MonoBehaviour
 
         // The AI car is the source and the player (999) is the target, so the player is pulled
         // toward that AI car.
-        GameObject obj_claw_from = AI_car[temp];
+        GameObject obj_claw_from = AI_car[car_id];
         GameObject obj_claw_to = Player_car;
-        lauch_claw_02___danji(obj_claw_from, obj_claw_to, temp, 999);   
+        lauch_claw_02___danji(obj_claw_from, obj_claw_to, car_id, 999);   
     }
 
 
@@ -2376,20 +2376,20 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_03_missile____for_danji()
     {
-        int temp = decide_target_car_for_missile___danji();
+        int car_id = decide_target_car_for_missile___danji();
         // With no AI car ahead (player leading), the missile still launches, at a random AI car
         // from 0 to 4.
-        if (temp == 9999)
+        if (car_id == 9999)
         {
-            temp = UnityEngine.Random.Range(0, 5);
+            car_id = UnityEngine.Random.Range(0, 5);
 
             Transform Transform_player = Player_car.transform;
 
-            Transform Transform_AI = AI_car[temp].transform;
+            Transform Transform_AI = AI_car[car_id].transform;
 
             // Missile settings go onto the prefab before Instantiate, so the spawned missile
             // copies this target and launch point.
-            missile_prefab.GetComponent<missile_trace_net>().target_property_id = temp;
+            missile_prefab.GetComponent<missile_trace_net>().target_property_id = car_id;
             missile_prefab.GetComponent<missile_trace_net>().target = Transform_AI;
             missile_prefab.GetComponent<missile_auto_Move>().lauch_point = Transform_player;
 
@@ -2404,9 +2404,9 @@ public class scene01_control_net : MonoBehaviour
         {
             Transform Transform_player = Player_car.transform;
 
-            Transform Transform_AI = AI_car[temp].transform;
+            Transform Transform_AI = AI_car[car_id].transform;
 
-            missile_prefab.GetComponent<missile_trace_net>().target_property_id = temp;
+            missile_prefab.GetComponent<missile_trace_net>().target_property_id = car_id;
             missile_prefab.GetComponent<missile_trace_net>().target = Transform_AI;
             missile_prefab.GetComponent<missile_auto_Move>().lauch_point = Transform_player;
 
@@ -2539,13 +2539,13 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_09_obstacle___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
-        StartCoroutine("lauch_obstacle_sss", AI_car[temp]);
+        StartCoroutine("lauch_obstacle_sss", AI_car[car_id]);
 
         daoju_09_obstacle___suc_Num++;
     }
@@ -3176,15 +3176,15 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_05_spider___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
         // The AI index is passed as the creator value, so an AI spider carries the id of the car
         // that fired it.
-        StartCoroutine(lauch_spider(AI_car[temp], temp));
+        StartCoroutine(lauch_spider(AI_car[car_id], car_id));
 
         daoju_05_spider___suc_Num++;
     }
@@ -3263,39 +3263,39 @@ public class scene01_control_net : MonoBehaviour
     /// </summary>
     public void Btn_fire_daoju_08_banana___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
-            temp = UnityEngine.Random.Range(3, 5);
+            car_id = UnityEngine.Random.Range(3, 5);
         }
 
-        StartCoroutine(lauch_banana(AI_car[temp]));
+        StartCoroutine(lauch_banana(AI_car[car_id]));
 
         daoju_08_banana___suc_Num++;
     }
 
     public void Btn_fire_daoju_08_banana___for_AI_to_player__old()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
-        StartCoroutine(lauch_banana(AI_car[temp]));
+        StartCoroutine(lauch_banana(AI_car[car_id]));
 
         daoju_08_banana___suc_Num++;
     }
 
     public void Btn_fire_New___daoju_08_banana___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
-            temp = UnityEngine.Random.Range(3, 5);
+            car_id = UnityEngine.Random.Range(3, 5);
         }
 
-        StartCoroutine(ai_banana__two(AI_car[temp]));
+        StartCoroutine(ai_banana__two(AI_car[car_id]));
 
         daoju_08_banana___suc_Num++;
     }
