@@ -2345,8 +2345,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value >= AI_Current_already_Value[i])
             {
-                int temp = player_already_Value - AI_Current_already_Value[i];
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, player_already_Value - AI_Current_already_Value[i]);
             }
         }
 
@@ -2664,8 +2663,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value >= AI_Current_already_Value[i])
             {
-                int temp = player_already_Value - AI_Current_already_Value[i];
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, player_already_Value - AI_Current_already_Value[i]);
             }
         }
 
@@ -2695,8 +2693,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value < AI_Current_already_Value[i])
             {
-                int temp = AI_Current_already_Value[i] - player_already_Value;
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, AI_Current_already_Value[i] - player_already_Value);
             }
         }
 
@@ -2729,8 +2726,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value < AI_Current_already_Value[i])
             {
-                int temp = AI_Current_already_Value[i] - player_already_Value;
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, AI_Current_already_Value[i] - player_already_Value);
             }
         }
 
