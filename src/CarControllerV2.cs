@@ -45,7 +45,7 @@ public class CarControllerV2 : MonoBehaviour {
 		speed = Mathf.Min(Mathf.MoveTowards(speed, target, rate * dt), max_speed * 1.6f);
 
 		// On tilt (manipulate_type 1) the phone's sideways tilt steers, by the settings' gravity sensitivity; else the buttons.
-		float steer = totalALL_net.manipulate_type == 1 ? Input.acceleration.x * totalALL_net.gravity_Rate : (is_turn_right ? 1 : 0) - (is_turn_left ? 1 : 0);
+		float steer = totalALL_net.manipulate_type == SXType.MANIPULATE_TYPE.HAND ? Input.acceleration.x * totalALL_net.gravity_Rate : (is_turn_right ? 1 : 0) - (is_turn_left ? 1 : 0);
 		float turn = steer * turn_speed * Mathf.Clamp(speed / 8, -1, 1) * dt;
 		transform.Rotate(0, is_drifting ? turn * 1.6f : turn, 0);
 		rigidbody.velocity = transform.forward * speed + Vector3.up * rigidbody.velocity.y;

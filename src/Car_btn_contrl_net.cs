@@ -312,7 +312,7 @@ public class Car_btn_contrl_net : MonoBehaviour {
 			return;
 		}
 		
-		if(totalALL_net.manipulate_type == 1)
+		if(totalALL_net.manipulate_type == SXType.MANIPULATE_TYPE.HAND)
 		{
 			drift_obj.SetActive(true);
 		}else
@@ -651,11 +651,11 @@ public class Car_btn_contrl_net : MonoBehaviour {
 		if(is_showing_2rd_screen == true)
 		{
 			return;
-		}else if(totalALL_net.manipulate_type==1)
+		}else if(totalALL_net.manipulate_type==SXType.MANIPULATE_TYPE.HAND)
 		{
-			totalALL_net.manipulate_type = 0;
+			totalALL_net.manipulate_type = SXType.MANIPULATE_TYPE.BUTTON;
 		}else{
-			totalALL_net.manipulate_type = 1;
+			totalALL_net.manipulate_type = SXType.MANIPULATE_TYPE.HAND;
 		}
 		// Both icons and the steering buttons must follow the new mode. The drift button is
 		// refreshed only outside the tutorial, where it depends on the mode.
@@ -670,11 +670,11 @@ public class Car_btn_contrl_net : MonoBehaviour {
 		if(is_showing_2rd_screen == true)
 		{
 			return;
-		}else if(totalALL_net.manipulate_type==1)
+		}else if(totalALL_net.manipulate_type==SXType.MANIPULATE_TYPE.HAND)
 		{
-			totalALL_net.manipulate_type = 0;
+			totalALL_net.manipulate_type = SXType.MANIPULATE_TYPE.BUTTON;
 		}else{
-			totalALL_net.manipulate_type = 1;
+			totalALL_net.manipulate_type = SXType.MANIPULATE_TYPE.HAND;
 		}
 		decide_show_mani_type(totalALL_net.manipulate_type);
 		decide_show__turn_left_and_right(totalALL_net.manipulate_type);
@@ -691,7 +691,7 @@ public class Car_btn_contrl_net : MonoBehaviour {
 	{
 		// Mode 1 is tilt, so the steering buttons are hidden. Mode 0 is touch, so they are shown.
 		// The sign that is shown is the mode you would switch to.
-		if(_type == 1)
+		if(_type == SXType.MANIPULATE_TYPE.HAND)
 		{
 			sign_gravity_mani.SetActive(false);
 			sign_touch_mani.SetActive(true);
@@ -703,7 +703,7 @@ public class Car_btn_contrl_net : MonoBehaviour {
 	
 	private void decide_show__turn_left_and_right(int _type)
 	{
-		if(_type == 1)
+		if(_type == SXType.MANIPULATE_TYPE.HAND)
 		{
 			btn_turn_left.SetActive(false);
 			btn_turn_right.SetActive(false);
