@@ -1211,8 +1211,7 @@ public class Car_btn_contrl_net : MonoBehaviour {
 			return;
 		}
 
-		bool _can_btn_reposition = scene01_contrl_net.can_btn_reposition__response();
-		if(_can_btn_reposition == false)
+		if(scene01_contrl_net.can_btn_reposition__response() == false)
 		{
 			return;
 		}
@@ -1252,8 +1251,7 @@ public class Car_btn_contrl_net : MonoBehaviour {
 			return;
 		}
 		
-		bool _can_btn_reposition = scene01_contrl_net.can_btn_reposition__response ();
-		if(_can_btn_reposition == false)
+		if(scene01_contrl_net.can_btn_reposition__response () == false)
 		{
 			return;
 		}
@@ -1283,8 +1281,7 @@ public class Car_btn_contrl_net : MonoBehaviour {
 			return;
 		}
 		
-		bool _can_btn_reposition = scene01_contrl_net.can_btn_reposition__response();
-		if(_can_btn_reposition == false)
+		if(scene01_contrl_net.can_btn_reposition__response() == false)
 		{
 			return;
 		}
