@@ -2999,8 +2999,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_01_ink___for_AI_to_player()
     {
-        bool can_fire = can_fire_ink();
-        if (!can_fire)
+        if (!can_fire_ink())
         { return; }
 
         if (yourself_is_invincible)
@@ -3111,8 +3110,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_03_missile___for_AI_to_player()
     {
-        bool can_fire = can_fire_missile();
-        if (!can_fire)
+        if (!can_fire_missile())
         { return; }
 
         // Only an AI car at or behind the player fires at the player. If there is none, nothing is
@@ -3206,8 +3204,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_07_confuse_Person___for_AI_to_player()
     {
-        bool can_fire = can_fire_confuse_for_AI_to_player();
-        if (!can_fire)
+        if (!can_fire_confuse_for_AI_to_player())
         { return; }
 
         // One random AI car, from 0 to 4, is spared the confusion. The player is hit unless
