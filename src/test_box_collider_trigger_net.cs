@@ -273,8 +273,8 @@ public class test_box_collider_trigger_net : MonoBehaviour
 		{
 			// Vector3.Angle returns 0 to 180, so facing more than 100 degrees away from the
 			// checkpoint's forward counts as the wrong way.
-			float opposit_angle=Vector3.Angle(other.transform.root.forward,transform_for_reposition.forward);
-			if(opposit_angle>100.0f && opposit_angle<=180.0f)
+			float opposite_angle=Vector3.Angle(other.transform.root.forward,transform_for_reposition.forward);
+			if(opposite_angle>100.0f && opposite_angle<=180.0f)
 			{
 				rePosi_contrl.is_Direction_opposite=true;
 				//opposite_Start_counting
