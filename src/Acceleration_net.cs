@@ -75,7 +75,7 @@ public class Acceleration_net : MonoBehaviour {
 		progress = 0;
 		air_num = 0;
 		can_do_accelerate = false;
-		temp_time_accleration = 0f;
+		time_on_start_Acceleration = 0f;
 		start_Accelerat_Time = false;
 		is_counting_time = false;
 		can_Accelerate = false;
@@ -713,12 +713,10 @@ public class Acceleration_net : MonoBehaviour {
 				mainCamera.SetActive (true);
 				smo_follow.distance = 10;
 				smo_follow.height = 5;
-			Transform tran2 = gameObject.transform;
-				float tempDistance = Vector3.Distance (tran2.position, mainCamera.transform.position);
 				// If the follow camera is more than 20 units away, it jumps behind and above the
 				// car so it does not have to sweep across the track.
-				if (tempDistance > 20) {
-					mainCamera.transform.position = tran2.position + new Vector3 (0f, 10f, 0f) - 5f * tran2.TransformDirection (Vector3.forward);
+				if (Vector3.Distance (transform.position, mainCamera.transform.position) > 20) {
+					mainCamera.transform.position = transform.position + new Vector3 (0f, 10f, 0f) - 5f * transform.TransformDirection (Vector3.forward);
 				}
 				Car_btn_contrl_net.camera_type = 1;
 				break;
@@ -787,7 +785,7 @@ public class Acceleration_net : MonoBehaviour {
 	
 	// danqi control
 	public bool can_do_accelerate;
-	private float temp_time_accleration;
+	private float time_on_start_Acceleration;
 	private bool start_Accelerat_Time;
 	public bool is_counting_time;
 	private bool can_Accelerate;
@@ -880,8 +878,8 @@ public class Acceleration_net : MonoBehaviour {
 		
 	}
 	public float gradient_mask_value_speed = 0.04f;
-	private float auto_add_qanqi_speed = 2.23f;
-	private float auto_add_qanqi_speed_drift = 6f;
+	private float auto_add_danqi_speed = 2.23f;
+	private float auto_add_danqi_speed_drift = 6f;
 	public void auto_add_danqi ()
 	{
 		if (is_gradient_mask_value) {
@@ -907,7 +905,7 @@ public class Acceleration_net : MonoBehaviour {
 		// At 2.23 per second the gauge fills from 0 to 100 in about 45 s. The drift fill below
 		// adds another 6 per second, so while drifting the total is about 8.23 per second, which
 		// is roughly 12 s.
-		danqi_progress += Time.deltaTime * auto_add_qanqi_speed;
+		danqi_progress += Time.deltaTime * auto_add_danqi_speed;
 		if (danqi_progress >= 100) {
 			danqi_progress = 100;
 			danqi_num_from_drift ++;
@@ -942,7 +940,7 @@ public class Acceleration_net : MonoBehaviour {
 			return;
 		}
 		
-		danqi_progress += Time.deltaTime * auto_add_qanqi_speed_drift;
+		danqi_progress += Time.deltaTime * auto_add_danqi_speed_drift;
 		if (danqi_progress >= 100) {
 			danqi_progress = 100;
 			danqi_num_from_drift ++;
@@ -1115,7 +1113,7 @@ public class Acceleration_net : MonoBehaviour {
 				
 				// Time.time is in seconds, so with time_Acceleration 3.6 a boost that starts at
 				// 12.0 ends on the first frame after 15.6.
-				temp_time_accleration = Time.time;
+				time_on_start_Acceleration = Time.time;
 
 				start_Accelerat_Time = false;
 				can_Accelerate = true;
@@ -1125,7 +1123,7 @@ public class Acceleration_net : MonoBehaviour {
 			// The timed boost ends once time_Acceleration seconds have passed since the frame that
 			// consumed start_Accelerat_Time; FixedUpdate stops pushing as soon as can_Accelerate
 			// goes false here.
-			if (Time.time - temp_time_accleration > time_Acceleration) {
+			if (Time.time - time_on_start_Acceleration > time_Acceleration) {
 				can_Accelerate = false;
 				is_counting_time = false;
 				emit_obj.SetActiveRecursively (false);
@@ -1420,10 +1418,7 @@ public class Acceleration_net : MonoBehaviour {
 	/// </summary>
 	public void add_Car_Speed (float speed_add_num)
 	{
-		Transform tran = gameObject.transform;
-		
-		Vector3 tempSpeed = speed_add_num * tran.TransformDirection (Vector3.forward);
-		rigidbody.velocity += tempSpeed;	
+		rigidbody.velocity += speed_add_num * transform.TransformDirection (Vector3.forward);
 	}
 	/// <summary>
 	/// Every listed car gets 10, so the switch changes nothing for now.

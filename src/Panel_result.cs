@@ -615,15 +615,15 @@ public class Panel_result : MonoBehaviour {
 		
 		decide_1st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_2st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
+		decide_2nd_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_3st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
+		decide_3rd_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_4st_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
+		decide_4th_batch_from__PaiMing( totalALL_net.playerCar_current_PaiMing );
 		
-		decide_5st_batch_from__stage( chooseMap02.current_showMap );
+		decide_5th_batch_from__stage( chooseMap02.current_showMap );
 		
-		decide_6h_batch();
+		decide_6th_batch();
 		
 		
 		decide_clip_sign_from__stage( chooseMap02.current_showMap );
@@ -731,7 +731,7 @@ public class Panel_result : MonoBehaviour {
 		}
 	}
 	
-	private void decide_2st_batch_from__PaiMing(int _PaiMing)
+	private void decide_2nd_batch_from__PaiMing(int _PaiMing)
 	{
 		if( _PaiMing == 1 )
 		{
@@ -762,7 +762,7 @@ public class Panel_result : MonoBehaviour {
 	
 	
 	
-	private void decide_3st_batch_from__PaiMing(int _PaiMing)
+	private void decide_3rd_batch_from__PaiMing(int _PaiMing)
 	{
 		int get_gold_Num = gold_get( totalALL_net.playerCar_current_PaiMing , chooseMap02.current_showMap );
 		
@@ -790,13 +790,11 @@ public class Panel_result : MonoBehaviour {
 	}
 	
 	
-	private void decide_4st_batch_from__PaiMing(int _PaiMing)
+	private void decide_4th_batch_from__PaiMing(int _PaiMing)
 	{
-		int get__clip_Num = 0 ;
-		
 		// The roll always runs, so the bad-luck counter changes even when the place check below
 		// then zeroes the reward.
-		get__clip_Num = skill_clip_Num___get( chooseMap02.current_showMap );
+		int get__clip_Num = skill_clip_Num___get( chooseMap02.current_showMap );
 		
 		// Only places 1 to 3 keep a fragment; this also overrides a fragment forced by the pity
 		// counter, which only fires for those places anyway.
@@ -863,7 +861,7 @@ public class Panel_result : MonoBehaviour {
 	/// Each stage range maps to a fixed goal text, for example stages 4 to 6 show "5 - 7". Above
 	/// stage 30 the label keeps its previous text.
 	/// </summary>
-	private void decide_5st_batch_from__stage(int _Map_stage)
+	private void decide_5th_batch_from__stage(int _Map_stage)
 	{
 		if( _Map_stage <= 3 )
 		{
@@ -958,20 +956,20 @@ public class Panel_result : MonoBehaviour {
 	/// </summary>
 	public static int gold_get(int _PaiMing,int stage)
 	{
-		int return_goal = 0 ;
+		int return_gold = 0 ;
 		
 		switch(_PaiMing)
 		{
 			case 1:
-				return_goal = total_second.Map_1st__money[ stage ];
+				return_gold = total_second.Map_1st__money[ stage ];
 				break;
 			
 			case 2:
-				return_goal = total_second.Map_2nd__money[ stage ];
+				return_gold = total_second.Map_2nd__money[ stage ];
 				break;
 				
 			case 3:
-				return_goal = total_second.Map_3rd__money[ stage ];
+				return_gold = total_second.Map_3rd__money[ stage ];
 				break;
 				
 			case 4:
@@ -986,10 +984,10 @@ public class Panel_result : MonoBehaviour {
 		
 		if( totalALL_net.game_Match_type == 2 )
 		{
-			return_goal *= 10 ;
+			return_gold *= 10 ;
 		}
 		
-		return return_goal ;
+		return return_gold ;
 	}
 	
 	
@@ -1057,7 +1055,7 @@ public class Panel_result : MonoBehaviour {
 			{
 				// The counter is written to PlayerPrefs here without Save; it reaches disk with
 				// the next PlayerPrefs.Save, such as the one after the fragment is credited in
-				// decide_4st_batch_from__PaiMing.
+				// decide_4th_batch_from__PaiMing.
 				totalALL_net.your_bad_luck ++ ;
 				PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName", string.Empty) + "_your_bad_luck", totalALL_net.your_bad_luck) ;
 			}
@@ -1260,7 +1258,7 @@ public class Panel_result : MonoBehaviour {
 	}
 	
 	
-	private void decide_6h_batch()
+	private void decide_6th_batch()
 	{
 		btn_next_lv_obj.SetActive(false);
 		btn_challege_next_lv_obj.SetActive(false);

@@ -226,7 +226,6 @@ public class scene01_control_net : MonoBehaviour
 
         temp_Panel_gameBtn.SetActive(true);
 
-        //added
         handle__gametime_label();
     }
 
@@ -244,8 +243,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void handle__gametime_label()
     {
-        GameObject temp = car_btn_contrl.game_time_label;
-        game_time_UILabel = temp.GetComponent<UILabel>();
+        game_time_UILabel = car_btn_contrl.game_time_label.GetComponent<UILabel>();
     }
 
     void handle_challege_rate()
@@ -1043,8 +1041,7 @@ public class scene01_control_net : MonoBehaviour
     {
         GameObject[] WheelSlip_obj = GameObject.FindGameObjectsWithTag("WheelSlip");
 
-        bool bool_value = true;
-        _active = bool_value;
+        _active = true;
 
         if (_active == true)
         {
@@ -1229,8 +1226,7 @@ public class scene01_control_net : MonoBehaviour
     {
         //第一个AI赛车
         GameObject temp_ai = null;
-        int value_for_position;
-        value_for_position = UnityEngine.Random.Range(1, 10);
+        int value_for_position = UnityEngine.Random.Range(1, 10);
 
         if (value_for_position <= 3)
         {
@@ -1269,7 +1265,6 @@ public class scene01_control_net : MonoBehaviour
 
 
         //第二个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_03_prefab,
                                           position_03[3].position, position_03[3].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1292,7 +1287,6 @@ public class scene01_control_net : MonoBehaviour
         AI_car[1] = temp_ai;
 
         //第三个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_02_prefab,
                                           position_05[2].position, position_05[2].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1315,7 +1309,6 @@ public class scene01_control_net : MonoBehaviour
         AI_car[2] = temp_ai;
 
         //第四个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_01_prefab,
                                           position_01[1].position, position_01[1].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1338,7 +1331,6 @@ public class scene01_control_net : MonoBehaviour
         AI_car[3] = temp_ai;
 
         //第五个AI赛车
-        temp_ai = null;
         temp_ai = (GameObject)Instantiate(car_01_prefab,
                                           position_06[1].position, position_06[1].rotation);
         if (totalALL_net.create_Room_type == 1)
@@ -1854,17 +1846,16 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_01_ink()
     {
-        int temp = decide_target_car_for_missile___danji();
+        int car_id = decide_target_car_for_missile___danji();
 
-        if (temp == 9999)
+        if (car_id == 9999)
         {
             return;
         }
 
-        AI_car[temp].GetComponent<ctrl_AI_speed_property>().handle__slow_down(2);
+        AI_car[car_id].GetComponent<ctrl_AI_speed_property>().handle__slow_down(2);
 
-        string ai_Name = String.Empty;
-        ai_Name = AI_car[temp].GetComponent<handle_AI_car_name>().car_Name;
+        string ai_Name = AI_car[car_id].GetComponent<handle_AI_car_name>().car_Name;
 
         String temp_Info = "您向[ffff00] " + ai_Name + " [-]投掷了油漆桶.";
         Car_btn_contrl_net.instance.handle_show_CarName_on_ink_Hit(temp_Info);
@@ -1980,17 +1971,17 @@ public class scene01_control_net : MonoBehaviour
     /// </summary>
     public void Btn_fire_daoju_02_invincible___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
-        AI_is_invincible[temp] = true;
-        StartCoroutine(reset___AI_is_invincible(temp));
+        AI_is_invincible[car_id] = true;
+        StartCoroutine(reset___AI_is_invincible(car_id));
 
-        GameObject temp_invincible = (GameObject)Instantiate(invincible_prefab, AI_car[temp].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-        temp_invincible.transform.parent = AI_car[temp].transform;
+        GameObject temp_invincible = (GameObject)Instantiate(invincible_prefab, AI_car[car_id].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+        temp_invincible.transform.parent = AI_car[car_id].transform;
         temp_invincible.transform.localPosition = new Vector3(0.021f, 0.772f, -0.1843f);
         temp_invincible.transform.localScale = new Vector3(2.34f, 2.34f, 2.34f);
         temp_invincible.GetComponent<auto_disappear_in_game>().use_type = 0;    // its own 10 s, not the spider level's
@@ -2007,24 +1998,24 @@ public class scene01_control_net : MonoBehaviour
     public void Btn_fire_daoju_06_claw____for_danji()
     {
         //fire center: 999
-        int temp = decide_target_car_for_claw___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_claw___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
         // A claw is not fired at a car that is invincible, has finished, is frozen (for example
         // before the start or while paused), or after the race is over.
-        if (AI_is_invincible[temp] == true)
+        if (AI_is_invincible[car_id] == true)
         { return; }
 
-        if (AI_car_hasFinish[temp] == true)
+        if (AI_car_hasFinish[car_id] == true)
         { return; }
 
         if (totalALL_net.has_finish_game)
         { return; }
 
-        if (AI_car[temp].GetComponent<Rigidbody>().constraints == RigidbodyConstraints.FreezeAll)
+        if (AI_car[car_id].GetComponent<Rigidbody>().constraints == RigidbodyConstraints.FreezeAll)
         { return; }
 
         // Key 999 stands for the player's car in both claw maps. While the player is already
@@ -2036,21 +2027,21 @@ public class scene01_control_net : MonoBehaviour
         { return; }
 
         //limit center: 999, car_id : temp
-        if (dictionary_to_drop_claw.ContainsKey(temp) && dictionary_to_drop_claw[temp] == true)
+        if (dictionary_to_drop_claw.ContainsKey(car_id) && dictionary_to_drop_claw[car_id] == true)
         { return; }
 
-        if (dictionary_from_drop_claw.ContainsKey(temp) && dictionary_from_drop_claw[temp] == true)
+        if (dictionary_from_drop_claw.ContainsKey(car_id) && dictionary_from_drop_claw[car_id] == true)
         { return; }
 
         // Both maps are filled on first use, so indexing with [] must wait until ContainsKey or
         // Add has run.
-        if (!dictionary_from_drop_claw.ContainsKey(temp))
+        if (!dictionary_from_drop_claw.ContainsKey(car_id))
         {
-            dictionary_from_drop_claw.Add(temp, true);
+            dictionary_from_drop_claw.Add(car_id, true);
         }
         else
         {
-            dictionary_from_drop_claw[temp] = true;
+            dictionary_from_drop_claw[car_id] = true;
         }
 
         if (!dictionary_to_drop_claw.ContainsKey(999))
@@ -2064,9 +2055,9 @@ public class scene01_control_net : MonoBehaviour
 
         // The AI car is the source and the player (999) is the target, so the player is pulled
         // toward that AI car.
-        GameObject obj_claw_from = AI_car[temp];
+        GameObject obj_claw_from = AI_car[car_id];
         GameObject obj_claw_to = Player_car;
-        lauch_claw_02___danji(obj_claw_from, obj_claw_to, temp, 999);   
+        lauch_claw_02___danji(obj_claw_from, obj_claw_to, car_id, 999);   
     }
 
 
@@ -2354,8 +2345,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value >= AI_Current_already_Value[i])
             {
-                int temp = player_already_Value - AI_Current_already_Value[i];
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, player_already_Value - AI_Current_already_Value[i]);
             }
         }
 
@@ -2385,22 +2375,20 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_03_missile____for_danji()
     {
-        int temp = decide_target_car_for_missile___danji();
+        int car_id = decide_target_car_for_missile___danji();
         // With no AI car ahead (player leading), the missile still launches, at a random AI car
         // from 0 to 4.
-        if (temp == 9999)
+        if (car_id == 9999)
         {
-            temp = UnityEngine.Random.Range(0, 5);
+            car_id = UnityEngine.Random.Range(0, 5);
 
-            GameObject temp_1 = Player_car;
-            Transform Transform_player = temp_1.transform;
+            Transform Transform_player = Player_car.transform;
 
-            GameObject temp_2 = AI_car[temp];
-            Transform Transform_AI = temp_2.transform;
+            Transform Transform_AI = AI_car[car_id].transform;
 
             // Missile settings go onto the prefab before Instantiate, so the spawned missile
             // copies this target and launch point.
-            missile_prefab.GetComponent<missile_trace_net>().target_property_id = temp;
+            missile_prefab.GetComponent<missile_trace_net>().target_property_id = car_id;
             missile_prefab.GetComponent<missile_trace_net>().target = Transform_AI;
             missile_prefab.GetComponent<missile_auto_Move>().lauch_point = Transform_player;
 
@@ -2413,13 +2401,11 @@ public class scene01_control_net : MonoBehaviour
         }
         else
         {
-            GameObject temp_1 = Player_car;
-            Transform Transform_player = temp_1.transform;
+            Transform Transform_player = Player_car.transform;
 
-            GameObject temp_2 = AI_car[temp];
-            Transform Transform_AI = temp_2.transform;
+            Transform Transform_AI = AI_car[car_id].transform;
 
-            missile_prefab.GetComponent<missile_trace_net>().target_property_id = temp; ;
+            missile_prefab.GetComponent<missile_trace_net>().target_property_id = car_id;
             missile_prefab.GetComponent<missile_trace_net>().target = Transform_AI;
             missile_prefab.GetComponent<missile_auto_Move>().lauch_point = Transform_player;
 
@@ -2473,9 +2459,8 @@ public class scene01_control_net : MonoBehaviour
 
             AI_car[i].GetComponent<ctrl_AI_speed_property>().handle__slow_down(1);
 
-            GameObject temp_obj = AI_car[i];
-            GameObject obj = (GameObject)Instantiate(confuse_prefab, temp_obj.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-            obj.transform.parent = temp_obj.transform;
+            GameObject obj = (GameObject)Instantiate(confuse_prefab, AI_car[i].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+            obj.transform.parent = AI_car[i].transform;
             obj.transform.localPosition = new Vector3(0.04744f, 1.61f, -0.1381f);
             obj.transform.localEulerAngles = new Vector3(270, 190, 0);
             obj.transform.localScale = new Vector3(15.8046f, 15.8046f, 15.8046f);
@@ -2548,20 +2533,18 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_09_obstacle___danji()
     {
-        GameObject temp_1 = Player_car;
-        StartCoroutine("lauch_obstacle_sss", temp_1);
+        StartCoroutine("lauch_obstacle_sss", Player_car);
     }
 
     public void Btn_fire_daoju_09_obstacle___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
-        GameObject temp_2 = AI_car[temp];
-        StartCoroutine("lauch_obstacle_sss", temp_2);
+        StartCoroutine("lauch_obstacle_sss", AI_car[car_id]);
 
         daoju_09_obstacle___suc_Num++;
     }
@@ -2680,8 +2663,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value >= AI_Current_already_Value[i])
             {
-                int temp = player_already_Value - AI_Current_already_Value[i];
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, player_already_Value - AI_Current_already_Value[i]);
             }
         }
 
@@ -2711,8 +2693,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value < AI_Current_already_Value[i])
             {
-                int temp = AI_Current_already_Value[i] - player_already_Value;
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, AI_Current_already_Value[i] - player_already_Value);
             }
         }
 
@@ -2745,8 +2726,7 @@ public class scene01_control_net : MonoBehaviour
         {
             if (player_already_Value < AI_Current_already_Value[i])
             {
-                int temp = AI_Current_already_Value[i] - player_already_Value;
-                dictionary_temp.Add(i, temp);
+                dictionary_temp.Add(i, AI_Current_already_Value[i] - player_already_Value);
             }
         }
 
@@ -3019,8 +2999,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_01_ink___for_AI_to_player()
     {
-        bool can_fire = can_fire_ink();
-        if (!can_fire)
+        if (!can_fire_ink())
         { return; }
 
         if (yourself_is_invincible)
@@ -3131,8 +3110,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_03_missile___for_AI_to_player()
     {
-        bool can_fire = can_fire_missile();
-        if (!can_fire)
+        if (!can_fire_missile())
         { return; }
 
         // Only an AI car at or behind the player fires at the player. If there is none, nothing is
@@ -3159,11 +3137,9 @@ public class scene01_control_net : MonoBehaviour
 
     void handle_create_missile_to_player(int _from_index)
     {
-        GameObject temp_1 = AI_car[_from_index];
-        Transform Transform_AI = temp_1.transform;
+        Transform Transform_AI = AI_car[_from_index].transform;
 
-        GameObject temp_2 = Player_car;
-        Transform Transform_player = temp_2.transform;
+        Transform Transform_player = Player_car.transform;
 
         // Target id 999 marks the player as the missile's target.
         missile_prefab.GetComponent<missile_trace_net>().target_property_id = 999;
@@ -3172,7 +3148,7 @@ public class scene01_control_net : MonoBehaviour
 
         Vector3 born_position = new Vector3(Transform_AI.position.x,
                                            Transform_AI.position.y + born_position_Y_offset, Transform_AI.position.z);
-        GameObject _obj = (GameObject)Instantiate(missile_prefab, born_position, Transform_AI.rotation);
+        Instantiate(missile_prefab, born_position, Transform_AI.rotation);
     }
 
     public void Btn_fire_daoju_03_missile___for_AI_to_sky()
@@ -3183,29 +3159,26 @@ public class scene01_control_net : MonoBehaviour
             return;
         }
 
-        GameObject temp_1 = AI_car[car_id];
-        Transform Target_for_lauch = temp_1.transform;
+        Transform Target_for_lauch = AI_car[car_id].transform;
         Vector3 born_position = new Vector3(Target_for_lauch.position.x,
                                             Target_for_lauch.position.y + born_position_Y_offset, Target_for_lauch.position.z);
 
-        GameObject _obj = (GameObject)Instantiate(missile_prefab_to_sky, born_position, Target_for_lauch.rotation);
+        Instantiate(missile_prefab_to_sky, born_position, Target_for_lauch.rotation);
 
         daoju_03_missile_to_sky___suc_Num++;
     }
 
     public void Btn_fire_daoju_05_spider___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
-        GameObject temp_1 = AI_car[temp];
-
         // The AI index is passed as the creator value, so an AI spider carries the id of the car
         // that fired it.
-        StartCoroutine(lauch_spider(temp_1, temp));
+        StartCoroutine(lauch_spider(AI_car[car_id], car_id));
 
         daoju_05_spider___suc_Num++;
     }
@@ -3231,8 +3204,7 @@ public class scene01_control_net : MonoBehaviour
 
     public void Btn_fire_daoju_07_confuse_Person___for_AI_to_player()
     {
-        bool can_fire = can_fire_confuse_for_AI_to_player();
-        if (!can_fire)
+        if (!can_fire_confuse_for_AI_to_player())
         { return; }
 
         // One random AI car, from 0 to 4, is spared the confusion. The player is hit unless
@@ -3252,9 +3224,8 @@ public class scene01_control_net : MonoBehaviour
             if (AI_is_invincible[i])
             { continue; }
 
-            GameObject temp_1 = AI_car[i];
-            GameObject obj = (GameObject)Instantiate(confuse_prefab, temp_1.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-            obj.transform.parent = temp_1.transform;
+            GameObject obj = (GameObject)Instantiate(confuse_prefab, AI_car[i].transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+            obj.transform.parent = AI_car[i].transform;
             obj.transform.localPosition = new Vector3(0.04744f, 1.61f, -0.1381f);
             obj.transform.localEulerAngles = new Vector3(270, 190, 0);
             obj.transform.localScale = new Vector3(15.8046f, 15.8046f, 15.8046f);
@@ -3263,9 +3234,8 @@ public class scene01_control_net : MonoBehaviour
         //player is_hit
         if (yourself_is_invincible == false)
         {
-            GameObject temp_2 = Player_car;
-            GameObject obj = (GameObject)Instantiate(confuse_prefab, temp_2.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
-            obj.transform.parent = temp_2.transform;
+            GameObject obj = (GameObject)Instantiate(confuse_prefab, Player_car.transform.position + Vector3.up * 0.9f, Quaternion.Euler(0, 0, 0));
+            obj.transform.parent = Player_car.transform;
             obj.transform.localPosition = new Vector3(0.04744f, 1.61f, -0.1381f);
             obj.transform.localEulerAngles = new Vector3(270, 190, 0);
             obj.transform.localScale = new Vector3(15.8046f, 15.8046f, 15.8046f);
@@ -3286,39 +3256,39 @@ public class scene01_control_net : MonoBehaviour
     /// </summary>
     public void Btn_fire_daoju_08_banana___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
-            temp = UnityEngine.Random.Range(3, 5);
+            car_id = UnityEngine.Random.Range(3, 5);
         }
 
-        StartCoroutine(lauch_banana(AI_car[temp]));
+        StartCoroutine(lauch_banana(AI_car[car_id]));
 
         daoju_08_banana___suc_Num++;
     }
 
     public void Btn_fire_daoju_08_banana___for_AI_to_player__old()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
             return;
         }
 
-        StartCoroutine(lauch_banana(AI_car[temp]));
+        StartCoroutine(lauch_banana(AI_car[car_id]));
 
         daoju_08_banana___suc_Num++;
     }
 
     public void Btn_fire_New___daoju_08_banana___for_AI_to_player()
     {
-        int temp = decide_target_car_for_AI_invincible___danji();
-        if (temp == 9999)
+        int car_id = decide_target_car_for_AI_invincible___danji();
+        if (car_id == 9999)
         {
-            temp = UnityEngine.Random.Range(3, 5);
+            car_id = UnityEngine.Random.Range(3, 5);
         }
 
-        StartCoroutine(ai_banana__two(AI_car[temp]));
+        StartCoroutine(ai_banana__two(AI_car[car_id]));
 
         daoju_08_banana___suc_Num++;
     }
