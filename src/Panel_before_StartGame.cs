@@ -115,11 +115,11 @@ public class Panel_before_StartGame : MonoBehaviour {
 	public void contrl_show_on_enter()
 	{
 		do_iTween_for_enter_Show();
-		decide_1st_bacth_from_Map_lv(chooseMap02.current_showMap);
-		decide_2nd_bacth_from_Map_lv(chooseMap02.current_showMap);
-		decide_3rd_bacth_from_Map_lv(chooseMap02.current_showMap);
-		decide_4th_bacth_from_Map_lv(chooseMap02.current_showMap);
-		decide_5th_bacth_from_Map_lv(chooseMap02.current_showMap);
+		decide_1st_batch_from_Map_lv(chooseMap02.current_showMap);
+		decide_2nd_batch_from_Map_lv(chooseMap02.current_showMap);
+		decide_3rd_batch_from_Map_lv(chooseMap02.current_showMap);
+		decide_4th_batch_from_Map_lv(chooseMap02.current_showMap);
+		decide_5th_batch_from_Map_lv(chooseMap02.current_showMap);
 	}
 	
 	void do_iTween_for_enter_Show()
@@ -159,12 +159,12 @@ public class Panel_before_StartGame : MonoBehaviour {
 
 	int money_minus__type=1;
 	
-	void decide_1st_bacth_from_Map_lv(int _map_lv)
+	void decide_1st_batch_from_Map_lv(int _map_lv)
 	{
 		map_name_Label.text=""+total_second.map_name[_map_lv];
 	}
 	
-	void decide_2nd_bacth_from_Map_lv(int _map_lv)
+	void decide_2nd_batch_from_Map_lv(int _map_lv)
 	{
 		//init.
 		sign_clip_danqi.SetActive(false);
@@ -194,7 +194,7 @@ public class Panel_before_StartGame : MonoBehaviour {
 	
 	
 	//given.
-	void decide_3rd_bacth_from_Map_lv(int _map_lv)
+	void decide_3rd_batch_from_Map_lv(int _map_lv)
 	{
 		//init.
 		if(totalALL_net.game_Match_type==1)
@@ -490,7 +490,7 @@ public class Panel_before_StartGame : MonoBehaviour {
 	/// Every ten levels reuse the same ten preview slots. Levels 10 and 20 map to slot 10, and
 	/// level 13 maps to slot 3. The array must hold at least ten entries.
 	/// </summary>
-	void decide_4th_bacth_from_Map_lv(int _map_lv)
+	void decide_4th_batch_from_Map_lv(int _map_lv)
 	{
 		//init all to false.
 		for(int i=0;i<map_small_show_pic.Length;i++){
@@ -510,7 +510,7 @@ public class Panel_before_StartGame : MonoBehaviour {
 	}
 		
 		
-	void decide_4th_bacth_from_Map_lv_old(int _map_lv)
+	void decide_4th_batch_from_Map_lv_old(int _map_lv)
 	{
 		//init all to false.
 		for(int i=0;i<map_small_show_pic.Length;i++){
@@ -524,7 +524,7 @@ public class Panel_before_StartGame : MonoBehaviour {
 	
 	
 	//band---5th---bacth.
-	void decide_5th_bacth_from_Map_lv(int _map_lv)
+	void decide_5th_batch_from_Map_lv(int _map_lv)
 	{
 		// The unlock type is the finishing place needed to open the next map (1, 2 or 3). Any
 		// other value leaves the label text unchanged.
