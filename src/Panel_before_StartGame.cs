@@ -27,12 +27,12 @@ public class Panel_before_StartGame : MonoBehaviour {
 	int decide___phone_type(int Screen_width,int Screen_height)
 	{
 		int result_phonetype=999;
-		float obj_result=(float)Screen_width/Screen_height;
-		if(obj_result>=1.77f && obj_result<=1.78f){result_phonetype=1;}
-		else if(obj_result>=1.70f && obj_result<=1.71f){result_phonetype=2;}
-		else if(obj_result>=1.66f && obj_result<=1.67f){result_phonetype=3;}
-		else if(obj_result>=1.49f && obj_result<=1.51f){result_phonetype=4;}
-		else if(obj_result>=1.59f && obj_result<=1.61f){result_phonetype=5;}
+		float aspect_ratio=(float)Screen_width/Screen_height;
+		if(aspect_ratio>=1.77f && aspect_ratio<=1.78f){result_phonetype=1;}
+		else if(aspect_ratio>=1.70f && aspect_ratio<=1.71f){result_phonetype=2;}
+		else if(aspect_ratio>=1.66f && aspect_ratio<=1.67f){result_phonetype=3;}
+		else if(aspect_ratio>=1.49f && aspect_ratio<=1.51f){result_phonetype=4;}
+		else if(aspect_ratio>=1.59f && aspect_ratio<=1.61f){result_phonetype=5;}
 		return result_phonetype;
 	}
 	
